@@ -1,0 +1,2144 @@
+using System;
+using System.Collections;
+
+namespace NewDiagTool
+{
+  public partial class Parser
+  {
+    /// <summary>
+    /// Reads one group of printer settings into the configuration record held in pC. The value of o
+    /// picks the group: 0 firmware and counters, 1 DPI and media, 7 sensors, 9 emulation, 8 the s_
+    /// fields, 5 the z_ fields, 6 the d_ fields, 2 serial port, 4 Bluetooth, 3 Wi-Fi. Only the
+    /// block whose value matches o runs. It returns 1 if the port cannot be opened. Otherwise it
+    /// returns the last query status, except when FinishReadPrintConfig replaces it with 0.
+    /// </summary>
+    private int ReadPrintConfig(int InterFace, ref object pC, object o)
+    {
+      // Work on a local copy cast from pC. Every exit after this point goes through
+      // FinishReadPrintConfig, which stores it back into pC.
+      Parser._PrinterConfig printerConfig = (Parser._PrinterConfig) pC;
+      // -1 marks "no port opened". It stays -1 in compact-request mode on interface 3, because
+      // that path never calls OpenPort.
+      IntPtr num1 = new IntPtr(-1);
+      byte[] bytes = new byte[0];
+      // The port is opened unless both hold: one of the two support flags is set and InterFace is
+      // 3. In that case every value comes from the key-value request and no handle is needed.
+      if ((!Globol._support_target && !Globol._support_id_service || InterFace != 3) && ((num1 = this.OpenPort(InterFace, false)) == new IntPtr(-1)))
+        return 1;
+      // num3 holds the status of the most recent query and becomes the return value at the end.
+      int num3 = 0;
+
+      // Same condition as the port open. The handshake and the edition query only run when the
+      // diagnostic queries are in use.
+      if (!Globol._support_target && !Globol._support_id_service || InterFace != 3)
+      {
+        // First exchange, using the per-interface command. A non-zero status ends the read before
+        // any group is touched.
+        num3 = this.GetPrinterConfig(num1, InterFace, Parser.InterFaceCmd[InterFace], ref bytes);
+        if (num3 != 0)
+          return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+
+        num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref bytes);
+        // If the edition query fails, Edition becomes 0. Every edition-gated branch below is then
+        // skipped unless a support flag is set.
+        printerConfig.Edition = num3!=0 ? 0 : this.atoi(bytes);
+      }
+
+      // Lookup tables used to turn code-page, country, baud-rate, data-bit, parity and stop-bit
+      // strings into indexes.
+      Language languageTable = new Language();
+      // Each while block runs once and leaves through its break, so it acts as a conditional block
+      // that can exit early.
+      while ((int) o == 0)
+      {///////////////////////  Firmware Version  /////////////////////// 
+        // The map stays empty unless compact mode is active on interface 3. With an empty map,
+        // every ContainsKey below is false and each field falls back to its own diagnostic query.
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            // One request fetches the whole firmware group. Its status is overwritten by later
+            // queries and does not end the read.
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R100"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        if (imm.ContainsKey((object) "101"))
+        {
+          // Key 101 arrives Base64-encoded. Other keys in this group are plain text and are
+          // re-encoded as BIG5 bytes.
+          bytes = Convert.FromBase64String((string) imm[(object) "101"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT VERSION\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.Verion = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+        if (imm.ContainsKey((object) "104"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "104"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT MILAGE\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.Milage = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+        if (imm.ContainsKey((object) "102"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "102"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "OUT \"{50|\"+_SERIAL$+\"}\"\r\n", ref bytes);
+        }
+
+        // A failed serial-number query does not end the read. Serial keeps its earlier value and
+        // the block moves on.
+        if (num3 == 0 || imm.ContainsKey((object) "102"))
+          printerConfig.Serial = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+        // The reset-mileage counter is read only from edition 103 on, or in compact mode.
+        // Otherwise it is set to an empty string.
+        if (printerConfig.Edition >= 103 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "106"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "106"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RESETMILAGE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+          
+          // An empty reply leaves ResetMilage unchanged instead of setting it to an empty string.
+          if (bytes.Length > 0)
+            printerConfig.ResetMilage = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        }
+        else
+          printerConfig.ResetMilage = "";
+
+        if (imm.ContainsKey((object) "103"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "103"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CHECKSUM\r\n", ref bytes);
+        }
+
+        // A checksum failure is not reported. The status is reset to 0 so the group still counts
+        // as read.
+        if (num3 == 0 || imm.ContainsKey((object) "103"))
+          printerConfig.Checksum = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        else
+          num3 = 0;
+        break;
+      }
+
+      while ((int) o == 1)
+      {///////////////////////  Printer DPI  /////////////////////// 
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            // One compact request covers groups 003, 200, 105 and 107, so the DPI, media,
+            // cut-counter and reset-cut-counter keys all come from this reply.
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R003;200;105;107"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        if (imm.ContainsKey((object) "003"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "003"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DPI\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        int num4;
+
+        // If the DPI text cannot be parsed, num4 becomes 0 and PrinterDPI 1. That turns into
+        // status 3 below.
+        try
+        {
+          this.PrinterDPI = this.atof(bytes);
+          // Dots per millimetre times 100, truncated. Example: 203 dpi / 25.4 = 7.992, giving 799.
+          num4 = (int) ((float) this.PrinterDPI / 25.4f * 100f);
+        }
+        catch
+        {
+          num4 = 0;
+          this.PrinterDPI = 1f;
+        }
+
+        // A zero or unparsable DPI skips all media fields and returns status 3. No fields in this
+        // group are marked as read.
+        if (num4 == 0)
+        {
+          num3 = 3;
+        }
+        else
+        {
+          // Rounds to the nearest ten before scaling back. Example: 799 becomes 800, giving 8.00
+          // dots/mm; 300 dpi gives 1181, then 1180, then 11.8.
+          int num5 = (num4 + 5) / 10 * 10;
+          this.PrinterMM_Dot = (float) ((double) num5 / 100.0);
+          // The DPI and dots/mm values go into the record only when the conversion produced a
+          // non-zero result.
+          printerConfig.PrinterDipFlag = (byte) 1;
+          printerConfig.PrinterDPI = this.PrinterDPI;
+          printerConfig.PrinterMMDot = this.PrinterMM_Dot;
+
+          if (imm.ContainsKey((object) "201"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "201"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPEED\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.Speed = (float) this.atof(bytes);
+          printerConfig.SpeedFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "202"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "202"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DENSITY\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // Density comes back as text that may hold a decimal. It is parsed as a float, then
+          // converted to an int.
+          printerConfig.Density = Convert.ToInt32(this.atof(bytes));
+          printerConfig.DensityFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "203"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "203"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DENSITYBASE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.DensityBase = Convert.ToInt32(this.atof(bytes));
+          printerConfig.DensityBaseFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "204"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "204"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PAPERWIDTH\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.PaperWidth = (float) this.atof(bytes);
+          printerConfig.PaperWidthFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "205"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "205"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PAPERHEIGHT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.PaperHeight = (float) this.atof(bytes);
+          printerConfig.PaperHeightFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "206"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "206"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          int num6 = this.atoi(bytes);
+          // Any value above 2 is stored as 2.
+          printerConfig.SensorMode = num6 > 2 ? (byte) 2 : (byte) num6;
+          printerConfig.SensorModeFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "207"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "207"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT GAPSIZE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.GapSize = (float) this.atof(bytes);
+          printerConfig.GapSizeFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "208"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "208"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT GAPOFFSET\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.GapOffset = (float) this.atof(bytes);
+          printerConfig.GapOffsetFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "209"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "209"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PRINTOUT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.PrintOut = this.atoi(bytes);
+          printerConfig.PrintOutFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "20A"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20A"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CUTTERPIECE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.CutterPiece = this.atoi(bytes);
+          printerConfig.CutterPieceFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "20B"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20B"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT REFERENCEX\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.ReferenceX = this.atoi(bytes);
+          printerConfig.ReferenceXFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "20C"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20C"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT REFERENCEY\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.ReferenceY = this.atoi(bytes);
+          printerConfig.ReferenceYFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "20D"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20D"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DIRCTION\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.Direction = this.atoi(bytes);
+          printerConfig.DirectionFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "20E"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20E"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT MIRROR\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.Mirror = this.atoi(bytes);
+          printerConfig.MirrorFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "20F"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20F"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT OFFSET\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.Offset = this.atoi(bytes);
+          printerConfig.OffsetFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "210"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "210"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT OFFSETBASE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.OffsetBase = this.atoi(bytes);
+          printerConfig.OffsetBaseFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "211"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "211"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.ShiftY = this.atoi(bytes);
+          printerConfig.ShiftYFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "212"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "212"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFTBASE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.ShiftYBase = this.atoi(bytes);
+          printerConfig.ShiftYBaseFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "218"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "218"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CODEPAGE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // -1 means either an empty reply or a name that is not in CodePageNameTable.
+          int num7 = -1;
+          string @string = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          if (@string.Length > 0)
+            num7 = Array.IndexOf(languageTable.CodePageNameTable, (object) @string);
+          printerConfig.CodePage = num7;
+          printerConfig.CodePageFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "213"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "213"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFTX\r\n", ref bytes);
+          }
+
+          // Unlike most fields, a ShiftX failure ends the read with status 0 and ShiftXFlag 0. All
+          // later fields in this group keep their previous values.
+          if (num3 == 0 || imm.ContainsKey((object) "213"))
+          {
+            printerConfig.ShiftX = this.atoi(bytes);
+            printerConfig.ShiftXFlag = (byte) 1;
+          }
+          else
+          {
+            printerConfig.ShiftXFlag = (byte) 0;
+            num3 = 0;
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (imm.ContainsKey((object) "214"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "214"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFTXBASE\r\n", ref bytes);
+          }
+
+          // Same rule as ShiftX: a failure clears the flag and ends the read with status 0.
+          if (num3 == 0 || imm.ContainsKey((object) "214"))
+          {
+            printerConfig.ShiftXBase = this.atoi(bytes);
+            printerConfig.ShiftXBaseFlag = (byte) 1;
+          }
+          else
+          {
+            printerConfig.ShiftXBaseFlag = (byte) 0;
+            num3 = 0;
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // The cut counter and maximum length are read only from edition 102 on, or in compact
+          // mode. Otherwise MaximumLengthFlag is cleared.
+          if (printerConfig.Edition >= 102 || Globol._support_target || Globol._support_id_service)
+          {
+            if (imm.ContainsKey((object) "105"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "105"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CUTCOUNTER\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            // num5 is reused here as a scratch value. Negative counter replies are stored as 0.
+            num5 = this.atoi(bytes);
+            printerConfig.CuttingCounter = num5 < 0 ? 0 : num5;
+
+            if (imm.ContainsKey((object) "21C"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21C"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT MAXLENGTH\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.MaximumLength = (float) this.atof(bytes);
+            printerConfig.MaximumLengthFlag = (byte) 1;
+          }
+          else
+            printerConfig.MaximumLengthFlag = (byte) 0;
+
+          // From edition 103 on, or in compact mode, the reset cut counter is read. Otherwise the
+          // ribbon-sensor, ribbon-encoder and auto-threshold flags are cleared instead.
+          if (printerConfig.Edition >= 103 || Globol._support_target || Globol._support_id_service)
+          {
+            if (imm.ContainsKey((object) "107"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "107"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RESETCUTCOUNTER\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+            
+            // Negative replies are stored as 0, as for the cut counter.
+            num5 = this.atoi(bytes);
+            printerConfig.ResetCuttingCounter = num5 < 0 ? 0 : num5;
+          }
+          else
+          {
+            printerConfig.RibbonSensorFlag = (byte) 0;
+            printerConfig.RibbonEncoderFlag = (byte) 0;
+            printerConfig.AutoThresholdFlag = (byte) 0;
+          }
+        }
+        break;
+      }
+
+      while ((int) o == 7)
+      {///////////////////////  Sensor Mode  /////////////////////// 
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            // The sensor group uses the same 200 block as the media group. Only the sensor-related
+            // keys are taken from it here.
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R200"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        if (imm.ContainsKey((object) "206"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "206"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        int num8 = this.atoi(bytes);
+        // Sensor mode is clamped to at most 2, as in the DPI group.
+        printerConfig.SensorMode = num8 > 2 ? (byte) 2 : (byte) num8;
+        printerConfig.SensorModeFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "21D"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21D"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT GAPINTEN\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.GapInten = this.atoi(bytes);
+        printerConfig.GapIntenFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "21E"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21E"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BLINEINTEN\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.BlineInten = this.atoi(bytes);
+        printerConfig.BlineIntenFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "21F"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21F"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CONINTEN\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.ConInten = this.atoi(bytes);
+        printerConfig.ConIntenFlag = (byte) 1;
+
+        // The auto threshold and ribbon sensor/encoder need edition 103 or compact mode. When
+        // absent, their flags are cleared so stale values are not shown.
+        if (printerConfig.Edition >= 103 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "221"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "221"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT AUTOTHRESHOLD\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.AutoThreshold = this.atoi(bytes);
+          printerConfig.AutoThresholdFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "216"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "216"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RIBBONSENSOR\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.RibbonSensor = this.atoi(bytes);
+          printerConfig.RibbonSensorFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "217"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "217"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RIBBONENCODER\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.RibbonEncoder = this.atoi(bytes);
+          printerConfig.RibbonEncoderFlag = (byte) 1;
+        }
+        else
+        {
+          printerConfig.RibbonSensorFlag = (byte) 0;
+          printerConfig.RibbonEncoderFlag = (byte) 0;
+          printerConfig.AutoThresholdFlag = (byte) 0;
+        }
+
+        if (imm.ContainsKey((object) "219"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "219"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT COUNTRY\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        // -1 means an empty reply or a name that is not in CountryNameTable.
+        int num9 = -1;
+        string @string1 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (@string1.Length > 0)
+          num9 = Array.IndexOf(languageTable.CountryNameTable, (object) @string1);
+        printerConfig.Country = num9;
+        printerConfig.CountryFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "21A"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21A"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT HEAD\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.Head = this.atoi(bytes);
+        printerConfig.HeadFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "21B"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21B"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT REPRINT\r\n", ref bytes);
+        }
+
+        // A reprint failure clears ReprintFlag and ends the read with status 0. The ribbon,
+        // keep-alive, find-me and later fields are not read.
+        if (num3 == 0 || imm.ContainsKey((object) "21B"))
+        {
+          printerConfig.Reprint = this.atoi(bytes);
+          printerConfig.ReprintFlag = (byte) 1;
+        }
+        else
+        {
+          printerConfig.ReprintFlag = (byte) 0;
+          num3 = 0;
+          return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        if (imm.ContainsKey((object) "215"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "215"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RIBBON\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        printerConfig.Ribbon = this.atoi(bytes);
+        printerConfig.RibbonFlag = (byte) 1;
+
+        // Keep-alive exists only in the compact reply, and is taken only when the value is
+        // numeric. If it is missing, the flag is left as it was.
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "227") && this.IsNumeric(imm[(object) "227"]))
+          {
+            printerConfig.KeepAlive = Convert.ToInt32((string) imm[(object) "227"]);
+            printerConfig.KeepAliveFlag = (byte) 1;
+          }
+        }
+
+        // Find-me status and print quality need edition 109 or compact mode.
+        if (printerConfig.Edition >= 109 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "226"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "226"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT FINDMESTATUS\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.FindMe = this.atoi(bytes);
+          printerConfig.FindMeFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "225"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "225"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PRINTQUALITYMODE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.PrintQuality = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.PrintQualityFlag = (byte) 1;
+        }
+
+        // Standby and sleep times are read only through diagnostic queries, never in compact mode.
+        // A failure stops quietly and keeps the status.
+        if (printerConfig.Edition >= 109 && (!Globol._support_target && !Globol._support_id_service))
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STANDBYTIME\r\n", ref bytes);
+          if (num3 == 0)
+          {
+            printerConfig.StandByTime = this.atoi(bytes);
+            // A reply of -1 is stored as 0.
+            if (printerConfig.StandByTime == -1)
+              printerConfig.StandByTime = 0;
+            printerConfig.StandByTimeFlag = (byte) 1;
+            
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SLEEPTIME\r\n", ref bytes);
+            if (num3 == 0)
+            {
+              printerConfig.SleepTime = this.atoi(bytes);
+              if (printerConfig.SleepTime == -1)
+                    printerConfig.SleepTime = 0;
+              printerConfig.SleepTimeFlag = (byte) 1;
+            }
+          }
+        }
+        break;
+      }
+
+      while ((int) o == 9)
+      {///////////////////////  Emulation Mode  /////////////////////// 
+        // Failure leaves EmulationFlag unchanged, and the query status becomes the return value.
+        num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ACT_EMULATION\r\n", ref bytes);
+        if (num3 == 0)
+        {
+          printerConfig.Emulation = this.atoi(bytes);
+          printerConfig.EmulationFlag = (byte) 1;
+        }
+        break;
+      }
+
+      while ((int) o == 8)
+      {
+        // Below edition 106 every s_ flag is cleared. From 106 on, the fields are read in a fixed
+        // order and the chain stops at the first failed query. Fields read before the failure keep
+        // their flags set, and the failing status is returned.
+        if (printerConfig.Edition >= 106)
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPRINT\r\n", ref bytes);
+          if (num3 == 0)
+          {
+            // The reply is stored two higher. For example, a reply of 3 is stored as 5.
+            printerConfig.s_PrintSpeed = (byte) (this.atoi(bytes) + 2);
+            printerConfig.s_PrintSpeedFlag = (byte) 1;
+
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SDARKNESS\r\n", ref bytes);
+            if (num3 == 0)
+            {
+              printerConfig.s_Darkness = (byte) this.atoi(bytes);
+              printerConfig.s_DarknessFlag = (byte) 1;
+
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SSENSORTYPE\r\n", ref bytes);
+              if (num3 == 0)
+              {
+                printerConfig.s_SensorType = (byte) this.atoi(bytes);
+                printerConfig.s_SensorTypeFlag = (byte) 1;
+
+                num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SLABELGAP\r\n", ref bytes);
+                if (num3 == 0)
+                {
+                  printerConfig.s_LabelGap = (byte) this.atoi(bytes);
+                  printerConfig.s_LabelGapFlag = (byte) 1;
+
+                  num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHORLABELSIZE\r\n", ref bytes);
+                  if (num3 == 0)
+                  {
+                    printerConfig.s_HLabelSize = (float) this.atoi(bytes);
+                    printerConfig.s_HLabelSizeFlag = (byte) 1;
+
+                    num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SVERLABELSIZE\r\n", ref bytes);
+                    if (num3 == 0)
+                    {
+                      printerConfig.s_VLabelSize = (float) this.atoi(bytes);
+                      printerConfig.s_VLabelSizeFlag = (byte) 1;
+
+                      num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHORPITCH\r\n", ref bytes);
+                      if (num3 == 0)
+                      {
+                        printerConfig.s_HCorrectionPitchValue = (byte) this.atoi(bytes);
+                        printerConfig.s_HCorrectionPitchValueFlag = (byte) 1;
+
+                        num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SVERPITCH\r\n", ref bytes);
+                        if (num3 == 0)
+                        {
+                          printerConfig.s_VCorrectionPitchValue = (byte) this.atoi(bytes);
+                          printerConfig.s_VCorrectionPitchValueFlag = (byte) 1;
+
+                          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPITCHOFFSET\r\n", ref bytes);
+                          if (num3 == 0)
+                          {
+                            printerConfig.s_LabelPitchOffset = (byte) this.atoi(bytes);
+                            printerConfig.s_LabelPitchOffsetFlag = (byte) 1;
+
+                            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STEAROFFSET\r\n", ref bytes);
+                            if (num3 == 0)
+                            {
+                              printerConfig.s_TearOffOffset = (byte) this.atoi(bytes);
+                              printerConfig.s_TearOffOffsetFlag = (byte) 1;
+                              
+                              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SCUTTEROFFSET\r\n", ref bytes);
+                              if (num3 == 0)
+                              {
+                                printerConfig.s_CutterOffset = (byte) this.atoi(bytes);
+                                printerConfig.s_CutterOffsetFlag = (byte) 1;
+                                
+                                num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SDISPENSEROFFSET\r\n", ref bytes);
+                                if (num3 == 0)
+                                {
+                                  printerConfig.s_DispenserOffset = (byte) this.atoi(bytes);
+                                  printerConfig.s_DispenserOffsetFlag = (byte) 1;
+                                }
+                              }
+                            }
+                          }
+                        }
+                      }
+                    }
+                  }
+                }
+              }
+            }
+          }
+        }
+        else
+        {
+          printerConfig.s_PrintSpeedFlag = (byte) 0;
+          printerConfig.s_DarknessFlag = (byte) 0;
+          printerConfig.s_SensorTypeFlag = (byte) 0;
+          printerConfig.s_LabelGapFlag = (byte) 0;
+          printerConfig.s_HLabelSizeFlag = (byte) 0;
+          printerConfig.s_VLabelSizeFlag = (byte) 0;
+          printerConfig.s_HCorrectionPitchValueFlag = (byte) 0;
+          printerConfig.s_VCorrectionPitchValueFlag = (byte) 0;
+          printerConfig.s_LabelPitchOffsetFlag = (byte) 0;
+          printerConfig.s_TearOffOffsetFlag = (byte) 0;
+          printerConfig.s_CutterOffsetFlag = (byte) 0;
+          printerConfig.s_DispenserOffsetFlag = (byte) 0;
+        }
+        break;
+      }
+
+      while ((int) o == 5)//z-mode config
+      {
+        // Z-mode fields need edition 100 or compact mode. Otherwise all z_ flags are cleared.
+        if (printerConfig.Edition >= 100 || (Globol._support_target || Globol._support_id_service))
+        {
+          SortedList imm = new SortedList();
+          if (Globol._support_target || Globol._support_id_service)
+          {
+            if (InterFace == 3)
+            {
+              string result = string.Empty;
+              num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R700"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+              imm = Parser.decode_imm_cmd(result);
+            }
+          }
+
+          if (imm.ContainsKey((object) "701"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "701"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZDARKNESS\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // For most z_ and d_ fields, an empty reply clears the flag instead of storing 0.
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_Darkness = (sbyte) this.atoi(bytes);
+            printerConfig.z_DarknessFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_DarknessFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "702"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "702"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZSPEED\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            // A single letter maps to a speed: 'A' 2, 'B' 3, 'C' 4, 'D' 6, 'E' 8. Any other first
+            // byte is parsed as a number.
+            if ((int) bytes[0] == 65)
+              printerConfig.z_PrintSpeed = (byte) 2;
+            else if ((int) bytes[0] == 66)
+              printerConfig.z_PrintSpeed = (byte) 3;
+            else if ((int) bytes[0] == 67)
+              printerConfig.z_PrintSpeed = (byte) 4;
+            else if ((int) bytes[0] == 68)
+              printerConfig.z_PrintSpeed = (byte) 6;
+            else if ((int) bytes[0] == 69)
+              printerConfig.z_PrintSpeed = (byte) 8;
+            else
+              printerConfig.z_PrintSpeed = (byte) this.atoi(bytes);
+            printerConfig.z_PrintSpeedFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_PrintSpeedFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "703"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "703"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZPOSITION\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_TearOff = (byte) this.atoi(bytes);
+            printerConfig.z_TearOffFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_TearOffFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "704"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "704"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZPRINTMODE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_PrintModeFlag = (byte) 1;
+
+            // 'T', 'R' and 'A' map to 1, 'P' to 2, 'C' and 'D' to 3. Any other first byte clears
+            // the flag.
+            if ((int) bytes[0] == 84)
+              printerConfig.z_PrintMode = (byte) 1;
+            else if ((int) bytes[0] == 80)
+              printerConfig.z_PrintMode = (byte) 2;
+            else if ((int) bytes[0] == 82)
+              printerConfig.z_PrintMode = (byte) 1;
+            else if ((int) bytes[0] == 65)
+              printerConfig.z_PrintMode = (byte) 1;
+            else if ((int) bytes[0] == 67)
+              printerConfig.z_PrintMode = (byte) 3;
+            else if ((int) bytes[0] == 68)
+              printerConfig.z_PrintMode = (byte) 3;
+            else
+              printerConfig.z_PrintModeFlag = (byte) 0;
+          }
+          else
+            printerConfig.z_PrintModeFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "705"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "705"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZLABELWIDTH\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_PrintWidth = (byte) this.atoi(bytes);
+            printerConfig.z_PrintWidthFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_PrintWidthFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "706"))
+          {
+            // Prefix and delimiter keys arrive as Base64, so a control character survives the text
+            // reply.
+            bytes = Convert.FromBase64String((string) imm[(object) "706"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZCONTROL\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // A prefix is accepted only as exactly one byte. Any other length clears the flag.
+          if (bytes.Length == 1)
+          {
+            printerConfig.z_ControlPrefix = bytes[0];
+            printerConfig.z_ControlPrefixFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_ControlPrefixFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "707"))
+          {
+            bytes = Convert.FromBase64String((string) imm[(object) "707"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZFORMAT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length == 1)
+          {
+            printerConfig.z_FormatPrefix = bytes[0];
+            printerConfig.z_FormatPrefixFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_FormatPrefixFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "708"))
+          {
+            bytes = Convert.FromBase64String((string) imm[(object) "708"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZDELIMITER\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length == 1)
+          {
+            printerConfig.z_DelimiterChar = bytes[0];
+            printerConfig.z_DelimiterCharFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_DelimiterCharFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "709"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "709"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZFEEDPOWERUP\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_MediaPowerUpFlag = (byte) 1;
+
+            // 'F' maps to 1, 'C' to 2, 'L' to 3, 'N' to 4. Any other first byte clears the flag.
+            // The head-close field below uses the same mapping.
+            if ((int) bytes[0] == 70)
+              printerConfig.z_MediaPowerUp = (byte) 1;
+            else if ((int) bytes[0] == 67)
+              printerConfig.z_MediaPowerUp = (byte) 2;
+            else if ((int) bytes[0] == 76)
+              printerConfig.z_MediaPowerUp = (byte) 3;
+            else if ((int) bytes[0] == 78)
+              printerConfig.z_MediaPowerUp = (byte) 4;
+            else
+              printerConfig.z_MediaPowerUpFlag = (byte) 0;
+          }
+          else
+            printerConfig.z_MediaPowerUpFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "70A"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "70A"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZFEEDHEADCLOSE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_HeadCloseFlag = (byte) 1;
+
+            if ((int) bytes[0] == 70)
+              printerConfig.z_HeadClose = (byte) 1;
+            else if ((int) bytes[0] == 67)
+              printerConfig.z_HeadClose = (byte) 2;
+            else if ((int) bytes[0] == 76)
+              printerConfig.z_HeadClose = (byte) 3;
+            else if ((int) bytes[0] == 78)
+              printerConfig.z_HeadClose = (byte) 4;
+            else
+              printerConfig.z_HeadCloseFlag = (byte) 0;
+          }
+          else
+            printerConfig.z_HeadCloseFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "70B"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "70B"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZLABELTOP\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_LabelTop = this.atoi(bytes);
+            printerConfig.z_LabelTopFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_LabelTopFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "70C"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "70C"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZLABELSHIFT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.z_LeftPosition = this.atoi(bytes);
+            printerConfig.z_LeftPositionFlag = (byte) 1;
+          }
+          else
+            printerConfig.z_LeftPositionFlag = (byte) 0;
+        }
+        else
+        {
+          printerConfig.z_DarknessFlag = (byte) 0;
+          printerConfig.z_PrintSpeedFlag = (byte) 0;
+          printerConfig.z_TearOffFlag = (byte) 0;
+          printerConfig.z_PrintModeFlag = (byte) 0;
+          printerConfig.z_PrintWidthFlag = (byte) 0;
+          printerConfig.z_ControlPrefixFlag = (byte) 0;
+          printerConfig.z_FormatPrefixFlag = (byte) 0;
+          printerConfig.z_DelimiterCharFlag = (byte) 0;
+          printerConfig.z_MediaPowerUpFlag = (byte) 0;
+          printerConfig.z_HeadCloseFlag = (byte) 0;
+          printerConfig.z_LabelTopFlag = (byte) 0;
+          printerConfig.z_LeftPositionFlag = (byte) 0;
+        }
+        break;
+      }
+
+      while ((int) o == 6)
+      {///////////////////////  D-mode Config  /////////////////////// 
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R800"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        // D-mode fields need edition 100 or compact mode. Unlike the z-mode block, the compact
+        // request is sent before this check.
+        if (printerConfig.Edition >= 100 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "801"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "801"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DHEAT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_Heat = (sbyte) this.atoi(bytes);
+            printerConfig.d_HeatFlag = (byte) 1;
+          }
+          else
+            printerConfig.d_HeatFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "802"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "802"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DSPEED\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // The flag is set first and then cleared if the reply does not fit any of the letter
+          // ranges.
+          printerConfig.d_PrintSpeedFlag = (byte) 1;
+          
+          // Only one letter is accepted. 'A'..'V' gives 1.0 to 11.5 in steps of 0.5 ('C' is 2.0).
+          // 'W'..'Z' gives 12 to 15. 'a'..'e' gives 16 to 20.
+          if (bytes.Length == 1 && (int) bytes[0] >= 65 && (int) bytes[0] <= 86)
+            printerConfig.d_PrintSpeed = (float) (1.0 + (double) ((int) bytes[0] - 65) * 0.5);
+          else if (bytes.Length == 1 && (int) bytes[0] >= 87 && (int) bytes[0] <= 90)
+            printerConfig.d_PrintSpeed = (float) (12 + ((int) bytes[0] - 87));
+          else if (bytes.Length == 1 && (int) bytes[0] >= 97 && (int) bytes[0] <= 101)
+            printerConfig.d_PrintSpeed = (float) (16 + ((int) bytes[0] - 97));
+          else
+            printerConfig.d_PrintSpeedFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "803"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "803"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DLABELWIDTH\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_LabelWidth = (byte) this.atoi(bytes);
+            printerConfig.d_LabelWidthFlag = (byte) 1;
+          }
+          else
+            printerConfig.d_LabelWidthFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "804"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "804"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DPRESENTSENSOR\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_PresentSensorFlag = (byte) 1;
+
+            // 'N' maps to 1, 'E' and 'A' to 2. Anything else clears the flag. The cutter field
+            // below uses the same mapping.
+            if ((int) bytes[0] == 78)
+              printerConfig.d_PresentSensor = (byte) 1;
+            else if ((int) bytes[0] == 69)
+              printerConfig.d_PresentSensor = (byte) 2;
+            else if ((int) bytes[0] == 65)
+              printerConfig.d_PresentSensor = (byte) 2;
+            else
+              printerConfig.d_PresentSensorFlag = (byte) 0;
+          }
+          else
+            printerConfig.d_PresentSensorFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "805"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "805"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DCUTTEREQUIPPED\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_CutterEquippedFlag = (byte) 1;
+
+            if ((int) bytes[0] == 78)
+              printerConfig.d_CutterEquipped = (byte) 1;
+            else if ((int) bytes[0] == 69)
+              printerConfig.d_CutterEquipped = (byte) 2;
+            else if ((int) bytes[0] == 65)
+              printerConfig.d_CutterEquipped = (byte) 2;
+            else
+              printerConfig.d_CutterEquippedFlag = (byte) 0;
+          }
+          else
+            printerConfig.d_CutterEquippedFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "806"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "806"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DCONTROLCODES\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_ControlCodesFlag = (byte) 1;
+
+            // 'S' maps to 1, '1' to 2, '2' to 3. Anything else clears the flag.
+            if ((int) bytes[0] == 83)
+              printerConfig.d_ControlCodes = (byte) 1;
+            else if ((int) bytes[0] == 49)
+              printerConfig.d_ControlCodes = (byte) 2;
+            else if ((int) bytes[0] == 50)
+              printerConfig.d_ControlCodes = (byte) 3;
+            else
+              printerConfig.d_ControlCodesFlag = (byte) 0;
+          }
+          else
+            printerConfig.d_ControlCodesFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "807"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "807"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DCOLUMNOFFSET\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_ColumnOffset = (byte) this.atoi(bytes);
+            printerConfig.d_ColumnOffsetFlag = (byte) 1;
+          }
+          else
+            printerConfig.d_ColumnOffsetFlag = (byte) 0;
+
+          if (imm.ContainsKey((object) "808"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "808"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DROWOFFSET\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if (bytes.Length > 0)
+          {
+            printerConfig.d_RowOffset = (byte) this.atoi(bytes);
+            printerConfig.d_RowOffsetFlag = (byte) 1;
+          }
+          else
+            printerConfig.d_RowOffsetFlag = (byte) 0;
+        }
+        else
+        {
+          printerConfig.d_HeatFlag = (byte) 0;
+          printerConfig.d_PrintSpeedFlag = (byte) 0;
+          printerConfig.d_LabelWidthFlag = (byte) 0;
+          printerConfig.d_PresentSensorFlag = (byte) 0;
+          printerConfig.d_CutterEquippedFlag = (byte) 0;
+          printerConfig.d_ControlCodesFlag = (byte) 0;
+          printerConfig.d_ColumnOffsetFlag = (byte) 0;
+          printerConfig.d_RowOffsetFlag = (byte) 0;
+        }
+        break;
+      }
+
+      while ((int) o == 2)
+      {
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R300"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        if (imm.ContainsKey((object) "301"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "301"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BAUDRATE\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        // Index plus one, so 0 means an empty reply or a rate that is not in BaudrateStr.
+        int num10 = 0;
+        string @string2 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (@string2.Length > 0)
+          num10 = Array.IndexOf(languageTable.BaudrateStr, (object) @string2) + 1;
+        printerConfig.BaudRate = num10;
+        printerConfig.BaudRateFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "303"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "303"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DATABIT\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        // 0 for an empty reply. -1 for text that is not in DataBitsTable.
+        int num11 = 0;
+        string string1 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (string1.Length > 0)
+          num11 = Array.IndexOf(languageTable.DataBitsTable, (object) string1);
+        printerConfig.DataBit = num11;
+        printerConfig.DataBitFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "302"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "302"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PARITY\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        int num12 = 0;
+        string string4 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (string4.Length > 0)
+          num12 = Array.IndexOf(languageTable.ParityTable, (object) string4);
+        // A name not found gives -1, which becomes 255 when cast to byte. The stop bit below
+        // behaves the same way.
+        printerConfig.Parity = (byte) num12;
+        printerConfig.ParityFlag = (byte) 1;
+
+        if (imm.ContainsKey((object) "304"))
+        {
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "304"]);
+        }
+        else
+        {
+          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STOPBIT\r\n", ref bytes);
+          if (num3 != 0)
+            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        }
+
+        int num13 = 0;
+        string @string3 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (@string3.Length > 0)
+          num13 = Array.IndexOf(languageTable.StopBitTable, (object) @string3);
+        printerConfig.StopBit = (byte) num13;
+        printerConfig.StopBitFlag = (byte) 1;
+        break;
+      }
+
+      while ((int) o == 4)
+      {
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R400"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        // Bluetooth presence, PIN and name need edition 105 or compact mode. Otherwise IsBT is 0
+        // and their flags are cleared.
+        if (printerConfig.Edition >= 105 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "401"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "401"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ISBT\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // Any non-zero reply counts as Bluetooth present.
+          printerConfig.IsBT = this.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
+
+          if (imm.ContainsKey((object) "402"))
+          {
+            // The PIN and name arrive as Base64 in the compact reply. Decoding them as BIG5 keeps
+            // non-ASCII names intact.
+            bytes = Convert.FromBase64String((string) imm[(object) "402"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTPINCODE\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.BTPinCode = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.BTPinCodeFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "403"))
+          {
+            bytes = Convert.FromBase64String((string) imm[(object) "403"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTNAME\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.BTName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.BTNameFlag = (byte) 1;
+        }
+        else
+        {
+          printerConfig.IsBT = (byte) 0;
+          printerConfig.BTPinCodeFlag = (byte) 0;
+          printerConfig.BTNameFlag = (byte) 0;
+        }
+
+        // The Bluetooth version and MAC need edition 107 or compact mode.
+        if (printerConfig.Edition >= 107 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "405"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "405"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTVERSION\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.BTSoftware = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.BTSoftwareFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "406"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "406"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTLOCALMAC\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.BTMacAddr = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.BTMacAddrFlag = (byte) 1;
+        }
+        else
+        {
+          printerConfig.BTSoftwareFlag = (byte) 0;
+          printerConfig.BTMacAddrFlag = (byte) 0;
+        }
+        break;
+      }
+
+      while ((int) o == 3)
+      {
+        SortedList imm = new SortedList();
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (InterFace == 3)
+          {
+            string result = string.Empty;
+            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R500"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            imm = Parser.decode_imm_cmd(result);
+          }
+        }
+
+        // Wi-Fi presence, SSID and the IP, mask and gateway need edition 105 or compact mode.
+        // Otherwise all of them are cleared.
+        if (printerConfig.Edition >= 105 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "501"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "501"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ISWIFI\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.IsWiFi = this.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
+
+          if (imm.ContainsKey((object) "503"))
+          {
+            bytes = Convert.FromBase64String((string) imm[(object) "503"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFISSID\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.WiFiSSID = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiSSIDFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "507"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "507"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIIP\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.WiFiIP = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiIPFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "508"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "508"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIMASK\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.WiFiMask = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiMaskFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "509"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "509"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIGATEWAY\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.WiFiGateway = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiGatewayFlag = (byte) 1;
+        }
+        else
+        {
+          printerConfig.IsWiFi = (byte) 0;
+          printerConfig.WiFiSSIDFlag = (byte) 0;
+          printerConfig.WiFiIPFlag = (byte) 0;
+          printerConfig.WiFiMaskFlag = (byte) 0;
+          printerConfig.WiFiGatewayFlag = (byte) 0;
+        }
+
+        if (printerConfig.Edition >= 106 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "513"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "513"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICIP\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          // The query is always sent, but the value is stored only when the Wi-Fi IP was read. The
+          // mask and gateway below follow the same rule.
+          if ((int) printerConfig.WiFiIPFlag == 1)
+            printerConfig.WiFiCIP = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+          if (imm.ContainsKey((object) "514"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "514"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICMASK\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if ((int) printerConfig.WiFiIPFlag == 1)
+            printerConfig.WiFiCMask = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+          if (imm.ContainsKey((object) "515"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "515"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICGATEWAY\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          if ((int) printerConfig.WiFiIPFlag == 1)
+            printerConfig.WiFiCGateway = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        }
+
+        // The frequency, rejoin and command-port values come only from the compact reply. Only the
+        // command port has a diagnostic fallback.
+        if (Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "520"))
+          {
+            printerConfig.WiFiFreqSel = Convert.ToInt32((string) imm[(object) "520"]);
+            printerConfig.WiFiFreqSelFlag = (byte) 1;
+          }
+
+          if (imm.ContainsKey((object) "521"))
+          {
+            printerConfig.WiFiReJoin = Convert.ToInt32((string) imm[(object) "521"]);
+            printerConfig.WiFiReJoinFlag = (byte) 1;
+          }
+
+          if (imm.ContainsKey((object) "522"))
+          {
+            printerConfig.WiFiCmdPort = Convert.ToInt32((string) imm[(object) "522"]);
+            printerConfig.WiFiCmdPortFlag = (byte) 1;
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICMDPORT\r\n", ref bytes);
+            if (num3 == 0)
+            {
+              int num5;
+              // An unparsable port becomes -1, and any negative value clears the flag instead of
+              // being stored.
+              try
+              {
+                num5 = Convert.ToInt32(System.Text.Encoding.GetEncoding("BIG5").GetString(bytes));
+              }
+              catch
+              {
+                num5 = -1;
+              }
+              if (num5 >= 0)
+              {
+                printerConfig.WiFiCmdPort = num5;
+                printerConfig.WiFiCmdPortFlag = (byte) 1;
+              }
+              else
+                printerConfig.WiFiCmdPortFlag = (byte) 0;
+            }
+          }
+        }
+
+        if (printerConfig.Edition >= 108 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "519"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "519"]);
+          }
+          else
+            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIRAWPORT\r\n", ref bytes);
+          printerConfig.WiFiRawPort = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiRawPortFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "517"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "517"]);
+          }
+          else
+            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMTRIG\r\n", ref bytes);
+          printerConfig.WiFiTrig = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiTrigFlag = (byte) 1;
+
+          if (imm.ContainsKey((object) "518"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "518"]);
+          }
+          else
+            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMDELTA\r\n", ref bytes);
+          printerConfig.WiFiDelta = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiDeltaFlag = (byte) 1;
+        }
+
+        // The security settings, MAC and printer name need edition 107 or compact mode. Otherwise
+        // the Bluetooth version, Bluetooth MAC and printer-name flags are cleared.
+        if (printerConfig.Edition >= 107 || Globol._support_target || Globol._support_id_service)
+        {
+          if (imm.ContainsKey((object) "50A"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "50A"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFISECUR\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.WiFiEncryption = this.atoi(bytes);
+          printerConfig.WiFiEncryptionFlag = (byte) 1;
+
+          // The encryption code picks which secret fields are read. 0 reads none and clears the
+          // key flag. 1 to 4 read a key and a key index. 5 reads a key. 6 reads the EAP type, user
+          // name, password and certificate file names.
+          if ((int) printerConfig.WiFiEncryption == 0)
+          {
+            printerConfig.WiFiKeyFlag = (byte) 0;
+          }
+          else if ((int) printerConfig.WiFiEncryption >= 1 && (int) printerConfig.WiFiEncryption <= 4)
+          {
+            if (imm.ContainsKey((object) "505"))
+            {
+              // Secret values arrive as Base64 in the compact reply.
+              bytes = Convert.FromBase64String((string) imm[(object) "505"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIWEP\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiKey = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+            if (imm.ContainsKey((object) "506"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "506"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIKEYINDEX\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            // WiFiEncryption is overwritten with the key-index reply.
+            printerConfig.WiFiEncryption = this.atoi(bytes);
+            printerConfig.WiFiKeyFlag = (byte) 1;
+            printerConfig.WiFiEncryptionFlag = (byte) 1;
+          }
+          else if ((int) printerConfig.WiFiEncryption == 5)
+          {
+            if (imm.ContainsKey((object) "504"))
+            {
+              bytes = Convert.FromBase64String((string) imm[(object) "504"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIWPA\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiKey = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiKeyFlag = (byte) 1;
+          }
+          else if ((int) printerConfig.WiFiEncryption == 6)
+          {
+            if (imm.ContainsKey((object) "50B"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "50B"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIEAP\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiEapType = this.atoi(bytes);
+            printerConfig.WiFiEapTypeFlag = (byte) 1;
+
+            if (imm.ContainsKey((object) "50C"))
+            {
+              bytes = Convert.FromBase64String((string) imm[(object) "50C"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIUSERNAME\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiUsername = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiUsernameFlag = (byte) 1;
+
+            if (imm.ContainsKey((object) "50D"))
+            {
+              bytes = Convert.FromBase64String((string) imm[(object) "50D"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPASSWD\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiPasswd = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiPasswdFlag = (byte) 1;
+
+            if (imm.ContainsKey((object) "50F"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "50F"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICACERT\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiCaCerFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+            if (imm.ContainsKey((object) "510"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "510"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICLTCERT\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiClientCerFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+            if (imm.ContainsKey((object) "511"))
+            {
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "511"]);
+            }
+            else
+            {
+              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPRIVKEY\r\n", ref bytes);
+              if (num3 != 0)
+                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            }
+
+            printerConfig.WiFiPrivKeyFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          }
+
+          if (imm.ContainsKey((object) "512"))
+          {
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "512"]);
+          }
+          else
+          {
+            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIMAC\r\n", ref bytes);
+            if (num3 != 0)
+              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          }
+
+          printerConfig.WiFiMacAddr = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+
+          if (imm.ContainsKey((object) "516"))
+          {
+            bytes = Convert.FromBase64String((string) imm[(object) "516"]);
+          }
+          else
+            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref bytes);
+          printerConfig.WiFiPrinterName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          printerConfig.WiFiPrinterNameFlag = (byte) 1;
+        }
+        else
+        {
+          printerConfig.BTSoftwareFlag = (byte) 0;
+          printerConfig.BTMacAddrFlag = (byte) 0;
+          printerConfig.WiFiPrinterNameFlag = (byte) 0;
+        }
+        break;
+      }
+
+      // Normal end of every group. It carries the last query status, or the 3 from a bad DPI.
+      return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+    }
+
+    /// <summary>
+    /// Common exit. It closes the port, stores the record into pC, then returns the status. In
+    /// compact mode on interface 3 the result is always 0, so failures there are not reported.
+    /// </summary>
+    private int FinishReadPrintConfig(int InterFace, IntPtr port, ref object pC, Parser._PrinterConfig printerConfig, int result)
+    {
+      // Runs before the write-back. On the compact path, port is still -1.
+      this.ClosePort(InterFace, port);
+      // The record is written back on every exit, so fields read before a failure are kept.
+      pC = (object) printerConfig;
+      if (!Globol._support_target && !Globol._support_id_service)
+        return result;
+      if (InterFace != 3)
+        return result;
+      return 0;
+    }
+  }
+}
