@@ -26,6 +26,8 @@ namespace NewDiagTool
         public static bool _support_tcf = false;
         public static bool _support_target = false;
         public static bool _support_id_service = false;
+        public static bool _sato_support_only = false;
+        public static bool _support_prirotro_module = false;
         public static int _auto_discover_send_second = 10; // seconds to send auto discover command.
         public static int _usb_as_offline_second = 2; // seconds, to determine if usb printer is offline.
         public static int _manual_pooling_as_offline_second = 5;  // manual query interval
@@ -84,6 +86,12 @@ namespace NewDiagTool
         /// </summary>
         public static byte[] imm_command_head = { 27, 2 };
         public static byte[] imm_command_foot = { 3 };
+
+        public enum DATA_TRANS_INTERFACE { TRANS_USB = 0, TRANS_COM = 1, TRANS_LPT = 2, TRANS_NETWORK = 3 };
+        /// <summary>
+        /// The values are the result codes of the Parser workers, shown as ErrorMessage0 to 3.
+        /// </summary>
+        public enum GLB_ERROR_CODE { NoError = 0, Fail_OpenUsbPort, Fail_SendUsbCommand, Fail_ReadUsbData };
     }
 
 }

@@ -477,7 +477,7 @@ public partial class Parser
 		return Status;
 	}
 
-	private SortedList 
+	public static SortedList 
 	decode_imm_cmd(string ans) 
 	{
 		SortedList decoded = new SortedList ();

@@ -353,7 +353,7 @@ namespace NewDiagTool
                 // On the immediate path hCom stays -1. Any key missing from the reply falls back
                 // to GetPrinterConfig with that -1 handle, and ClosePort at the end also receives
                 // -1.
-                sortedList = this.decode_imm_cmd(d);
+                sortedList = Parser.decode_imm_cmd(d);
             }
             if (sortedList.ContainsKey("A01"))
             {
@@ -832,7 +832,7 @@ namespace NewDiagTool
                         Globol.imm_command_foot
                     });
                     num = this.send_imm_command(InterFace, comm, ref d, Encoding.ASCII.GetString(Globol.imm_command_foot));
-                    sortedList = this.decode_imm_cmd(d);
+                    sortedList = Parser.decode_imm_cmd(d);
                 }
                 if (sortedList.ContainsKey("905"))
                 {

@@ -41,7 +41,7 @@ namespace NewDiagTool
         num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref bytes);
         // If the edition query fails, Edition becomes 0. Every edition-gated branch below is then
         // skipped unless a support flag is set.
-        printerConfig.Edition = num3!=0 ? 0 : this.atoi(bytes);
+        printerConfig.Edition = num3!=0 ? 0 : Parser.atoi(bytes);
       }
 
       // Lookup tables used to turn code-page, country, baud-rate, data-bit, parity and stop-bit
@@ -61,7 +61,7 @@ namespace NewDiagTool
             string result = string.Empty;
             // One request fetches the whole firmware group. Its status is overwritten by later
             // queries and does not end the read.
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R100"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R100"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -158,7 +158,7 @@ namespace NewDiagTool
             string result = string.Empty;
             // One compact request covers groups 003, 200, 105 and 107, so the DPI, media,
             // cut-counter and reset-cut-counter keys all come from this reply.
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R003;200;105;107"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R003;200;105;107"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -180,7 +180,7 @@ namespace NewDiagTool
         // status 3 below.
         try
         {
-          this.PrinterDPI = this.atof(bytes);
+          this.PrinterDPI = Parser.atof(bytes);
           // Dots per millimetre times 100, truncated. Example: 203 dpi / 25.4 = 7.992, giving 799.
           num4 = (int) ((float) this.PrinterDPI / 25.4f * 100f);
         }
@@ -219,7 +219,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.Speed = (float) this.atof(bytes);
+          printerConfig.Speed = (float) Parser.atof(bytes);
           printerConfig.SpeedFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "202"))
@@ -235,7 +235,7 @@ namespace NewDiagTool
 
           // Density comes back as text that may hold a decimal. It is parsed as a float, then
           // converted to an int.
-          printerConfig.Density = Convert.ToInt32(this.atof(bytes));
+          printerConfig.Density = Convert.ToInt32(Parser.atof(bytes));
           printerConfig.DensityFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "203"))
@@ -249,7 +249,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.DensityBase = Convert.ToInt32(this.atof(bytes));
+          printerConfig.DensityBase = Convert.ToInt32(Parser.atof(bytes));
           printerConfig.DensityBaseFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "204"))
@@ -263,7 +263,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.PaperWidth = (float) this.atof(bytes);
+          printerConfig.PaperWidth = (float) Parser.atof(bytes);
           printerConfig.PaperWidthFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "205"))
@@ -277,7 +277,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.PaperHeight = (float) this.atof(bytes);
+          printerConfig.PaperHeight = (float) Parser.atof(bytes);
           printerConfig.PaperHeightFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "206"))
@@ -291,7 +291,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          int num6 = this.atoi(bytes);
+          int num6 = Parser.atoi(bytes);
           // Any value above 2 is stored as 2.
           printerConfig.SensorMode = num6 > 2 ? (byte) 2 : (byte) num6;
           printerConfig.SensorModeFlag = (byte) 1;
@@ -307,7 +307,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.GapSize = (float) this.atof(bytes);
+          printerConfig.GapSize = (float) Parser.atof(bytes);
           printerConfig.GapSizeFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "208"))
@@ -321,7 +321,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.GapOffset = (float) this.atof(bytes);
+          printerConfig.GapOffset = (float) Parser.atof(bytes);
           printerConfig.GapOffsetFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "209"))
@@ -335,7 +335,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.PrintOut = this.atoi(bytes);
+          printerConfig.PrintOut = Parser.atoi(bytes);
           printerConfig.PrintOutFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "20A"))
@@ -349,7 +349,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.CutterPiece = this.atoi(bytes);
+          printerConfig.CutterPiece = Parser.atoi(bytes);
           printerConfig.CutterPieceFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "20B"))
@@ -363,7 +363,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.ReferenceX = this.atoi(bytes);
+          printerConfig.ReferenceX = Parser.atoi(bytes);
           printerConfig.ReferenceXFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "20C"))
@@ -377,7 +377,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.ReferenceY = this.atoi(bytes);
+          printerConfig.ReferenceY = Parser.atoi(bytes);
           printerConfig.ReferenceYFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "20D"))
@@ -391,7 +391,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.Direction = this.atoi(bytes);
+          printerConfig.Direction = Parser.atoi(bytes);
           printerConfig.DirectionFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "20E"))
@@ -405,7 +405,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.Mirror = this.atoi(bytes);
+          printerConfig.Mirror = Parser.atoi(bytes);
           printerConfig.MirrorFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "20F"))
@@ -419,7 +419,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.Offset = this.atoi(bytes);
+          printerConfig.Offset = Parser.atoi(bytes);
           printerConfig.OffsetFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "210"))
@@ -433,7 +433,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.OffsetBase = this.atoi(bytes);
+          printerConfig.OffsetBase = Parser.atoi(bytes);
           printerConfig.OffsetBaseFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "211"))
@@ -447,7 +447,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.ShiftY = this.atoi(bytes);
+          printerConfig.ShiftY = Parser.atoi(bytes);
           printerConfig.ShiftYFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "212"))
@@ -461,7 +461,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.ShiftYBase = this.atoi(bytes);
+          printerConfig.ShiftYBase = Parser.atoi(bytes);
           printerConfig.ShiftYBaseFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "218"))
@@ -496,7 +496,7 @@ namespace NewDiagTool
           // later fields in this group keep their previous values.
           if (num3 == 0 || imm.ContainsKey((object) "213"))
           {
-            printerConfig.ShiftX = this.atoi(bytes);
+            printerConfig.ShiftX = Parser.atoi(bytes);
             printerConfig.ShiftXFlag = (byte) 1;
           }
           else
@@ -518,7 +518,7 @@ namespace NewDiagTool
           // Same rule as ShiftX: a failure clears the flag and ends the read with status 0.
           if (num3 == 0 || imm.ContainsKey((object) "214"))
           {
-            printerConfig.ShiftXBase = this.atoi(bytes);
+            printerConfig.ShiftXBase = Parser.atoi(bytes);
             printerConfig.ShiftXBaseFlag = (byte) 1;
           }
           else
@@ -544,7 +544,7 @@ namespace NewDiagTool
             }
 
             // num5 is reused here as a scratch value. Negative counter replies are stored as 0.
-            num5 = this.atoi(bytes);
+            num5 = Parser.atoi(bytes);
             printerConfig.CuttingCounter = num5 < 0 ? 0 : num5;
 
             if (imm.ContainsKey((object) "21C"))
@@ -558,7 +558,7 @@ namespace NewDiagTool
                 return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
             }
 
-            printerConfig.MaximumLength = (float) this.atof(bytes);
+            printerConfig.MaximumLength = (float) Parser.atof(bytes);
             printerConfig.MaximumLengthFlag = (byte) 1;
           }
           else
@@ -580,7 +580,7 @@ namespace NewDiagTool
             }
             
             // Negative replies are stored as 0, as for the cut counter.
-            num5 = this.atoi(bytes);
+            num5 = Parser.atoi(bytes);
             printerConfig.ResetCuttingCounter = num5 < 0 ? 0 : num5;
           }
           else
@@ -603,7 +603,7 @@ namespace NewDiagTool
             string result = string.Empty;
             // The sensor group uses the same 200 block as the media group. Only the sensor-related
             // keys are taken from it here.
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R200"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R200"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -619,7 +619,7 @@ namespace NewDiagTool
             return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
         }
 
-        int num8 = this.atoi(bytes);
+        int num8 = Parser.atoi(bytes);
         // Sensor mode is clamped to at most 2, as in the DPI group.
         printerConfig.SensorMode = num8 > 2 ? (byte) 2 : (byte) num8;
         printerConfig.SensorModeFlag = (byte) 1;
@@ -635,7 +635,7 @@ namespace NewDiagTool
             return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
         }
 
-        printerConfig.GapInten = this.atoi(bytes);
+        printerConfig.GapInten = Parser.atoi(bytes);
         printerConfig.GapIntenFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "21E"))
@@ -649,7 +649,7 @@ namespace NewDiagTool
             return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
         }
 
-        printerConfig.BlineInten = this.atoi(bytes);
+        printerConfig.BlineInten = Parser.atoi(bytes);
         printerConfig.BlineIntenFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "21F"))
@@ -663,7 +663,7 @@ namespace NewDiagTool
             return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
         }
 
-        printerConfig.ConInten = this.atoi(bytes);
+        printerConfig.ConInten = Parser.atoi(bytes);
         printerConfig.ConIntenFlag = (byte) 1;
 
         // The auto threshold and ribbon sensor/encoder need edition 103 or compact mode. When
@@ -681,7 +681,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.AutoThreshold = this.atoi(bytes);
+          printerConfig.AutoThreshold = Parser.atoi(bytes);
           printerConfig.AutoThresholdFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "216"))
@@ -695,7 +695,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.RibbonSensor = this.atoi(bytes);
+          printerConfig.RibbonSensor = Parser.atoi(bytes);
           printerConfig.RibbonSensorFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "217"))
@@ -709,7 +709,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.RibbonEncoder = this.atoi(bytes);
+          printerConfig.RibbonEncoder = Parser.atoi(bytes);
           printerConfig.RibbonEncoderFlag = (byte) 1;
         }
         else
@@ -749,7 +749,7 @@ namespace NewDiagTool
             return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
         }
 
-        printerConfig.Head = this.atoi(bytes);
+        printerConfig.Head = Parser.atoi(bytes);
         printerConfig.HeadFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "21B"))
@@ -765,7 +765,7 @@ namespace NewDiagTool
         // keep-alive, find-me and later fields are not read.
         if (num3 == 0 || imm.ContainsKey((object) "21B"))
         {
-          printerConfig.Reprint = this.atoi(bytes);
+          printerConfig.Reprint = Parser.atoi(bytes);
           printerConfig.ReprintFlag = (byte) 1;
         }
         else
@@ -786,14 +786,14 @@ namespace NewDiagTool
             return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
         }
 
-        printerConfig.Ribbon = this.atoi(bytes);
+        printerConfig.Ribbon = Parser.atoi(bytes);
         printerConfig.RibbonFlag = (byte) 1;
 
         // Keep-alive exists only in the compact reply, and is taken only when the value is
         // numeric. If it is missing, the flag is left as it was.
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "227") && this.IsNumeric(imm[(object) "227"]))
+          if (imm.ContainsKey((object) "227") && Parser.IsNumeric(imm[(object) "227"]))
           {
             printerConfig.KeepAlive = Convert.ToInt32((string) imm[(object) "227"]);
             printerConfig.KeepAliveFlag = (byte) 1;
@@ -814,7 +814,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.FindMe = this.atoi(bytes);
+          printerConfig.FindMe = Parser.atoi(bytes);
           printerConfig.FindMeFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "225"))
@@ -839,7 +839,7 @@ namespace NewDiagTool
           num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STANDBYTIME\r\n", ref bytes);
           if (num3 == 0)
           {
-            printerConfig.StandByTime = this.atoi(bytes);
+            printerConfig.StandByTime = Parser.atoi(bytes);
             // A reply of -1 is stored as 0.
             if (printerConfig.StandByTime == -1)
               printerConfig.StandByTime = 0;
@@ -848,7 +848,7 @@ namespace NewDiagTool
             num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SLEEPTIME\r\n", ref bytes);
             if (num3 == 0)
             {
-              printerConfig.SleepTime = this.atoi(bytes);
+              printerConfig.SleepTime = Parser.atoi(bytes);
               if (printerConfig.SleepTime == -1)
                     printerConfig.SleepTime = 0;
               printerConfig.SleepTimeFlag = (byte) 1;
@@ -864,7 +864,7 @@ namespace NewDiagTool
         num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ACT_EMULATION\r\n", ref bytes);
         if (num3 == 0)
         {
-          printerConfig.Emulation = this.atoi(bytes);
+          printerConfig.Emulation = Parser.atoi(bytes);
           printerConfig.EmulationFlag = (byte) 1;
         }
         break;
@@ -881,73 +881,73 @@ namespace NewDiagTool
           if (num3 == 0)
           {
             // The reply is stored two higher. For example, a reply of 3 is stored as 5.
-            printerConfig.s_PrintSpeed = (byte) (this.atoi(bytes) + 2);
+            printerConfig.s_PrintSpeed = (byte) (Parser.atoi(bytes) + 2);
             printerConfig.s_PrintSpeedFlag = (byte) 1;
 
             num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SDARKNESS\r\n", ref bytes);
             if (num3 == 0)
             {
-              printerConfig.s_Darkness = (byte) this.atoi(bytes);
+              printerConfig.s_Darkness = (byte) Parser.atoi(bytes);
               printerConfig.s_DarknessFlag = (byte) 1;
 
               num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SSENSORTYPE\r\n", ref bytes);
               if (num3 == 0)
               {
-                printerConfig.s_SensorType = (byte) this.atoi(bytes);
+                printerConfig.s_SensorType = (byte) Parser.atoi(bytes);
                 printerConfig.s_SensorTypeFlag = (byte) 1;
 
                 num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SLABELGAP\r\n", ref bytes);
                 if (num3 == 0)
                 {
-                  printerConfig.s_LabelGap = (byte) this.atoi(bytes);
+                  printerConfig.s_LabelGap = (byte) Parser.atoi(bytes);
                   printerConfig.s_LabelGapFlag = (byte) 1;
 
                   num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHORLABELSIZE\r\n", ref bytes);
                   if (num3 == 0)
                   {
-                    printerConfig.s_HLabelSize = (float) this.atoi(bytes);
+                    printerConfig.s_HLabelSize = Parser.atoi(bytes);
                     printerConfig.s_HLabelSizeFlag = (byte) 1;
 
                     num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SVERLABELSIZE\r\n", ref bytes);
                     if (num3 == 0)
                     {
-                      printerConfig.s_VLabelSize = (float) this.atoi(bytes);
+                      printerConfig.s_VLabelSize = Parser.atoi(bytes);
                       printerConfig.s_VLabelSizeFlag = (byte) 1;
 
                       num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHORPITCH\r\n", ref bytes);
                       if (num3 == 0)
                       {
-                        printerConfig.s_HCorrectionPitchValue = (byte) this.atoi(bytes);
+                        printerConfig.s_HCorrectionPitchValue = (byte) Parser.atoi(bytes);
                         printerConfig.s_HCorrectionPitchValueFlag = (byte) 1;
 
                         num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SVERPITCH\r\n", ref bytes);
                         if (num3 == 0)
                         {
-                          printerConfig.s_VCorrectionPitchValue = (byte) this.atoi(bytes);
+                          printerConfig.s_VCorrectionPitchValue = (byte) Parser.atoi(bytes);
                           printerConfig.s_VCorrectionPitchValueFlag = (byte) 1;
 
                           num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPITCHOFFSET\r\n", ref bytes);
                           if (num3 == 0)
                           {
-                            printerConfig.s_LabelPitchOffset = (byte) this.atoi(bytes);
+                            printerConfig.s_LabelPitchOffset = (byte) Parser.atoi(bytes);
                             printerConfig.s_LabelPitchOffsetFlag = (byte) 1;
 
                             num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STEAROFFSET\r\n", ref bytes);
                             if (num3 == 0)
                             {
-                              printerConfig.s_TearOffOffset = (byte) this.atoi(bytes);
+                              printerConfig.s_TearOffOffset = (byte) Parser.atoi(bytes);
                               printerConfig.s_TearOffOffsetFlag = (byte) 1;
                               
                               num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SCUTTEROFFSET\r\n", ref bytes);
                               if (num3 == 0)
                               {
-                                printerConfig.s_CutterOffset = (byte) this.atoi(bytes);
+                                printerConfig.s_CutterOffset = (byte) Parser.atoi(bytes);
                                 printerConfig.s_CutterOffsetFlag = (byte) 1;
                                 
                                 num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SDISPENSEROFFSET\r\n", ref bytes);
                                 if (num3 == 0)
                                 {
-                                  printerConfig.s_DispenserOffset = (byte) this.atoi(bytes);
+                                  printerConfig.s_DispenserOffset = (byte) Parser.atoi(bytes);
                                   printerConfig.s_DispenserOffsetFlag = (byte) 1;
                                 }
                               }
@@ -991,7 +991,7 @@ namespace NewDiagTool
             if (InterFace == 3)
             {
               string result = string.Empty;
-              num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R700"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+              num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R700"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
               imm = Parser.decode_imm_cmd(result);
             }
           }
@@ -1010,7 +1010,7 @@ namespace NewDiagTool
           // For most z_ and d_ fields, an empty reply clears the flag instead of storing 0.
           if (bytes.Length > 0)
           {
-            printerConfig.z_Darkness = (sbyte) this.atoi(bytes);
+            printerConfig.z_Darkness = (sbyte) Parser.atoi(bytes);
             printerConfig.z_DarknessFlag = (byte) 1;
           }
           else
@@ -1042,7 +1042,7 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 69)
               printerConfig.z_PrintSpeed = (byte) 8;
             else
-              printerConfig.z_PrintSpeed = (byte) this.atoi(bytes);
+              printerConfig.z_PrintSpeed = (byte) Parser.atoi(bytes);
             printerConfig.z_PrintSpeedFlag = (byte) 1;
           }
           else
@@ -1061,7 +1061,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_TearOff = (byte) this.atoi(bytes);
+            printerConfig.z_TearOff = (byte) Parser.atoi(bytes);
             printerConfig.z_TearOffFlag = (byte) 1;
           }
           else
@@ -1115,7 +1115,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_PrintWidth = (byte) this.atoi(bytes);
+            printerConfig.z_PrintWidth = (byte) Parser.atoi(bytes);
             printerConfig.z_PrintWidthFlag = (byte) 1;
           }
           else
@@ -1254,7 +1254,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_LabelTop = this.atoi(bytes);
+            printerConfig.z_LabelTop = Parser.atoi(bytes);
             printerConfig.z_LabelTopFlag = (byte) 1;
           }
           else
@@ -1273,7 +1273,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_LeftPosition = this.atoi(bytes);
+            printerConfig.z_LeftPosition = Parser.atoi(bytes);
             printerConfig.z_LeftPositionFlag = (byte) 1;
           }
           else
@@ -1305,7 +1305,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R800"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R800"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1327,7 +1327,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_Heat = (sbyte) this.atoi(bytes);
+            printerConfig.d_Heat = (sbyte) Parser.atoi(bytes);
             printerConfig.d_HeatFlag = (byte) 1;
           }
           else
@@ -1372,7 +1372,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_LabelWidth = (byte) this.atoi(bytes);
+            printerConfig.d_LabelWidth = (byte) Parser.atoi(bytes);
             printerConfig.d_LabelWidthFlag = (byte) 1;
           }
           else
@@ -1475,7 +1475,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_ColumnOffset = (byte) this.atoi(bytes);
+            printerConfig.d_ColumnOffset = (byte) Parser.atoi(bytes);
             printerConfig.d_ColumnOffsetFlag = (byte) 1;
           }
           else
@@ -1494,7 +1494,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_RowOffset = (byte) this.atoi(bytes);
+            printerConfig.d_RowOffset = (byte) Parser.atoi(bytes);
             printerConfig.d_RowOffsetFlag = (byte) 1;
           }
           else
@@ -1522,7 +1522,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R300"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R300"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1613,7 +1613,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R400"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R400"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1634,7 +1634,7 @@ namespace NewDiagTool
           }
 
           // Any non-zero reply counts as Bluetooth present.
-          printerConfig.IsBT = this.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
+          printerConfig.IsBT = Parser.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
 
           if (imm.ContainsKey((object) "402"))
           {
@@ -1720,7 +1720,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, this.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R500"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R500"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1740,7 +1740,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.IsWiFi = this.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
+          printerConfig.IsWiFi = Parser.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
 
           if (imm.ContainsKey((object) "503"))
           {
@@ -1947,7 +1947,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
           }
 
-          printerConfig.WiFiEncryption = this.atoi(bytes);
+          printerConfig.WiFiEncryption = Parser.atoi(bytes);
           printerConfig.WiFiEncryptionFlag = (byte) 1;
 
           // The encryption code picks which secret fields are read. 0 reads none and clears the
@@ -1985,7 +1985,7 @@ namespace NewDiagTool
             }
 
             // WiFiEncryption is overwritten with the key-index reply.
-            printerConfig.WiFiEncryption = this.atoi(bytes);
+            printerConfig.WiFiEncryption = Parser.atoi(bytes);
             printerConfig.WiFiKeyFlag = (byte) 1;
             printerConfig.WiFiEncryptionFlag = (byte) 1;
           }
@@ -2018,7 +2018,7 @@ namespace NewDiagTool
                 return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
             }
 
-            printerConfig.WiFiEapType = this.atoi(bytes);
+            printerConfig.WiFiEapType = Parser.atoi(bytes);
             printerConfig.WiFiEapTypeFlag = (byte) 1;
 
             if (imm.ContainsKey((object) "50C"))

@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using System.Management;
 using System.Threading;
 using System.IO.Ports;
-using NewDiagTool.Common;
 
 namespace NewDiagTool
 {

@@ -8,7 +8,6 @@ using System.Resources;
 using System.Threading;
 using System.Net.NetworkInformation;
 using System.IO;
-using WExtToolDLL;
 using System.Management;
 using System.Text;
 

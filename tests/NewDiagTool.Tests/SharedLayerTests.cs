@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using NewDiagTool;
+using Xunit;
+
+public class SharedLayerTests
+{
+    [Fact]
+    public void RegistryValueIsStoredEncryptedAndReadBack()
+    {
+        Registry registry = new Registry();
+        registry.set_registry("Printer_Desc", "01:02|Front desk");
+        Assert.True(registry.find_registry("Printer_Desc"));
+        Assert.Equal("01:02|Front desk", registry.get_registry("Printer_Desc"));
+        registry.set_registry(Registry._reg_max, 3);
+        Assert.Equal("3", registry.get_registry(Registry._reg_max));
+        Assert.Equal(string.Empty, registry.get_registry("No_Such_Value"));
+    }
+
+    [Fact]
+    public void NetCommSendsAndReadsOverTcp()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        Thread printer = new Thread(() =>
+        {
+            using (TcpClient c = listener.AcceptTcpClient())
+            {
+                NetworkStream s = c.GetStream();
+                byte[] got = new byte[5];
+                int n = 0;
+                while (n < 5)
+                    n += s.Read(got, n, 5 - n);
+                byte[] answer = Encoding.ASCII.GetBytes("{3|" + Encoding.ASCII.GetString(got, 0, 3) + "}");
+                s.Write(answer, 0, answer.Length);
+            }
+        });
+        printer.Start();
+
+        NetComm net = new NetComm();
+        Parser._NetS set = new Parser._NetS { IP = "127.0.0.1", Port = port };
+        NetworkStream stream = net.OpenNetPort(set);
+        Assert.NotNull(stream);
+        Assert.True(net.NetSendData(stream, Encoding.ASCII.GetBytes("ABCDE"), 5));
+        byte[] data = new byte[16];
+        Assert.Equal(7, net.NetReadData(stream, ref data, 7));
+        Assert.Equal("{3|ABC}", Encoding.ASCII.GetString(data, 0, 7));
+        printer.Join();
+        // The printer closed the connection: nothing more comes.
+        Assert.Equal(0, net.NetReadData(stream, ref data, 1));
+        net.CloseNetPort(stream);
+        listener.Stop();
+    }
+
+    [Fact]
+    public void NetCommGivesNullOnAClosedPort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        Assert.Null(new NetComm().OpenNetPort(new Parser._NetS { IP = "127.0.0.1", Port = port }));
+    }
+
+    [Fact]
+    public void DecodeImmCmdReadsAReplyFrameAndSkipsMalformedParts()
+    {
+        SortedList d = Parser.decode_imm_cmd("\x1b\x02" + "DNAME:{5|PRN-1};LIST:{1|A},{2|BC};BAD:{9|short};NOCOLON;NAME:{1|X}\x03");
+        Assert.Equal("PRN-1", d["NAME"]);
+        Assert.Equal("A\rBC\r", d["LIST"]);
+        Assert.Equal(string.Empty, d["BAD"]);
+        Assert.Equal(3, d.Count);
+
+        Assert.Empty(Parser.decode_imm_cmd("NAME:{5|PRN-1}"));
+        Assert.Empty(Parser.decode_imm_cmd(string.Empty));
+    }
+}
