@@ -10,12 +10,12 @@ using Xunit;
 public class SharedLayerTests
 {
     [Fact]
-    public void RegistryValueIsStoredEncryptedAndReadBack()
+    public void RegistryValueIsWrittenAndReadBack()
     {
         Registry registry = new Registry();
-        registry.set_registry("Printer_Desc", "01:02|Front desk");
-        Assert.True(registry.find_registry("Printer_Desc"));
-        Assert.Equal("01:02|Front desk", registry.get_registry("Printer_Desc"));
+        registry.set_registry(Registry._reg_command, "SELFTEST|DIRECTION 1");
+        Assert.True(registry.find_registry(Registry._reg_command));
+        Assert.Equal("SELFTEST|DIRECTION 1", registry.get_registry(Registry._reg_command));
         registry.set_registry(Registry._reg_max, 3);
         Assert.Equal("3", registry.get_registry(Registry._reg_max));
         Assert.Equal(string.Empty, registry.get_registry("No_Such_Value"));
