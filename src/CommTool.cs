@@ -335,11 +335,11 @@ namespace NewDiagTool
             }
             else
             {
-                // An Int32 is looked up as a message key, for example 3 becomes "MessageError3".
+                // An Int32 is looked up as a message key, for example 3 becomes "ErrorMessage3".
                 // Any other value must be a string.
                 if (o.GetType().Name.Equals("Int32"))
                 {
-                    System.Windows.Forms.MessageBox.Show(language_data["MessageError" + o.ToString()].ToString());
+                    System.Windows.Forms.MessageBox.Show(language_data["ErrorMessage" + o.ToString()].ToString());
                     return;
                 }
                 else

@@ -116,10 +116,10 @@ namespace NewDiagTool
             }
             else
             {
-                // Integer messages are codes looked up as "MessageError" + code, so 3 reads
-                // "MessageError3". That key must exist in language_data.
+                // Integer messages are codes looked up as "ErrorMessage" + code, so 3 reads
+                // "ErrorMessage3". That key must exist in language_data.
                 if (o.GetType().Name.Equals("Int32"))
-                    MessageBox.Show(language_data["MessageError" + o].ToString());
+                    MessageBox.Show(language_data["ErrorMessage" + o].ToString());
                 else
                     MessageBox.Show((string)o);
             }

@@ -875,7 +875,7 @@ namespace NewDiagTool
             int _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_BT_MASTER, _interface, ref _value, null);
             if (_error != 0)
             {
-                MessageBox.Show(language_data["MessageError" + _error.ToString()].ToString());
+                MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
             }
             BlueToothMaster.Enabled = true;
         }
@@ -921,7 +921,7 @@ namespace NewDiagTool
                 _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                 if (_error != 0)
                 {
-                    MessageBox.Show(language_data["MessageError" + _error.ToString()].ToString());
+                    MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
                 }
                 tabControl1.Enabled = true;
             }
@@ -939,7 +939,7 @@ namespace NewDiagTool
                 _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_USB_TO_COM_BYPASS_MODE, _interface, ref _value, null);
                 if (_error != 0)
                 {
-                    MessageBox.Show(language_data["MessageError" + _error.ToString()].ToString());
+                    MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
                 }
 
                 {
@@ -947,7 +947,7 @@ namespace NewDiagTool
                     _error = _CmdTest.CheckWhichDongle(_interface, ref _bt, ref _wifi);
                     if (_error != 0)
                     {
-                        MessageBox.Show(language_data["MessageError" + _error.ToString()].ToString());
+                        MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
                         _value = null;
                         _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                     }
