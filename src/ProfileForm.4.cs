@@ -771,7 +771,7 @@ namespace NewDiagTool
                     process_control_enabled("EditWiFiMask", false);
                     process_control_enabled("EditWiFiGateway", false);
                     //eap method
-                    process_control_enabled("cbxWiFiEapType", false);
+                    process_control_enabled("ComboBoxEAPType", false);
                     process_control_enabled("edtWiFiSrvCerPath", false);
                     process_control_enabled("ButtonBrowse1", false);
                     process_control_enabled("edtWiFiClientCerPath", false);
@@ -780,8 +780,8 @@ namespace NewDiagTool
                     process_control_enabled("ButtonBrowse3", false);
                     process_control_enabled("edtWiFiPACPath", false);
                     process_control_enabled("ButtonBrowse4", false);
-                    process_control_enabled("edtWiFiUsername", false);
-                    process_control_enabled("edtWiFiPasswd", false);
+                    process_control_enabled("EditUsername", false);
+                    process_control_enabled("EditPassword", false);
                     process_control_enabled("edtWiFiMac", false);
 
                     process_control_enabled("Edit1Printname", false);

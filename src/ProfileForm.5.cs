@@ -303,7 +303,7 @@ namespace NewDiagTool
                     case "EditWifiTrig":
                     case "EditRawWifi":
                     case "EditRaw":
-                    case "EditDensity":
+                    case "EditDensityBase":
                     case "EditStatus":
                     case "EditResetCuttingCounter":
                     case "EditCuttingCounter":
@@ -978,6 +978,43 @@ namespace NewDiagTool
 
                 tabControl1.Enabled = true;
             }
+        }
+
+        private void btnSetToModule_Click(object sender, EventArgs e)
+        {
+            if (ComboPrinter.SelectedIndex == 0) return;
+            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - 1)]);
+            int _interface;
+            Parser _CmdTest = new Parser();
+            if (_cd._interface.Equals(Globol.interface_usb))
+            {
+                _interface = 0;
+                _CmdTest.set_interface(_interface, _cd.row_data[1]);
+            }
+            else
+            {
+                Parser._NetS _NetI = default(Parser._NetS);
+                _NetI.IP = _cd.row_data[2];
+                _interface = 3;
+                _CmdTest.set_interface(_interface, _NetI);
+            }
+
+            // The external module takes its name and PIN through the printer in bypass mode, as
+            // the Bluetooth page (SetPrintConfig page 3) sends them.
+            Parser._PrinterConfig _config = new Parser._PrinterConfig();
+            _config.BTName = edtExBTName.Text;
+            _config.BTNameFlag = 1;
+            _config.BTPinCode = edtExBTPinCode.Text;
+            _config.BTPinCodeFlag = 1;
+            object _data = _config;
+
+            btnSetToModule.Enabled = false;
+            int _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_CONFIG, _interface, ref _data, 3);
+            if (_error != 0)
+            {
+                MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
+            }
+            btnSetToModule.Enabled = true;
         }
 
         private void cbbExWiFiDHCP_SelectedIndexChanged(object sender, EventArgs e)
