@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using NewDiagTool;
+using PrinterStandIn;
+using Xunit;
+
+// Only one stand-in can hold the discovery port at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MainWindowTests
+{
+    /// <summary>
+    /// Runs Form1 on its own STA thread with a message loop, as Program starts it.
+    /// </summary>
+    static Form1 StartMainWindow()
+    {
+        Form1 form = null;
+        ManualResetEvent shown = new ManualResetEvent(false);
+        Thread ui = new Thread(() =>
+        {
+            form = new Form1();
+            form.Shown += (s, e) => shown.Set();
+            Application.Run(form);
+        });
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.IsBackground = true;
+        ui.Start();
+        shown.WaitOne();
+        return form;
+    }
+
+    static Form1.Discovery_Data WaitFor(Form1 form, string key, Func<Form1.Discovery_Data, bool> done)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (sw.Elapsed.TotalSeconds < 15)
+        {
+            lock (form.discover_data)
+            {
+                if (form.discover_data.ContainsKey(key) && done((Form1.Discovery_Data)form.discover_data[key]))
+                    return (Form1.Discovery_Data)form.discover_data[key];
+            }
+            Thread.Sleep(100);
+        }
+        throw new TimeoutException(key);
+    }
+
+    [Fact]
+    public void DiscoveryListsStandInPrintersAndMarksThemOfflineWhenSilent()
+    {
+        Environment.SetEnvironmentVariable("DIAG_BROADCAST_ADDRESS", "127.0.0.1");
+        Globol._auto_discover_send_second = 1;
+        Globol._as_offline_second = 1;
+        Registry registry = new Registry();
+        registry.set_registry(Registry._reg_printer_desc, string.Join(Globol.data_separ.ToString(),
+            "PRN-2", "LP-200", "02:00:00:00:00:02", "Front desk", "PRN-9", "LP-200", "02:00:00:00:00:09", ""));
+
+        StandIn printers = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null);
+        Form1 form = StartMainWindow();
+        try
+        {
+            Form1.Discovery_Data one = WaitFor(form, "02:00:00:00:00:01", d => d.online);
+            Assert.Equal(new[] { "PRN-1", "02:00:00:00:00:01", "127.0.0.2", "LP-200", "StatusReadyStr", "A1.00" }, one.row_data);
+            Assert.Equal(Globol.interface_net, one._interface);
+            Assert.Equal("127.0.0.3", WaitFor(form, "02:00:00:00:00:02", d => d.online).row_data[2]);
+            Assert.Equal("Front desk", form.Desc_data["02:00:00:00:00:02"]);
+            Assert.False(form.Desc_data.ContainsKey("02:00:00:00:00:09"));
+
+            printers.Dispose();
+            Form1.Discovery_Data gone = WaitFor(form, "02:00:00:00:00:01", d => !d.online);
+            Assert.Equal("StatusOffline", gone.row_data[4]);
+        }
+        finally
+        {
+            printers.Dispose();
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+}
