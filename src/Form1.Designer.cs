@@ -202,6 +202,7 @@ namespace NewDiagTool
             this.Controls.Add(this.listView_printer);
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Load += new System.EventHandler(this.Form1_Load);
             this.ResumeLayout(false);
 
         }

@@ -102,6 +102,14 @@ namespace NewDiagTool
             load_settings();
             load_desc_data();
             udp.EnableBroadcast = true;
+        }
+
+        /// <summary>
+        /// Discovery starts once the window exists, so that the list is only ever changed on its
+        /// thread.
+        /// </summary>
+        private void Form1_Load(object sender, EventArgs e)
+        {
             new Thread(t_receive_discovery) { IsBackground = true }.Start();
             discover();
             timer_discover.Start();
