@@ -259,10 +259,6 @@ namespace NewDiagTool
         /// </summary>
         private void timer_discover_Tick(object sender, EventArgs e)
         {
-            if (auto_search_network && DateTime.Now >= last_probe.AddSeconds(Globol._auto_discover_send_second))
-                discover();
-            if (DateTime.Now < last_probe.AddSeconds(Globol._as_offline_second))
-                return;
             bool changed = false;
             lock (discover_data)
             {
@@ -272,7 +268,7 @@ namespace NewDiagTool
                     DateTime seen;
                     lock (last_reply)
                     {
-                        if (!dd.online || !last_reply.TryGetValue(key, out seen) || seen >= last_probe)
+                        if (!dd.online || !last_reply.TryGetValue(key, out seen) || seen >= last_probe || DateTime.Now < last_probe.AddSeconds(Globol._as_offline_second))
                             continue;
                     }
                     dd.online = false;
@@ -283,6 +279,8 @@ namespace NewDiagTool
             }
             if (changed)
                 refresh_list();
+            if (auto_search_network && DateTime.Now >= last_probe.AddSeconds(Globol._auto_discover_send_second))
+                discover();
         }
 
         /// <summary>
