@@ -12,7 +12,7 @@ using Cmd = NewDiagTool.Form1._eCommnadNum;
 /// <summary>One stand-in for every test that needs printers (it binds the discovery port).</summary>
 public sealed class StandInFixture : IDisposable
 {
-    public readonly StandIn StandIn = new StandIn(Enumerable.Range(11, 14).Select(i => "127.0.0." + i), TextWriter.Null);
+    public readonly StandIn StandIn = new StandIn(Enumerable.Range(11, 15).Select(i => "127.0.0." + i), TextWriter.Null);
 
     public void Dispose()
     {
