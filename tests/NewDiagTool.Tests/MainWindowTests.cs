@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NewDiagTool;
@@ -72,6 +73,37 @@ public class MainWindowTests
             printers.Dispose();
             Form1.Discovery_Data gone = WaitFor(form, "02:00:00:00:00:01", d => !d.online);
             Assert.Equal("StatusOffline", gone.row_data[4]);
+        }
+        finally
+        {
+            printers.Dispose();
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void ManualNameRenamesThePrinterInTheList()
+    {
+        Environment.SetEnvironmentVariable("DIAG_BROADCAST_ADDRESS", "127.0.0.1");
+        StandIn printers = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null);
+        Form1 form = StartMainWindow();
+        try
+        {
+            WaitFor(form, "02:00:00:00:00:01", d => d.online);
+            form.BeginInvoke(new MethodInvoker(((Button)form.Controls["ButtonDescription"]).PerformClick));
+            Form description = null;
+            for (int i = 0; i < 100 && description == null; i++, Thread.Sleep(100))
+                description = Application.OpenForms.OfType<Description>().FirstOrDefault();
+            description.Invoke(new MethodInvoker(() =>
+            {
+                description.Controls.OfType<TextBox>().First().Text = "Back office";
+                description.Close();
+            }));
+            string shown = null;
+            for (int i = 0; i < 100 && shown != "Back office"; i++, Thread.Sleep(100))
+                shown = (string)form.Invoke(new Func<string>(() =>
+                    ((ListView)form.Controls["listView_printer"]).Items["02:00:00:00:00:01"].SubItems[1].Text));
+            Assert.Equal("Back office", shown);
         }
         finally
         {
