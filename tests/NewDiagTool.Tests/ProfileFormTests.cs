@@ -1,0 +1,131 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using NewDiagTool;
+using PrinterStandIn;
+using Xunit;
+
+public class ProfileFormTests
+{
+    /// <summary>discover_data as Form1 holds it: one selected online network printer per address.</summary>
+    internal static SortedList Printers(params string[] ips)
+    {
+        SortedList list = new SortedList();
+        for (int i = 0; i < ips.Length; i++)
+        {
+            string mac = "02:00:00:00:00:0" + (i + 1);
+            list[mac] = new Form1.Discovery_Data
+            {
+                row_data = new[] { "PRN-" + (i + 1), mac, ips[i], "LP-200", "StatusReadyStr", "A1.00" },
+                _interface = Globol.interface_net, online = true, selected = true
+            };
+        }
+        return list;
+    }
+
+    /// <summary>language_data as Form1 fills it.</summary>
+    internal static SortedList English()
+    {
+        SortedList data = new SortedList();
+        string[,] table = new Language().Lang_English;
+        for (int i = 0; i < table.GetLength(0); i++)
+            data[table[i, 0]] = table[i, 1];
+        return data;
+    }
+
+    /// <summary>Makes the window on its own STA thread and runs its message loop, as Form1's ShowDialog does.</summary>
+    internal static T Open<T>(Func<T> make) where T : Form
+    {
+        T form = null;
+        ManualResetEvent shown = new ManualResetEvent(false);
+        Thread ui = new Thread(() =>
+        {
+            form = make();
+            form.Shown += (s, e) => shown.Set();
+            Application.Run(form);
+        });
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.IsBackground = true;
+        ui.Start();
+        Assert.True(shown.WaitOne(15000), typeof(T).Name + " shown");
+        return form;
+    }
+
+    internal static T On<T>(Control c, Func<T> f) => (T)c.Invoke(f);
+
+    internal static Control Field(Form form, string name) => On(form, () => form.Controls.Find(name, true).Single());
+
+    internal static void Until(Func<bool> done, string what)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done())
+        {
+            if (sw.Elapsed.TotalSeconds > 15)
+                throw new TimeoutException(what);
+            Thread.Sleep(100);
+        }
+    }
+
+    static void Click(Form form, string button)
+    {
+        Button b = (Button)Field(form, button);
+        Until(() => On(form, () => b.Enabled), button + " enabled");
+        form.Invoke(new MethodInvoker(b.PerformClick));
+    }
+
+    static void Shows(Form form, string field, string value) =>
+        Until(() => On(form, () => Field(form, field).Text) == value, field + " shows " + value);
+
+    static void Type(Form form, string field, string value) => form.Invoke(new MethodInvoker(() => Field(form, field).Text = value));
+
+    /// <summary>Picks a tab once the running read lets tabs switch, as a user waits for it.</summary>
+    static void Tab(Form form, string page)
+    {
+        Until(() => On(form, () => form.Controls["ComboPrinter"].Enabled), "read done");
+        TabControl tabs = (TabControl)Field(form, "tabControl1");
+        form.Invoke(new MethodInvoker(() => tabs.SelectedTab = tabs.TabPages[page]));
+        Assert.Equal(page, On(form, () => tabs.SelectedTab.Name));
+    }
+
+    static ProfileForm OpenProfile(SortedList printers) =>
+        Open(() => new ProfileForm(ref printers, English(), new Language(), new SortedList(), true));
+
+    [Fact]
+    public void BasicTabSetsTheSpeedAndGetReadsThePrinterBack()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+        {
+            Printer printer = standIn["127.0.0.2"];
+            ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+            Shows(form, "EditSpeed", "4");
+            Type(form, "EditSpeed", "6");
+            Click(form, "ButtonConfigSet");
+            Until(() => printer.Get("SPEED") == "6.0", "printer SPEED 6");
+
+            printer.Set("DENSITY", "12");
+            Click(form, "ButtonRead");
+            Shows(form, "ComboBoxDensity", "12");
+            Shows(form, "EditSpeed", "6");
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void WifiScanListsTheAccessPointsThePrinterSees()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+        {
+            ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+            Tab(form, "tab_wifi");
+            ListView found = (ListView)Field(form, "listView_int");
+            Click(form, "ButtonScanAPInt");
+            Func<string> rows = () => On(form, () => string.Join(";", found.Items.Cast<ListViewItem>().Select(r => r.SubItems[0].Text + "," + r.SubItems[1].Text)));
+            Until(() => rows() == "LabNet-WPA,WPA;LabNet-Open,NONE", "scan list: " + rows());
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+}
