@@ -636,11 +636,12 @@ namespace NewDiagTool
                 {
                     if (ComboPrinter.Items[0].ToString().Equals(Globol.str_all))
                     {
-                        if (ComboPrinter.SelectedIndex == 0)
-                        {
-                            b_not_need_to_read = true;
-                        }
+                        // Mono raises SelectedIndexChanged inside RemoveAt while item 0 is still
+                        // "all", whichever printer is selected; the flag keeps that event from
+                        // reading "all" and dropping the per-printer tabs.
+                        b_not_need_to_read = true;
                         ComboPrinter.Items.RemoveAt(0);
+                        b_not_need_to_read = false;
                     }
                 }
             }

@@ -115,6 +115,30 @@ public class ProfileFormTests
     }
 
     [Fact]
+    public void EthernetTabShowsTheChosenPrintersAddressAndSetsItsName()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
+        {
+            ProfileForm form = OpenProfile(Printers("127.0.0.2", "127.0.0.3"));
+            ComboBox printers = (ComboBox)Field(form, "ComboPrinter");
+            Until(() => On(form, () => printers.Enabled), "read done");
+            // Item 0 is "All"; the user picks the first printer, then the Ethernet tab.
+            form.Invoke(new MethodInvoker(() => printers.SelectedIndex = 1));
+            Tab(form, "tab_ethernet");
+            Shows(form, "EditIP", "127.0.0.2");
+            Shows(form, "EditMask", "255.0.0.0");
+            Shows(form, "EditGateWay", "127.0.0.1");
+            Shows(form, "EditPrinterName", "PRN-1");
+
+            Type(form, "EditPrinterName", "Counter-1");
+            Click(form, "ButtonSetPrinterName");
+            Until(() => standIn["127.0.0.2"].Get("NETNAME") == "Counter-1", "printer NETNAME");
+            Assert.Equal("PRN-2", standIn["127.0.0.3"].Get("NETNAME"));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
     public void WifiScanListsTheAccessPointsThePrinterSees()
     {
         using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
