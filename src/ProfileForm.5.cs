@@ -847,10 +847,11 @@ namespace NewDiagTool
         private void BlueToothMaster_Click(object sender, EventArgs e)
         {
             BlueToothMaster.Enabled = false;
-            // Index 0 is the "all" entry, so printer entries are offset by one into all_printers.
-            // When 0 is selected the method returns early, and the button stays disabled.
-            if (ComboPrinter.SelectedIndex == 0) return;
-            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - 1)]);
+            // The Bluetooth tab never shows the "all" entry (one printer, or removed on this tab),
+            // so the index maps into all_printers as in to_read. With "all" selected the method
+            // returns early, and the button stays disabled.
+            if (ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all)) return;
+            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             object _data;
             int _interface;
             Parser _CmdTest = new Parser();
@@ -883,8 +884,8 @@ namespace NewDiagTool
 
         private void btnEnableExtSetup_Click(object sender, EventArgs e)
         {
-            if (ComboPrinter.SelectedIndex == 0) return;
-            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - 1)]);
+            if (ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all)) return;
+            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             object _data;
             int _interface;
             Parser _CmdTest = new Parser();
@@ -983,8 +984,8 @@ namespace NewDiagTool
 
         private void btnSetToModule_Click(object sender, EventArgs e)
         {
-            if (ComboPrinter.SelectedIndex == 0) return;
-            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - 1)]);
+            if (ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all)) return;
+            Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             int _interface;
             Parser _CmdTest = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))

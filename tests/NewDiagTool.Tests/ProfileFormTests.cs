@@ -139,6 +139,30 @@ public class ProfileFormTests
     }
 
     [Fact]
+    public void BluetoothTabSetsTheNameAndTheScannedMaster()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+        {
+            Printer printer = standIn["127.0.0.2"];
+            ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+            Tab(form, "tab_bluetooth");
+            Shows(form, "EditBTName", "BT-PRN-1");
+            Type(form, "EditBTName", "BT-Desk");
+            Click(form, "ButtonConfigSet");
+            Until(() => printer.Get("BTNAME") == "BT-Desk", "printer BTNAME");
+
+            ListView found = (ListView)Field(form, "listView_bt");
+            Click(form, "ScanBT");
+            Until(() => On(form, () => found.Items.Count) == 2, "two devices found");
+            form.Invoke(new MethodInvoker(() => found.Items[0].Selected = true));
+            Shows(form, "EditBTMAC_d", "02:00:00:00:30:01");
+            Click(form, "BlueToothMaster");
+            Until(() => printer.Get("BTMASTER") == "02:00:00:00:30:01", "printer BTMASTER");
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
     public void WifiScanListsTheAccessPointsThePrinterSees()
     {
         using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
