@@ -14,26 +14,6 @@ using Xunit;
 
 public class MainWindowTests
 {
-    /// <summary>
-    /// Runs Form1 on its own STA thread with a message loop, as Program starts it.
-    /// </summary>
-    static Form1 StartMainWindow()
-    {
-        Form1 form = null;
-        ManualResetEvent shown = new ManualResetEvent(false);
-        Thread ui = new Thread(() =>
-        {
-            form = new Form1();
-            form.Shown += (s, e) => shown.Set();
-            Application.Run(form);
-        });
-        ui.SetApartmentState(ApartmentState.STA);
-        ui.IsBackground = true;
-        ui.Start();
-        shown.WaitOne();
-        return form;
-    }
-
     static Form1.Discovery_Data WaitFor(Form1 form, string key, Func<Form1.Discovery_Data, bool> done)
     {
         Stopwatch sw = Stopwatch.StartNew();
@@ -60,7 +40,7 @@ public class MainWindowTests
             "PRN-2", "LP-200", "02:00:00:00:00:02", "Front desk", "PRN-9", "LP-200", "02:00:00:00:00:09", ""));
 
         StandIn printers = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null);
-        Form1 form = StartMainWindow();
+        Form1 form = ProfileFormTests.Open(() => new Form1());
         try
         {
             Form1.Discovery_Data one = WaitFor(form, "02:00:00:00:00:01", d => d.online);
@@ -86,7 +66,7 @@ public class MainWindowTests
     {
         Environment.SetEnvironmentVariable("DIAG_BROADCAST_ADDRESS", "127.0.0.1");
         StandIn printers = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null);
-        Form1 form = StartMainWindow();
+        Form1 form = ProfileFormTests.Open(() => new Form1());
         try
         {
             WaitFor(form, "02:00:00:00:00:01", d => d.online);
