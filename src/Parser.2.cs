@@ -1302,15 +1302,14 @@ namespace NewDiagTool
                         if (InterFace == 3)
                         {
                             // The width is turned into hundredths of an inch and 0.5 is added so
-                            // that formatting rounds it. For example, 406 dots at 203 dpi gives
-                            // 200.5, which "0000" formats as "0200" when the value is an integer,
-                            // or "0201" if it is a float. The immediate path sends the same value
-                            // unformatted.
+                            // that the cast to an integer rounds it. For example, 406 dots at 203
+                            // dpi gives 200.5, which is sent as "0200". The immediate path sends
+                            // the same value unformatted.
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("803:" + ((myType.d_LabelWidth * 100 / myType.PrinterDPI) + 0.5).ToString() + ";"));
                             goto JSetupP6_D_1;
                         }
                     }
-                    param = "LW" + ((myType.d_LabelWidth * 100 / myType.PrinterDPI) + 0.5).ToString("0000");
+                    param = "LW" + ((int)((myType.d_LabelWidth * 100 / myType.PrinterDPI) + 0.5)).ToString("0000");
                     package = package + param;
                     recv = true;
                 }
@@ -1388,7 +1387,7 @@ namespace NewDiagTool
                             goto JSetupP6_D_5;
                         }
                     }
-                    param = "CO" + ((myType.d_ColumnOffset * 100 / myType.PrinterDPI) + 0.5).ToString("0000");
+                    param = "CO" + ((int)((myType.d_ColumnOffset * 100 / myType.PrinterDPI) + 0.5)).ToString("0000");
                     package = package + param;
                     recv = true;
                 }
@@ -1404,7 +1403,7 @@ namespace NewDiagTool
                             goto JSetupP6_D_6;
                         }
                     }
-                    param = "RO" + ((myType.d_RowOffset * 100 / myType.PrinterDPI) + 0.5).ToString("0000");
+                    param = "RO" + ((int)((myType.d_RowOffset * 100 / myType.PrinterDPI) + 0.5)).ToString("0000");
                     package = package + param;
                     recv = true;
                 }

@@ -1372,7 +1372,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_LabelWidth = (byte) Parser.atoi(bytes);
+            printerConfig.d_LabelWidth = Parser.atoi(bytes);
             printerConfig.d_LabelWidthFlag = (byte) 1;
           }
           else
@@ -1475,7 +1475,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_ColumnOffset = (byte) Parser.atoi(bytes);
+            printerConfig.d_ColumnOffset = Parser.atoi(bytes);
             printerConfig.d_ColumnOffsetFlag = (byte) 1;
           }
           else
@@ -1494,7 +1494,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_RowOffset = (byte) Parser.atoi(bytes);
+            printerConfig.d_RowOffset = Parser.atoi(bytes);
             printerConfig.d_RowOffsetFlag = (byte) 1;
           }
           else

@@ -20,8 +20,9 @@ namespace NewDiagTool
         private SortedList _input_text_data = new SortedList();
         private SortedList _original_text_data = new SortedList();
 
-        private SortedList dpi_data = new SortedList();
-        private SortedList printer_config_data = new SortedList();
+        // The reader threads, one per printer, add to these two at the same time.
+        private SortedList dpi_data = SortedList.Synchronized(new SortedList());
+        private SortedList printer_config_data = SortedList.Synchronized(new SortedList());
 
         private OpenFileDialog openFileDialog = new OpenFileDialog();
 

@@ -651,7 +651,16 @@ namespace NewDiagTool
                 {
                     if (!ComboPrinter.Items[0].ToString().Equals(Globol.str_all))
                     {
+                        // Mono keeps the selected index number through Insert, which then points
+                        // one entry earlier; the chosen printer is selected again without a read.
+                        int _sel = ComboPrinter.SelectedIndex;
                         ComboPrinter.Items.Insert(0, Globol.str_all);
+                        if (ComboPrinter.SelectedIndex == _sel)
+                        {
+                            b_not_need_to_read = true;
+                            ComboPrinter.SelectedIndex = _sel + 1;
+                            b_not_need_to_read = false;
+                        }
                     }
                 }
             }

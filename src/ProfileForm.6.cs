@@ -657,6 +657,12 @@ namespace NewDiagTool
                     }
                     else if (tab_sel.Equals(str_tab_d))
                     {
+                        // Widths and offsets go out in hundredths of an inch, from the DPI that
+                        // dpi_data holds, as on the Basic tab.
+                        if (!dpi_data.ContainsKey(printer_keys[i]))
+                            return;
+                        printer_config.PrinterDPI = ((float[])dpi_data[printer_keys[i]])[0];
+
                         _tmp = EditHeatD.Text;
                         if (!_tmp.Equals(Globol.diff_char) && Parser.IsNumeric(_tmp) && printer_config.d_Heat != Convert.ToInt32(Math.Round(Convert.ToSingle(_tmp))))
                         {

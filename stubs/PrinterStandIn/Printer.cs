@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace PrinterStandIn
 {
@@ -379,6 +380,9 @@ namespace PrinterStandIn
                 Flush(session);
                 answer = Command(line.Trim());
             }
+            // A radio scan takes its time before the first answer, as the module's scan does.
+            if (Regex.IsMatch(line, @"^\s*(BT|WLAN) SCAN\b"))
+                Thread.Sleep(1500);
             Send(reply, answer);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -82,13 +83,15 @@ public class ProfileFormTests
 
     static void Type(Form form, string field, string value) => form.Invoke(new MethodInvoker(() => Field(form, field).Text = value));
 
-    /// <summary>Picks a tab once the running read lets tabs switch, as a user waits for it.</summary>
+    /// <summary>Picks a tab once the running read lets tabs switch, and waits for its read, as a user does.</summary>
     static void Tab(Form form, string page)
     {
-        Until(() => On(form, () => form.Controls["ComboPrinter"].Enabled), "read done");
+        Func<bool> read = () => On(form, () => form.Controls["ComboPrinter"].Enabled);
+        Until(read, "read done");
         TabControl tabs = (TabControl)Field(form, "tabControl1");
         form.Invoke(new MethodInvoker(() => tabs.SelectedTab = tabs.TabPages[page]));
         Assert.Equal(page, On(form, () => tabs.SelectedTab.Name));
+        Until(read, page + " read");
     }
 
     static ProfileForm OpenProfile(SortedList printers) =>
@@ -173,6 +176,47 @@ public class ProfileFormTests
             Click(form, "ButtonScanAPInt");
             Func<string> rows = () => On(form, () => string.Join(";", found.Items.Cast<ListViewItem>().Select(r => r.SubItems[0].Text + "," + r.SubItems[1].Text)));
             Until(() => rows() == "LabNet-WPA,WPA;LabNet-Open,NONE", "scan list: " + rows());
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void APrinterChosenOnAPerPrinterTabStaysChosenOnTheSharedTabs()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
+        {
+            ProfileForm form = OpenProfile(Printers("127.0.0.2", "127.0.0.3"));
+            ComboBox printers = (ComboBox)Field(form, "ComboPrinter");
+            Until(() => On(form, () => printers.Enabled), "read done");
+            form.Invoke(new MethodInvoker(() => printers.SelectedIndex = 2));
+            Tab(form, "tab_info");
+            Tab(form, "tab_advanced");
+            Assert.Equal("PRN-2 (127.0.0.3)", On(form, () => printers.Text));
+
+            Type(form, "EditGapInten", "6");
+            Click(form, "ButtonConfigSet");
+            Until(() => standIn["127.0.0.3"].Get("GAPINTEN") == "6", "PRN-2 GAPINTEN");
+            Assert.Equal("4", standIn["127.0.0.2"].Get("GAPINTEN"));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void DTabSetsTheLabelWidthInHundredthsOfAnInchAndReadsItBack()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+        {
+            Printer printer = standIn["127.0.0.2"];
+            ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+            Tab(form, "tab_d");
+            // 406 dots at 203 dpi, shown in mm (8 dots each) or in inches.
+            string width = RegionInfo.CurrentRegion.IsMetric ? "50.75" : "2.00";
+            Type(form, "EditLabelWidthD", width);
+            Click(form, "ButtonConfigSet");
+            Until(() => printer.Log.Contains("~KcLW0200|"), "LW0200 sent");
+
+            Click(form, "ButtonRead");
+            Shows(form, "EditLabelWidthD", width);
             form.Invoke(new MethodInvoker(form.Close));
         }
     }
