@@ -228,6 +228,8 @@ namespace NewDiagTool
 
             object snd = _data;
             string vv = System.IO.Path.GetExtension(TextUploadFile.Text);
+            // The last send left its progress entries at 100; this one starts with none.
+            Globol._progess.Clear();
 
             for (int i = 0; i < discover_data.Count; i++)
             {

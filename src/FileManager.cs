@@ -822,7 +822,8 @@ namespace NewDiagTool
             }
             else
             {
-                CheckHttpSend.Enabled = !Globol._support_usb_only;
+                // The memory device's rule: no HTTP for DRAM.
+                ComboBoxDevice_SelectedIndexChanged(sender, e);
                 ComboBoxDevice.Enabled = true;
                 CheckDownloadToFile.Enabled = false;
             }

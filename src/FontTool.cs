@@ -401,6 +401,8 @@ namespace NewDiagTool
 			pFontAttr.codePage=Convert.ToInt32(EditCodePage.Text);
 			sl.Add("font",pFontAttr);
 			//use a thread make font
+			// The last send left its progress entries at 100; this run starts with none.
+			Globol._progess.Clear();
 			b_cannot_close=true;
 			process_object_enabled_disabled(false);
 			Thread d=new Thread(t_makeFont);

@@ -87,7 +87,14 @@ namespace NewDiagTool
             rtc.Hour = Parser.atoi(EditHour.Text.ToCharArray());
             rtc.Minute = Parser.atoi(EditMinute.Text.ToCharArray());
             rtc.Second = Parser.atoi(EditSecond.Text.ToCharArray());
-            foreach (Form1.Discovery_Data dd in discover_data.Values)
+            // A copy taken under the lock: the main window's discovery replaces entries meanwhile.
+            Form1.Discovery_Data[] printers;
+            lock (discover_data)
+            {
+                printers = new Form1.Discovery_Data[discover_data.Count];
+                discover_data.Values.CopyTo(printers, 0);
+            }
+            foreach (Form1.Discovery_Data dd in printers)
             {
                 if (!dd.selected || !dd.online)
                     continue;

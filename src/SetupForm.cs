@@ -99,6 +99,8 @@ namespace NewDiagTool {
                 for (int i = 0; i < array.Length; i++) registry.delete_registry(array[i]);
                 for (int i = 0; i < sl.Count; i++) registry.set_registry((string)sl.GetKey(i), (string)sl.GetByIndex(i));
                 MessageBox.Show("Please restart the program for new setting to take affect.");
+                // The imported values stand: closing does not write the form's values over them.
+                this.FormClosing -= new FormClosingEventHandler(this.SetupForm_FormClosing);
                 this.Close();
             }
         }    

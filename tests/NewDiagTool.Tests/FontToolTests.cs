@@ -1,9 +1,10 @@
 using System.Collections;
-using System.Threading;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using NewDiagTool;
 using PrinterStandIn;
 using Xunit;
+using static ProfileFormTests;
 
 [Collection("PrinterStandIn")]
 public class FontToolTests
@@ -16,17 +17,34 @@ public class FontToolTests
     }
 
     [Fact]
-    public void DownloadFontMakesTheBitmapFontAndStoresItOnTheSelectedPrinter()
+    public void DownloadFontMakesTheBitmapFontAndShowsItsOwnProgressEachRun()
     {
-        SortedList discover_data = ProfileFormTests.Printers("127.0.0.25");
-        FontTool form = ProfileFormTests.Open(() => new FontTool(ref discover_data, ProfileFormTests.English()));
-        form.Invoke(new MethodInvoker(((Button)form.Controls.Find("ButtonDowloadFont", true)[0]).PerformClick));
-
+        SortedList discover_data = Printers("127.0.0.25");
+        FontTool form = Open(() => new FontTool(ref discover_data, English()));
+        Button download = (Button)Field(form, "ButtonDowloadFont");
+        List<string> shown = new List<string>();
+        form.Invoke(new MethodInvoker(() => download.TextChanged += (s, e) => shown.Add(download.Text)));
         Printer printer = standIn["127.0.0.25"];
-        for (int i = 0; i < 200 && !printer.Files("FLASH").ContainsKey("FONT001"); i++)
-            Thread.Sleep(100);
+        // The second run in the same program must not end on the progress the first one left.
+        foreach (string name in new[] { "FONT001", "FONT002" })
+        {
+            form.Invoke(new MethodInvoker(() =>
+            {
+                shown.Clear();
+                Field(form, "EditPrinterFontName").Text = name;
+                // Large glyphs, so that the send takes its time.
+                Field(form, "EditFontWidth").Text = Field(form, "EditFontHeight").Text = "400";
+                download.PerformClick();
+            }));
+            Until(() => printer.Files("FLASH").ContainsKey(name) && On(form, () => download.Enabled), name + " downloaded");
+            // A send that takes about a second has not reached half of it at the first look;
+            // an average with the last run's 100 starts at 50 or more.
+            string first = shown.Find(text => text.EndsWith("%...(2/2)"));
+            Assert.True(int.Parse(first.Substring(0, first.IndexOf('%'))) < 50, name + " first showed " + first);
+        }
         byte[] font = printer.Files("FLASH")["FONT001"];
         Assert.Equal((byte)'B', font[0]);
         Assert.True(font.Length > 1000);
+        form.Invoke(new MethodInvoker(form.Close));
     }
 }

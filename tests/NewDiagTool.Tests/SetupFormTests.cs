@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NewDiagTool;
+using Xunit;
+using static ProfileFormTests;
+
+public class SetupFormTests
+{
+    /// <summary>Answers the file dialog or message box that shows a button named so, as a user does.</summary>
+    static void Answer(string button, string file = null)
+    {
+        Button b = null;
+        Until(() => (b = Application.OpenForms.Cast<Form>().Where(f => !(f is SetupForm)).Select(f => Gone(f) ? null :
+            On(f, () => f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible))).FirstOrDefault(c => c != null)) != null, button);
+        Form dialog = b.FindForm();
+        dialog.Invoke(new MethodInvoker(() =>
+        {
+            if (file != null)
+                dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text.Length == 0).Text = file;
+            b.PerformClick();
+        }));
+        Until(() => Gone(dialog), button + " closed");
+    }
+
+    /// <summary>A dialog is gone once its window is, whether or not Mono has disposed it yet.</summary>
+    static bool Gone(Form f)
+    {
+        try
+        {
+            return !On(f, () => f.Visible);
+        }
+        catch (InvalidOperationException)
+        {
+            return true;
+        }
+    }
+
+    [Fact]
+    public void ImportedSettingsStandAfterTheFormCloses()
+    {
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+        Registry registry = new Registry();
+        registry.set_registry(Registry._reg_show_offline_printer, 1);
+        SetupForm form = Open(() => new SetupForm(English(), ref registry));
+        Button export = (Button)Field(form, "Button_Export"), import = (Button)Field(form, "Button_Import");
+        form.BeginInvoke(new MethodInvoker(export.PerformClick));
+        Answer("Save", file);
+        Answer("OK");
+
+        form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "Combo_show_offline")).SelectedIndex = 0));
+        form.BeginInvoke(new MethodInvoker(import.PerformClick));
+        Answer("Open", file);
+        Answer("Yes");
+        Answer("OK");
+        Until(() => form.IsDisposed, "Setup closed");
+        Assert.Equal("1", registry.get_registry(Registry._reg_show_offline_printer));
+        File.Delete(file);
+    }
+}
