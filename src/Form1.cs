@@ -66,13 +66,16 @@ namespace NewDiagTool
         private Language lang = new Language();
         private Registry registry = new Registry();
         /// <summary>
-        /// When each network printer last answered, and when the last probe went out.
+        /// When each printer last answered (a USB printer: was last found), and when the last
+        /// probe and the last USB search went out.
         /// </summary>
         private Dictionary<string, DateTime> last_reply = new Dictionary<string, DateTime>();
         private DateTime last_probe = DateTime.MinValue;
+        private DateTime last_usb_search = DateTime.MinValue;
         private UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
         private bool auto_search_network;
         private bool show_offline_printer;
+        private bool manual_pooling;
         private bool list_updating;
 
         public Form1()
@@ -116,14 +119,17 @@ namespace NewDiagTool
         }
 
         /// <summary>
-        /// Reads the settings that SetupForm writes; both default to 1.
+        /// Reads the settings that SetupForm writes; the first two default to 1, Discover Device
+        /// (Manual_Pooling: 0 Auto, 1 Manual) to 0.
         /// </summary>
         private void load_settings()
         {
             string auto = registry.get_registry(Registry._reg_auto_search_network);
             string offline = registry.get_registry(Registry._reg_show_offline_printer);
+            string manual = registry.get_registry(Registry._reg_manual_pooling);
             auto_search_network = !Parser.IsNumeric(auto) || Convert.ToInt32(auto) == 1;
             show_offline_printer = !Parser.IsNumeric(offline) || Convert.ToInt32(offline) == 1;
+            manual_pooling = Parser.IsNumeric(manual) && Convert.ToInt32(manual) == 1;
         }
 
         /// <summary>
@@ -148,7 +154,7 @@ namespace NewDiagTool
         /// </summary>
         private void discover()
         {
-            new Thread(search_usb) { IsBackground = true }.Start();
+            start_search_usb();
             string address = Environment.GetEnvironmentVariable("DIAG_BROADCAST_ADDRESS");
             if (string.IsNullOrEmpty(address))
                 address = Globol._broadcast_add;
@@ -160,6 +166,12 @@ namespace NewDiagTool
             catch (SocketException)
             {
             }
+        }
+
+        private void start_search_usb()
+        {
+            last_usb_search = DateTime.Now;
+            new Thread(search_usb) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -177,6 +189,8 @@ namespace NewDiagTool
                     dd.row_data[1] = path;
                     dd._interface = Globol.interface_usb;
                     dd.online = true;
+                    lock (last_reply)
+                        last_reply[path] = DateTime.Now;
                     update_printer(dd);
                 }
             }
@@ -254,8 +268,11 @@ namespace NewDiagTool
         }
 
         /// <summary>
-        /// Probes every _auto_discover_send_second while Auto_Search_Network is 1; a network
-        /// printer that has not answered within _as_offline_second of a probe goes offline.
+        /// Auto: searches USB every _auto_discover_send_second, and probes the network with it
+        /// while Auto_Search_Network is 1. Manual: only the start and Discover Device search.
+        /// A printer that has not answered within _as_offline_second of a probe (USB:
+        /// _usb_as_offline_second of a search; Manual: _manual_pooling_as_offline_second of
+        /// either) goes offline.
         /// </summary>
         private void timer_discover_Tick(object sender, EventArgs e)
         {
@@ -265,10 +282,13 @@ namespace NewDiagTool
                 foreach (string key in new ArrayList(discover_data.Keys))
                 {
                     Discovery_Data dd = (Discovery_Data)discover_data[key];
+                    bool usb = dd._interface.Equals(Globol.interface_usb);
+                    DateTime sent = usb ? last_usb_search : last_probe;
+                    int wait = manual_pooling ? Globol._manual_pooling_as_offline_second : usb ? Globol._usb_as_offline_second : Globol._as_offline_second;
                     DateTime seen;
                     lock (last_reply)
                     {
-                        if (!dd.online || !last_reply.TryGetValue(key, out seen) || seen >= last_probe || DateTime.Now < last_probe.AddSeconds(Globol._as_offline_second))
+                        if (!dd.online || !last_reply.TryGetValue(key, out seen) || seen >= sent || DateTime.Now < sent.AddSeconds(wait))
                             continue;
                     }
                     dd.online = false;
@@ -279,8 +299,13 @@ namespace NewDiagTool
             }
             if (changed)
                 refresh_list();
-            if (auto_search_network && DateTime.Now >= last_probe.AddSeconds(Globol._auto_discover_send_second))
-                discover();
+            if (!manual_pooling && DateTime.Now >= last_usb_search.AddSeconds(Globol._auto_discover_send_second))
+            {
+                if (auto_search_network)
+                    discover();
+                else
+                    start_search_usb();
+            }
         }
 
         /// <summary>

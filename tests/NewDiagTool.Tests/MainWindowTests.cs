@@ -91,4 +91,35 @@ public class MainWindowTests
             form.Invoke(new MethodInvoker(form.Close));
         }
     }
+
+    [Fact]
+    public void ManualDiscoverySearchesOnlyWhenDiscoverDeviceIsPressed()
+    {
+        Environment.SetEnvironmentVariable("DIAG_BROADCAST_ADDRESS", "127.0.0.1");
+        Globol._auto_discover_send_second = 1;
+        Registry registry = new Registry();
+        registry.set_registry(Registry._reg_manual_pooling, 1);
+        Form1 form = ProfileFormTests.Open(() => new Form1());
+        // The start's probe finds nothing: the printer comes later, and only the button looks again.
+        StandIn printers = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null);
+        try
+        {
+            Thread.Sleep(3000);
+            Assert.Empty(printers["127.0.0.2"].Log);
+            Assert.False(ProfileFormTests.On(form, () => form.discover_data.ContainsKey("02:00:00:00:00:01")));
+
+            form.Invoke(new MethodInvoker(((Button)form.Controls["ButtonScan"]).PerformClick));
+            WaitFor(form, "02:00:00:00:00:01", d => d.online);
+
+            printers.Dispose();
+            form.Invoke(new MethodInvoker(((Button)form.Controls["ButtonScan"]).PerformClick));
+            Assert.Equal("StatusOffline", WaitFor(form, "02:00:00:00:00:01", d => !d.online).row_data[4]);
+        }
+        finally
+        {
+            registry.set_registry(Registry._reg_manual_pooling, 0);
+            printers.Dispose();
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
 }
