@@ -15,6 +15,7 @@ namespace NewDiagTool
 		private bool b_stop;//for stop sub thread
 		const string temp_font_filename="TEMP.BMF";//font file saved name
 		private bool b_cannot_close;//button can't close the dialog;
+		private Thread make_thread;//makes the font and waits for its downloads
 		SortedList discover_data;//device list
 		SortedList language_data;//language strings values
 		Graphics formGraphics;//graphic object for GDI+
@@ -405,8 +406,8 @@ namespace NewDiagTool
 			Globol._progess.Clear();
 			b_cannot_close=true;
 			process_object_enabled_disabled(false);
-			Thread d=new Thread(t_makeFont);
-			d.Start(sl);
+			make_thread=new Thread(t_makeFont);
+			make_thread.Start(sl);
 			Thread c=new Thread(t_processButton);
 			c.Start(name);
 		}
@@ -439,6 +440,9 @@ namespace NewDiagTool
 				//judge if finished
 				if ((name.Equals("ButtonSaveFont") && Globol.n_progress>=100) || (Globol._progess.Count>0 && (n_percent/Globol._progess.Count)>=100))
 				{
+					// The progress is at 100 once the data is out; the senders and t_makeFont still
+					// end their work (progress entries, the temp file) before the next run may start.
+					make_thread.Join();
 					if (name.Equals("ButtonSaveFont"))//save file
 					{
 						UpdateButtonText(language_data["ButtonSaveFontStr"].ToString(),name);
