@@ -62,17 +62,16 @@ namespace NewDiagTool {
         public int UsbReadData(IntPtr iHandle, ref byte[] pData, uint Length) {
             int ptr = 0;
             while (Length > 0) {
-                if (GetUsbByte(iHandle, ref pData) == false) break;
+                if (GetUsbByte(iHandle, ref pData[ptr]) == false) break;
                 ptr++;
                 Length--;
             }
             return ptr;
         }
-        private Boolean GetUsbByte(IntPtr iHandle, ref byte[] Data) {
+        private Boolean GetUsbByte(IntPtr iHandle, ref byte Data) {
             if (UsbLength == 0) UsbReadDataToBuffer(iHandle, (bool)(true));
             if (UsbLength != 0) {
-                Array.Resize<byte>(ref Data, UsbBuffer.Length - UsbOutPtr);
-                for (int i = UsbOutPtr; i < UsbBuffer.Length; i++) Data[i - UsbOutPtr] = UsbBuffer[i];
+                Data = UsbBuffer[UsbOutPtr];
                 UsbOutPtr++;
                 if (UsbOutPtr >= USB_BUFFER_SIZE) UsbOutPtr = 0;
                 UsbLength--;

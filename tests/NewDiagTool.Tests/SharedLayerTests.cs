@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using NewDiagTool;
@@ -19,6 +21,25 @@ public class SharedLayerTests
         registry.set_registry(Registry._reg_max, 3);
         Assert.Equal("3", registry.get_registry(Registry._reg_max));
         Assert.Equal(string.Empty, registry.get_registry("No_Such_Value"));
+    }
+
+    [Fact]
+    public void UsbReadDataGivesTheBytesInOrderAcrossTheRingsEnd()
+    {
+        // Eight bytes from the printer wait in the ring, the first four at its end: the read takes
+        // them from there and asks nothing of the port.
+        USBComm usb = new USBComm();
+        BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+        byte[] ring = (byte[])typeof(USBComm).GetField("UsbBuffer", own).GetValue(usb);
+        for (int i = 0; i < 8; i++)
+            ring[(USBComm.USB_BUFFER_SIZE - 4 + i) % USBComm.USB_BUFFER_SIZE] = (byte)(i + 1);
+        typeof(USBComm).GetField("UsbOutPtr", own).SetValue(usb, USBComm.USB_BUFFER_SIZE - 4);
+        typeof(USBComm).GetField("UsbInPtr", own).SetValue(usb, 4);
+        typeof(USBComm).GetField("UsbLength", own).SetValue(usb, 8);
+        byte[] data = new byte[16];
+        Assert.Equal(8, usb.UsbReadData(IntPtr.Zero, ref data, 8));
+        Assert.Equal(16, data.Length);
+        Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, data.Take(8).ToArray());
     }
 
     [Fact]
