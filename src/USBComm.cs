@@ -49,6 +49,7 @@ namespace NewDiagTool {
                             break;
                         default:
                             CancelIo(iHandle);
+                            Parser.GetOverlappedResult(iHandle, ref tOverlapped, out tLength, true);
                             tLength = 0;
                             break;
                     }
@@ -86,9 +87,11 @@ namespace NewDiagTool {
             bool tFlag;
             UInt32 RetVal;
             byte[] tmpbuf = new byte[USB_BLOCK];
+            GCHandle tPin = GCHandle.Alloc(tmpbuf, GCHandleType.Pinned);
             tOverlapped.EventHandle = Parser.CreateEvent(IntPtr.Zero, false, false, null);
             tFlag = Parser.ReadFile(iHandle, tmpbuf, USB_BLOCK, out tLength, ref tOverlapped);
-            if (tFlag == false) {
+            if (tFlag == false && Marshal.GetLastWin32Error() != 997) tLength = 0;
+            else if (tFlag == false) {
                 RetVal = (UInt32)Parser.WaitForSingleObject(tOverlapped.EventHandle, (UInt32)UsbWaitTime);
                 switch (RetVal) {
                     case 0:
@@ -96,11 +99,15 @@ namespace NewDiagTool {
                             tLength = 0;
                         break;
                     default:
+                        // A cancelled read is waited for, so the kernel is done with tOverlapped
+                        // and the pinned tmpbuf before they go; bytes that came first are kept.
                         if (CancelFlag == true) CancelIo(iHandle);
-                        tLength = 0;
+                        if (CancelFlag == false || Parser.GetOverlappedResult(iHandle, ref tOverlapped, out tLength, true) == false)
+                            tLength = 0;
                         break;
                 }
             }
+            tPin.Free();
             for (j = 0; j < tLength; j++) {
                 UsbBuffer[UsbInPtr] = tmpbuf[j];
                 UsbInPtr++;
