@@ -23,12 +23,14 @@ namespace NewDiagTool
         /// <param name="hComm">RS232連線控制碼(Hanlde)</param>
         public void ClearRS232Buffer(IntPtr hComm)
         {
-            // Resets the ring and restores the 3000 ms read wait, then discards pending I/O on the
-            // port. RS232WaitTime is static, so this reset applies to every instance.
+            // Resets the ring and its decoder and restores the 3000 ms read wait, then discards
+            // pending I/O on the port. RS232WaitTime is static, so this reset applies to every
+            // instance.
             RS232InPtr = 0;
             RS232OutPtr = 0;
             RS232Length = 0;
             RS232WaitTime = 3000;
+            RS232Decoder.Reset();
             Parser.PurgeComm(hComm, PURGE_TXABORT | PURGE_RXABORT | PURGE_TXCLEAR | PURGE_RXCLEAR);
         }
         /// <summary>
@@ -119,7 +121,7 @@ namespace NewDiagTool
                     dcbCommPort.Parity = Parser.Parity.Odd;
                     break;
                 case 2:
-                    dcbCommPort.fParity = 0;
+                    dcbCommPort.fParity = 1;
                     dcbCommPort.Parity = Parser.Parity.Even;
                     break;
                 default:
@@ -198,10 +200,10 @@ namespace NewDiagTool
         private bool GetRS232Byte(IntPtr iHandle, ref char Data)
         {
             // The ring is refilled only when empty, and each refill reads at most RS232_BLOCK
-            // bytes (one as set here) while waiting up to RS232WaitTime. False means nothing
-            // arrived in that wait.
-            if (RS232Length == 0)        //Rs232收完了？
-                RS232ReadDataToBuffer(iHandle);   // 前置作業 : 從 ATM 收資料放到 Buffer 內
+            // bytes (one as set here) while waiting up to RS232WaitTime. A Big5 lead byte adds no
+            // char yet, so refills go on until a char is in. False means nothing arrived in a wait.
+            while (RS232Length == 0)        //Rs232收完了？
+                if (!RS232ReadDataToBuffer(iHandle)) break;   // 前置作業 : 從 ATM 收資料放到 Buffer 內
             if (RS232Length != 0)        //Buffer 內有資料
             {
                 // Reads at the out index and wraps it to 0 at RS232_BUFFER_SIZE, in step with the
@@ -265,11 +267,17 @@ namespace NewDiagTool
             o.EventHandle = Parser.CreateEvent(IntPtr.Zero, true, false, null);
               
             byte[] arrByte = System.Text.Encoding.Default.GetBytes(tmp_RS232Buffer);  
-            // On an overlapped handle a false return usually means the read is pending. The event
-            // is then waited on for RS232WaitTime, and a timeout or failed completion counts as
-            // zero bytes.
+            // arrByte stays pinned while the read may be pending, so the kernel writes where it is.
+            GCHandle pin = GCHandle.Alloc(arrByte, GCHandleType.Pinned);
+            // On an overlapped handle a false return with ERROR_IO_PENDING means the read is
+            // pending; any other error counts as zero bytes at once. The event is then waited on
+            // for RS232WaitTime; on a timeout the read is cancelled and its end awaited, so the
+            // kernel is done with o and arrByte, and a byte that came before the cancel is kept. A
+            // failed completion counts as zero bytes.
             retVal = Parser.ReadFile(iHandle, arrByte, (uint)RS232_BLOCK, out tmp_Length, ref o);
-            if (retVal == false)
+            if (retVal == false && Marshal.GetLastWin32Error() != Parser.ERROR_IO_PENDING)
+                tmp_Length = 0;
+            else if (retVal == false)
             {
                 eventStatus = (UInt32)Parser.WaitForSingleObject(o.EventHandle, (uint)RS232WaitTime);
                 switch (eventStatus)
@@ -284,16 +292,20 @@ namespace NewDiagTool
                     default:
                         {
                             Marshal.GetLastWin32Error();
-                            tmp_Length = 0;
+                            CancelIo(iHandle);
+                            if (!Parser.GetOverlappedResult(iHandle, ref o, out tmp_Length, true))
+                                tmp_Length = 0;
                             break;
                         }
                 }
             }
             
-            // Received bytes are decoded as Big5 before they enter the char ring; only the first
-            // tmp_Length chars are stored.
-            tmp_RS232Buffer = System.Text.Encoding.GetEncoding("BIG5").GetChars(arrByte);
-            for (int i = 0; i < (long)tmp_Length; i++)            // 把讀進來的資料放到ATM自行的記憶體區
+            pin.Free();
+            // The tmp_Length received bytes are decoded as Big5 before they enter the char ring;
+            // the decoder keeps a lead byte until its second byte comes in a later read.
+            tmp_RS232Buffer = new char[RS232Decoder.GetCharCount(arrByte, 0, (int)tmp_Length)];
+            RS232Decoder.GetChars(arrByte, 0, (int)tmp_Length, tmp_RS232Buffer, 0);
+            for (int i = 0; i < tmp_RS232Buffer.Length; i++)            // 把讀進來的資料放到ATM自行的記憶體區
             {
                 RS232Buffer[RS232InPtr] = tmp_RS232Buffer[i];
                 RS232InPtr++;            //搬移放資料位置指標
@@ -301,9 +313,9 @@ namespace NewDiagTool
                 if (RS232InPtr >= RS232_BUFFER_SIZE)
                     RS232InPtr = 0;
             }
-            RS232Length += (int)tmp_Length;
+            RS232Length += tmp_RS232Buffer.Length;
             Parser.CloseHandle(o.EventHandle);
-            // Returns false when this call stored nothing, which GetRS232Byte then reports as no
+            // Returns false when this call received nothing, which GetRS232Byte then reports as no
             // data.
             if (tmp_Length == 0) return false;
             return true;
@@ -316,6 +328,7 @@ namespace NewDiagTool
         private IntPtr iHandle;
 
         private char[] RS232Buffer = new char[RS232_BUFFER_SIZE];
+        private Decoder RS232Decoder = System.Text.Encoding.GetEncoding("BIG5").GetDecoder();
 
         /// <summary>
         /// 等待COM傳輸結果(ms)
@@ -326,6 +339,8 @@ namespace NewDiagTool
         private uint RS_INPUT_FILE_LEN = 32768;       	/* input file length */
         private static int RS232_BUFFER_SIZE = 65536;
         private int RS232_BLOCK = 1;
+        [DllImport("Kernel32.dll", SetLastError = true)]
+        static extern bool CancelIo(IntPtr hFile);
 
         /// <summary>
         /// RS232驅動程式使用之常數
@@ -392,20 +407,30 @@ namespace NewDiagTool
                                 bool bRtn = Parser.GetOverlappedResult(iHandle, ref osWrite, out NumberOfBytesWritten, false);
                                 //修改如果GetLastError()==995表示為手動切斷，此狀況下要判定為傳輸失敗
                                 if (!bRtn && Marshal.GetLastWin32Error() == Parser.ERROR_OPERATION_ABORTED)
+                                {
+                                    Parser.CloseHandle(osWrite.EventHandle);
                                     return 0;
+                                }
                                 // A completed write that moved fewer bytes than requested still
                                 // counts as a failure.
                                 if (Length == NumberOfBytesWritten)
                                     break;
+                                Parser.CloseHandle(osWrite.EventHandle);
                                 return 0;
                             }
                         case Parser.EVENTSTATUS.WAIT_TIMEOUT:
                         default:
+                            // The write is cancelled and its end awaited, so the kernel is done
+                            // with osWrite and pData before the event is closed.
+                            CancelIo(iHandle);
+                            Parser.GetOverlappedResult(iHandle, ref osWrite, out NumberOfBytesWritten, true);
+                            Parser.CloseHandle(osWrite.EventHandle);
                             return 0;
                     }
                 }
                 else
                 {
+                    Parser.CloseHandle(osWrite.EventHandle);
                     return 0;
                 }
             }
@@ -413,6 +438,7 @@ namespace NewDiagTool
             // The same full-length rule applies when WriteFile completed synchronously.
             if (Length != NumberOfBytesWritten)
             {
+                Parser.CloseHandle(osWrite.EventHandle);
                 return 0;
             }
          
