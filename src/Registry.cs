@@ -73,17 +73,19 @@ namespace NewDiagTool
             // CreateSubKey also opens a key that already exists.
             if (Array.FindIndex(_line_array, s => s.Equals(_reg_forder)) == -1)
             {
-                Reg.CreateSubKey(_reg_forder);
+                Reg.CreateSubKey(_reg_forder).Close();
             }
 
+            Reg.Close();
             Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + _reg_forder, true);
 
             _line_array = Reg.GetSubKeyNames();
             if (Array.FindIndex(_line_array, s => s.Equals(_reg_name)) == -1)
             {
-                Reg.CreateSubKey(_reg_name);
+                Reg.CreateSubKey(_reg_name).Close();
             }
 
+            Reg.Close();
             // From here on, Reg is the application key that every get, set, find and delete call
             // uses.
             Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + _reg_forder + "\\" + _reg_name, true);
