@@ -292,7 +292,6 @@ namespace NewDiagTool
 					PoolData[8] = (string)pData4["SMBDISCYCLE"];
 				if (pData4.ContainsKey("SMBSERIAL"))
 					PoolData[9] = (string)pData4["SMBSERIAL"];
-				CloseHandle(iHandle);
 			}
 			return PoolData;
 		}
@@ -849,15 +848,16 @@ namespace NewDiagTool
 		{
 			int rawsize = Marshal.SizeOf(typeof(T));
 			IntPtr buffer = Marshal.AllocHGlobal(rawsize);
-			// When data is shorter than the struct, the copy error is swallowed and the struct is
-			// read from memory that was not filled in.
+			// When data is shorter than the struct, the copy fails; the buffer is freed and the
+			// error is passed on, so no struct is read from memory that was not filled in.
 			try
 			{
 				Marshal.Copy(data, 0, buffer, rawsize);
 			}
 			catch
 			{
-				;
+				Marshal.FreeHGlobal(buffer);
+				throw;
 			}
 			T retobj = (T)Marshal.PtrToStructure(buffer, typeof(T));
 			Marshal.FreeHGlobal(buffer);
@@ -920,6 +920,7 @@ namespace NewDiagTool
 			double MultX = sbase.Width * 0.95;
 			double calc_x = sword.Width - MultX;
 			sword.Width = Convert.ToInt32(calc_x);
+			sys_font.Dispose();
 			return sword;
 		}
 
