@@ -774,10 +774,9 @@ namespace NewDiagTool
                     {
                         if (InterFace == 3)
                         {
-                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("403:" + myType.BTName + ";"));
-                            // This is the last item on page 3. The Bluetooth name goes into the
-                            // buffer without Base64, so a name that contains ';' would split the
-                            // field.
+                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("403:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(myType.BTName)) + ";"));
+                            // This is the last item on page 3. The Bluetooth name is Base64
+                            // encoded like the other text fields, so a ';' cannot split the field.
                             goto JSetupP0_E;
                         }
                     }
@@ -1305,7 +1304,7 @@ namespace NewDiagTool
                             // that the cast to an integer rounds it. For example, 406 dots at 203
                             // dpi gives 200.5, which is sent as "0200". The immediate path sends
                             // the same value unformatted.
-                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("803:" + ((myType.d_LabelWidth * 100 / myType.PrinterDPI) + 0.5).ToString() + ";"));
+                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("803:" + ((myType.d_LabelWidth * 100 / myType.PrinterDPI) + 0.5).ToString().Replace(",", ".") + ";"));
                             goto JSetupP6_D_1;
                         }
                     }
@@ -1317,10 +1316,8 @@ namespace NewDiagTool
             JSetupP6_D_1:
                 if (myType.d_PresentSensorFlag == 1)
                 {
-                    // This condition tests d_CutterEquipped for its upper bound, not
-                    // d_PresentSensor. A value of 2 gives "Y", and any other value that passes
-                    // gives "N".
-                    if (myType.d_PresentSensor >= 1 && myType.d_CutterEquipped <= 2)
+                    // A value of 2 gives "Y" and 1 gives "N"; other values add nothing.
+                    if (myType.d_PresentSensor >= 1 && myType.d_PresentSensor <= 2)
                     {
                         if (Globol._support_target || Globol._support_id_service)
                         {
@@ -1383,7 +1380,7 @@ namespace NewDiagTool
                     {
                         if (InterFace == 3)
                         {
-                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("807:" + ((myType.d_ColumnOffset * 100 / myType.PrinterDPI) + 0.5).ToString() + ";"));
+                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("807:" + ((myType.d_ColumnOffset * 100 / myType.PrinterDPI) + 0.5).ToString().Replace(",", ".") + ";"));
                             goto JSetupP6_D_5;
                         }
                     }
@@ -1399,7 +1396,7 @@ namespace NewDiagTool
                     {
                         if (InterFace == 3)
                         {
-                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("808:" + ((myType.d_RowOffset * 100 / myType.PrinterDPI) + 0.5).ToString() + ";"));
+                            imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("808:" + ((myType.d_RowOffset * 100 / myType.PrinterDPI) + 0.5).ToString().Replace(",", ".") + ";"));
                             goto JSetupP6_D_6;
                         }
                     }
@@ -1695,9 +1692,11 @@ namespace NewDiagTool
                         Array.Resize(ref imm_command_cmdport_setting, imm_command_cmdport_setting.Length - 1);
                         imm_command_cmdport_setting = byte_array_combine(imm_command_cmdport_setting, Globol.imm_command_foot);
                         string strSend = "";
-                        // If both buffers are sent, the "E" result overwrites the "W" result, so
-                        // the return value reflects only the last send.
-                        status = send_imm_command(InterFace, imm_command_cmdport_setting, ref strSend, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+                        // If both buffers are sent, a failure of the "W" send is kept over the
+                        // "E" result.
+                        int status_cmdport = send_imm_command(InterFace, imm_command_cmdport_setting, ref strSend, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+                        if (status == 0)
+                            status = status_cmdport;
                     }
                 }
             }
