@@ -243,12 +243,12 @@ public partial class Parser
 				break;
 			}
 
+			// Stops with false once the line exceeds the 1024-byte work buffer.
+			if ( Size >= 1024 )
+				return false;
+
 			tmpBuffer[tmpLength++] = Char[0];
 			Size++;
-
-			// Stops with false once the line exceeds the 1024-byte work buffer.
-			if ( Size > 1024 )
-				return false;
 		}
 
 		for ( int i = 0; i < Size; i++)
@@ -503,6 +503,8 @@ public partial class Parser
 		  string res = string.Empty;
 		  string[] kvp_s = __s[1].Split(',');
 		  for(int p = 0;p < kvp_s.Length;++p) {
+		    if (kvp_s[p].Length < 2)
+		      continue;
 		    string[] kvp_ss = 
 		      kvp_s[p].Substring(1,kvp_s[p].Length-2).Split('|');
 		    if (kvp_ss.Length == 2 && IsNumeric(kvp_ss[0]) && 
