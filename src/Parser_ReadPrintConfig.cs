@@ -1902,6 +1902,8 @@ namespace NewDiagTool
           }
         }
 
+        // A failed raw-port, roaming or printer-name query leaves its field unread.
+        int num14 = 0;
         if (printerConfig.Edition >= 108 || Globol._support_target || Globol._support_id_service)
         {
           if (imm.ContainsKey((object) "519"))
@@ -1909,27 +1911,36 @@ namespace NewDiagTool
             bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "519"]);
           }
           else
-            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIRAWPORT\r\n", ref bytes);
-          printerConfig.WiFiRawPort = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiRawPortFlag = (byte) 1;
+            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIRAWPORT\r\n", ref bytes);
+          if (num14 == 0)
+          {
+            printerConfig.WiFiRawPort = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiRawPortFlag = (byte) 1;
+          }
 
           if (imm.ContainsKey((object) "517"))
           {
             bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "517"]);
           }
           else
-            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMTRIG\r\n", ref bytes);
-          printerConfig.WiFiTrig = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiTrigFlag = (byte) 1;
+            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMTRIG\r\n", ref bytes);
+          if (num14 == 0)
+          {
+            printerConfig.WiFiTrig = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiTrigFlag = (byte) 1;
+          }
 
           if (imm.ContainsKey((object) "518"))
           {
             bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "518"]);
           }
           else
-            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMDELTA\r\n", ref bytes);
-          printerConfig.WiFiDelta = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiDeltaFlag = (byte) 1;
+            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMDELTA\r\n", ref bytes);
+          if (num14 == 0)
+          {
+            printerConfig.WiFiDelta = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiDeltaFlag = (byte) 1;
+          }
         }
 
         // The security settings, MAC and printer name need edition 107 or compact mode. Otherwise
@@ -2107,9 +2118,12 @@ namespace NewDiagTool
             bytes = Convert.FromBase64String((string) imm[(object) "516"]);
           }
           else
-            this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref bytes);
-          printerConfig.WiFiPrinterName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiPrinterNameFlag = (byte) 1;
+            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref bytes);
+          if (num14 == 0)
+          {
+            printerConfig.WiFiPrinterName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+            printerConfig.WiFiPrinterNameFlag = (byte) 1;
+          }
         }
         else
         {
