@@ -347,7 +347,7 @@ namespace NewDiagTool
             // The same index does not name the same rate in both arrays, so inserting a rate here
             // or there must keep the offset in mind. The other entries are shortened forms of the
             // rates, for example "115" for 115200 and "19" for 19200.
-            BaudRateSetTable = new string[] { "0", "12", "24", "48", "96", "19", "38", "56", "115" };
+            BaudRateSetTable = new string[] { "0", "12", "24", "48", "96", "19", "38", "57", "115" };
             // This list offers two choices, "7" and "8", at indexes 0 and 1.
             DataBitsTable = new string[] { "7", "8" };
             // The entries are display words, so index 0 is "None", index 1 "Odd" and index 2
@@ -575,7 +575,7 @@ namespace NewDiagTool
             // what is shown and what is used. There are 44 entries.
             TSPLBarcodeType = new string[]{
                 "128", "128M", "EAN128", "25", "25C", "39", "39C", "93", "EAN13", "EAN13+2", "EAN13+5", "EAN8", "EAN8+2", "EAN8+5",
-                "CODA", "POST", "UPCA", "UPCA+2", "UPA+5", "UPCE", "UPCE+2", "UPE+5", "MSI", "MSIC", "PLESSEY", "CPOST", "ITF14", "EAN14",
+                "CODA", "POST", "UPCA", "UPCA+2", "UPCA+5", "UPCE", "UPCE+2", "UPCE+5", "MSI", "MSIC", "PLESSEY", "CPOST", "ITF14", "EAN14",
                 "11", "TELEPEN", "TELEPENN", "PLANET", "CODE49", "DPI", "DPL", "LOGMARS", "TLC39", "CODABLOCK", "DMATRIX", "MAXICODE",
                 "PDF417", "AZTEC", "MPDF417", "QRCODE"
             };

@@ -508,7 +508,7 @@ namespace PrinterStandIn
             else if (what == "COM1" && a.Length > 3)
             {
                 // "96,None,8,1": the client's BaudRateSetTable short form, read back as BaudrateStr.
-                string[] shortForm = { "12", "24", "48", "96", "19", "38", "56", "115" };
+                string[] shortForm = { "12", "24", "48", "96", "19", "38", "57", "115" };
                 string[] full = { "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" };
                 int i = Array.IndexOf(shortForm, a[0]);
                 state["BAUDRATE"] = i >= 0 ? full[i] : a[0];

@@ -310,6 +310,17 @@ public class DispatchTests
     }
 
     [Fact]
+    public void SerialRateIsSentInItsShortForm()
+    {
+        Printer printer = standIn["127.0.0.25"];
+        // The RS232 tab's combo index: 7 is 57600, after the empty first item.
+        object config = new Parser._PrinterConfig { BaudRateFlag = 1, BaudRate = 7, DataBit = 1 };
+        Assert.Equal(0, Call(At(printer.Address), Cmd.SET_PRINTER_CONFIG, config, 1));
+        Until(() => printer.Get("BAUDRATE") == "57600");
+        Assert.Contains("SET COM1 57,None,8,1", printer.Log);
+    }
+
+    [Fact]
     public void ClockIsSetAndReadBack()
     {
         Parser p = At("127.0.0.24");
