@@ -420,13 +420,12 @@ public partial class Parser
 			return 1;
 
 		Status = GetPrinterConfig ( iHandle, InterFace, InterFaceCmd[InterFace], ref bBuffer ); 
-		// These early returns leave the port open; only the path that reaches the end closes it.
 		if ( Status != 0 )
-			return Status;
+			{ ClosePort ( InterFace, iHandle ); return Status; }
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT DPI\r\n", ref bBuffer ); 
 		if ( Status != 0 )
-			return Status;
+			{ ClosePort ( InterFace, iHandle ); return Status; }
 
 		try {
 		  PrinterDPI = atof(bBuffer);
@@ -443,6 +442,7 @@ public partial class Parser
 		if ( DPI == 0 ) // 接收到的 DPI 有問題
 		{
 			Status = 3 ;
+			ClosePort ( InterFace, iHandle );
 			return Status;
 		}
 
@@ -455,7 +455,7 @@ public partial class Parser
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bBuffer ); 
 		if ( Status != 0 )
-			return Status;
+			{ ClosePort ( InterFace, iHandle ); return Status; }
 
 		DPI = atoi(bBuffer);
 		// Sensor modes above 2 are reported as 2.
@@ -463,12 +463,12 @@ public partial class Parser
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT PAPERWIDTH\r\n", ref bBuffer ); 
 		if ( Status != 0 )
-			return Status;
+			{ ClosePort ( InterFace, iHandle ); return Status; }
 		pc.PaperWidth = atof(bBuffer);		
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT PAPERHEIGHT\r\n", ref bBuffer ); 
 		if ( Status != 0 )
-			return Status;
+			{ ClosePort ( InterFace, iHandle ); return Status; }
 		pc.PaperHeight = atof(bBuffer);		
 
 		ClosePort ( InterFace, iHandle );

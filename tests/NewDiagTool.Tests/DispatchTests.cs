@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using NewDiagTool;
@@ -97,6 +100,15 @@ public class DispatchTests
         Assert.Contains("DIAGNOSTIC REPORT PAPERHEIGHT", printer.Log);
         Assert.Contains("BOX 16,16,796,390,4", printer.Log);
         Assert.Contains("BARCODE  98,32,\"39\",50,1,90,2,4,\"1234567890\"", printer.Log);
+
+        // A resolution it cannot use gives a receive error, and the connection is closed all the same.
+        printer.Set("DPI", "0");
+        Parser p = At(printer.Address);
+        Assert.Equal(3, Call(p, Cmd.PRINT_TEST_FORM, null));
+        printer.Set("DPI", "203");
+        Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+            c => c.RemoteEndPoint.ToString() == printer.Address + ":9100" && c.State == TcpState.Established);
+        GC.KeepAlive(p);
     }
 
     [Fact]
