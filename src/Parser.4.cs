@@ -722,9 +722,6 @@ namespace NewDiagTool
 			else if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
 			{
 				iRead = netComm.NetReadData(pNetStream, ref pData, Length);
-				// On network, the read count is replaced by 1, so success there depends only on
-				// Length being 1.
-				iRead = 1;
 				if (iRead != Length)
 					return false;
 				return true;

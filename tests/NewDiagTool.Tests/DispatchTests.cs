@@ -333,6 +333,34 @@ public class DispatchTests
     }
 
     [Fact]
+    public void StatusReadsTheRibbonBitsOverTheNetwork()
+    {
+        // A printer out of ribbon whose 8-byte extended status has the ribbon jam bit 0x08 in byte 4.
+        TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.30"), 9100);
+        listener.Start();
+        Thread printer = new Thread(() =>
+        {
+            using (Socket s = listener.AcceptSocket())
+            {
+                byte[] b = new byte[16];
+                foreach (byte[] reply in new[] { new byte[] { 0x08 }, new byte[] { 0, 0, 0, 0, 0x08, 0, 0, 0 } })
+                {
+                    s.Receive(b);
+                    s.Send(reply);
+                }
+                s.Receive(b);
+            }
+        });
+        printer.Start();
+        object info = new Parser._PrinterConfig();
+        Assert.Equal(0, At("127.0.0.30").CmdParser(Cmd.READ_PRINTER_STATUS, 3, ref info));
+        Assert.True(printer.Join(30000));
+        listener.Stop();
+        Parser._PrinterConfig c = (Parser._PrinterConfig)info;
+        Assert.Equal(new byte[] { 1, 1, 0 }, new[] { c.OutOfRibbon, c.RibbonJam, c.RibbonEmpty });
+    }
+
+    [Fact]
     public void ClockIsSetAndReadBack()
     {
         Parser p = At("127.0.0.24");
