@@ -624,9 +624,8 @@ namespace NewDiagTool
 			else if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_LPT)
 			{
 				NativeOverlapped lpOverlapped = new NativeOverlapped();
-				// Returns false only when WriteFile succeeds but writes fewer bytes than asked; a
-				// WriteFile that fails outright still returns true.
-				if ((WriteFile(iHandle, CmdData, (uint)CmdData.Length, ref numSend, ref lpOverlapped) == true) && (numSend != remnant_length))
+				// Returns false when WriteFile fails or writes fewer bytes than asked.
+				if ((WriteFile(iHandle, CmdData, (uint)CmdData.Length, ref numSend, ref lpOverlapped) == false) || (numSend != remnant_length))
 					return false;
 				return true;
 			}
