@@ -158,10 +158,9 @@ namespace NewDiagTool
             // The command text is encoded as BIG5, the same as every other text command in this
             // class.
             byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes(text);
-            // On send failure the method returns without calling ClosePort. This pattern repeats
-            // in several methods below.
             if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
             {
+                this.ClosePort(InterFace, hCom);
                 return 2;
             }
             this.ClosePort(InterFace, hCom);
@@ -180,6 +179,7 @@ namespace NewDiagTool
             }
             if (!this.SendCmd(hCom, InterFace, this.PrinterResetCmd, true, ""))
             {
+                this.ClosePort(InterFace, hCom);
                 return 2;
             }
             this.ClosePort(InterFace, hCom);
@@ -227,6 +227,7 @@ namespace NewDiagTool
                 byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes("INITIALPRINTER\r\n");
                 if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
                 {
+                    this.ClosePort(InterFace, hCom);
                     return 2;
                 }
             }
@@ -304,6 +305,7 @@ namespace NewDiagTool
                 byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes(text);
                 if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
                 {
+                    this.ClosePort(InterFace, hCom);
                     return 2;
                 }
             }
@@ -535,9 +537,7 @@ namespace NewDiagTool
         }
 
         /// <summary>
-        /// Switches the printer to DHCP or to a static IP address, mask and gateway. On the
-        /// immediate path ClosePort is not called, unlike the other setters, so the port opened in
-        /// alternate mode is left as is.
+        /// Switches the printer to DHCP or to a static IP address, mask and gateway.
         /// </summary>
         private int SetPrinterIP(int InterFace, ref object o)
         {
@@ -607,8 +607,8 @@ namespace NewDiagTool
                 {
                     result = 0;
                 }
-                this.ClosePort(InterFace, hCom);
             }
+            this.ClosePort(InterFace, hCom);
             return result;
         }
 
