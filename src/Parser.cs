@@ -194,6 +194,7 @@ namespace NewDiagTool
         private int SetPrintDefault(int InterFace)
         {
             IntPtr hCom;
+            int result = 0;
             if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
             {
                 return 1;
@@ -218,9 +219,8 @@ namespace NewDiagTool
                     Globol.imm_command_foot
                 });
                 string text = string.Empty;
-                // The reply and the result code of the immediate command are discarded, so this
-                // branch reports 0 even if the printer did not answer.
-                this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
+                // The reply is discarded; the result code of the immediate command is returned.
+                result = this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
             }
             else
             {
@@ -232,7 +232,7 @@ namespace NewDiagTool
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return 0;
+            return result;
         }
 
         /// <summary>
@@ -243,6 +243,7 @@ namespace NewDiagTool
         {
             Parser._RTCArray rtcarray = (Parser._RTCArray)o;
             IntPtr hCom;
+            int result = 0;
             if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
             {
                 return 1;
@@ -290,9 +291,7 @@ namespace NewDiagTool
                     Globol.imm_command_foot
                 });
                 string text = string.Empty;
-                // The result of the immediate command is ignored here too, so only an open failure
-                // is reported on this path.
-                this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
+                result = this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
             }
             else
             {
@@ -310,7 +309,7 @@ namespace NewDiagTool
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return 0;
+            return result;
         }
 
         /// <summary>
