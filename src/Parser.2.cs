@@ -609,10 +609,10 @@ namespace NewDiagTool
                         {
                             if (InterFace == 3)
                             {
-                                // The immediate value is WiFiEapType plus the method it resolved
-                                // to. For example, 0x20 becomes 32 + 1 = 33, while 0x23 becomes 35
-                                // + 3 = 38.
-                                imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("50B:" + (myType.WiFiEapType + Convert.ToInt32(strEapType)) + ";"));
+                                // The immediate value is the high bits of WiFiEapType plus the method
+                                // it resolved to. For example, 0x20 becomes 32 + 1 = 33, and 0x23 stays
+                                // 32 + 3 = 35.
+                                imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("50B:" + ((myType.WiFiEapType & ~0x0f) + Convert.ToInt32(strEapType)) + ";"));
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("50C:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(strWiFiUserName)) + ";"));
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("50D:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(strWiFiPasswd)) + ";"));
                                 goto JSECDone;
