@@ -623,9 +623,8 @@ namespace NewDiagTool
 			else if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_LPT)
 			{
 				NativeOverlapped lpOverlapped = new NativeOverlapped();
-				// Returns false only when WriteFile succeeds but writes fewer bytes than asked; a
-				// WriteFile that fails outright still returns true.
-				if ((WriteFile(iHandle, CmdData, (uint)CmdData.Length, ref numSend, ref lpOverlapped) == true) && (numSend != remnant_length))
+				// Returns false when WriteFile fails or writes fewer bytes than asked.
+				if ((WriteFile(iHandle, CmdData, (uint)CmdData.Length, ref numSend, ref lpOverlapped) == false) || (numSend != remnant_length))
 					return false;
 				return true;
 			}
@@ -721,9 +720,6 @@ namespace NewDiagTool
 			else if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
 			{
 				iRead = netComm.NetReadData(pNetStream, ref pData, Length);
-				// On network, the read count is replaced by 1, so success there depends only on
-				// Length being 1.
-				iRead = 1;
 				if (iRead != Length)
 					return false;
 				return true;

@@ -158,10 +158,9 @@ namespace NewDiagTool
             // The command text is encoded as BIG5, the same as every other text command in this
             // class.
             byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes(text);
-            // On send failure the method returns without calling ClosePort. This pattern repeats
-            // in several methods below.
             if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
             {
+                this.ClosePort(InterFace, hCom);
                 return 2;
             }
             this.ClosePort(InterFace, hCom);
@@ -180,6 +179,7 @@ namespace NewDiagTool
             }
             if (!this.SendCmd(hCom, InterFace, this.PrinterResetCmd, true, ""))
             {
+                this.ClosePort(InterFace, hCom);
                 return 2;
             }
             this.ClosePort(InterFace, hCom);
@@ -194,6 +194,7 @@ namespace NewDiagTool
         private int SetPrintDefault(int InterFace)
         {
             IntPtr hCom;
+            int result = 0;
             if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
             {
                 return 1;
@@ -218,20 +219,20 @@ namespace NewDiagTool
                     Globol.imm_command_foot
                 });
                 string text = string.Empty;
-                // The reply and the result code of the immediate command are discarded, so this
-                // branch reports 0 even if the printer did not answer.
-                this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
+                // The reply is discarded; the result code of the immediate command is returned.
+                result = this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
             }
             else
             {
                 byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes("INITIALPRINTER\r\n");
                 if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
                 {
+                    this.ClosePort(InterFace, hCom);
                     return 2;
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return 0;
+            return result;
         }
 
         /// <summary>
@@ -242,6 +243,7 @@ namespace NewDiagTool
         {
             Parser._RTCArray rtcarray = (Parser._RTCArray)o;
             IntPtr hCom;
+            int result = 0;
             if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
             {
                 return 1;
@@ -289,9 +291,7 @@ namespace NewDiagTool
                     Globol.imm_command_foot
                 });
                 string text = string.Empty;
-                // The result of the immediate command is ignored here too, so only an open failure
-                // is reported on this path.
-                this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
+                result = this.send_imm_command(InterFace, comm, ref text, Encoding.ASCII.GetString(Globol.imm_command_foot));
             }
             else
             {
@@ -304,11 +304,12 @@ namespace NewDiagTool
                 byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes(text);
                 if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
                 {
+                    this.ClosePort(InterFace, hCom);
                     return 2;
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return 0;
+            return result;
         }
 
         /// <summary>
@@ -535,9 +536,7 @@ namespace NewDiagTool
         }
 
         /// <summary>
-        /// Switches the printer to DHCP or to a static IP address, mask and gateway. On the
-        /// immediate path ClosePort is not called, unlike the other setters, so the port opened in
-        /// alternate mode is left as is.
+        /// Switches the printer to DHCP or to a static IP address, mask and gateway.
         /// </summary>
         private int SetPrinterIP(int InterFace, ref object o)
         {
@@ -607,8 +606,8 @@ namespace NewDiagTool
                 {
                     result = 0;
                 }
-                this.ClosePort(InterFace, hCom);
             }
+            this.ClosePort(InterFace, hCom);
             return result;
         }
 

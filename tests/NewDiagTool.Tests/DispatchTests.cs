@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using NewDiagTool;
@@ -97,6 +100,15 @@ public class DispatchTests
         Assert.Contains("DIAGNOSTIC REPORT PAPERHEIGHT", printer.Log);
         Assert.Contains("BOX 16,16,796,390,4", printer.Log);
         Assert.Contains("BARCODE  98,32,\"39\",50,1,90,2,4,\"1234567890\"", printer.Log);
+
+        // A resolution it cannot use gives a receive error, and the connection is closed all the same.
+        printer.Set("DPI", "0");
+        Parser p = At(printer.Address);
+        Assert.Equal(3, Call(p, Cmd.PRINT_TEST_FORM, null));
+        printer.Set("DPI", "203");
+        Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(),
+            c => c.RemoteEndPoint.ToString() == printer.Address + ":9100" && c.State == TcpState.Established);
+        GC.KeepAlive(p);
     }
 
     [Fact]
@@ -307,6 +319,45 @@ public class DispatchTests
         Assert.Equal(new[] { printer.ExternalModule["BTNAME"], "1234" }, new[] { cfg.ExBTName, cfg.ExBTPinCode });
         Assert.Equal(0, Call(p, Cmd.SET_PRINTER_RESET, null, null));
         Until(() => !printer.Bypass);
+    }
+
+    [Fact]
+    public void SerialRateIsSentInItsShortForm()
+    {
+        Printer printer = standIn["127.0.0.25"];
+        // The RS232 tab's combo index: 7 is 57600, after the empty first item.
+        object config = new Parser._PrinterConfig { BaudRateFlag = 1, BaudRate = 7, DataBit = 1 };
+        Assert.Equal(0, Call(At(printer.Address), Cmd.SET_PRINTER_CONFIG, config, 1));
+        Until(() => printer.Get("BAUDRATE") == "57600");
+        Assert.Contains("SET COM1 57,None,8,1", printer.Log);
+    }
+
+    [Fact]
+    public void StatusReadsTheRibbonBitsOverTheNetwork()
+    {
+        // A printer out of ribbon whose 8-byte extended status has the ribbon jam bit 0x08 in byte 4.
+        TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.30"), 9100);
+        listener.Start();
+        Thread printer = new Thread(() =>
+        {
+            using (Socket s = listener.AcceptSocket())
+            {
+                byte[] b = new byte[16];
+                foreach (byte[] reply in new[] { new byte[] { 0x08 }, new byte[] { 0, 0, 0, 0, 0x08, 0, 0, 0 } })
+                {
+                    s.Receive(b);
+                    s.Send(reply);
+                }
+                s.Receive(b);
+            }
+        });
+        printer.Start();
+        object info = new Parser._PrinterConfig();
+        Assert.Equal(0, At("127.0.0.30").CmdParser(Cmd.READ_PRINTER_STATUS, 3, ref info));
+        Assert.True(printer.Join(30000));
+        listener.Stop();
+        Parser._PrinterConfig c = (Parser._PrinterConfig)info;
+        Assert.Equal(new byte[] { 1, 1, 0 }, new[] { c.OutOfRibbon, c.RibbonJam, c.RibbonEmpty });
     }
 
     [Fact]
