@@ -85,8 +85,8 @@ namespace NewDiagTool
                 int arg = 0;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 // The status read reuses the same boxed info, so it fills status fields onto the
-                // object the config read just populated. Its result is kept apart from ret, so a
-                // failed status read alone does not mark the printer offline.
+                // object the config read just populated. A failed status read marks the printer
+                // offline below, as a failed config read does.
                 int status = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_STATUS, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
 
@@ -152,12 +152,10 @@ namespace NewDiagTool
                 process_data("EditStatus", strStatus);
                 process_data("EditChecksum", PrintConfig.Checksum);
 
-                // This overwrites ret with _OK only when the status read failed, which makes the
-                // config read's own failure disappear in that case as well. Online/offline then
-                // rests on neither read.
+                // A failed status read overwrites ret, so online/offline rests on both reads.
                 if (status != (int)Parser._return._OK)
                 {
-                    ret = (int)Parser._return._OK;
+                    ret = status;
                 }
 
             }

@@ -392,12 +392,11 @@ namespace NewDiagTool
                         if (!_tmp.Equals(Globol.diff_char) && Parser.IsNumeric(_tmp))
                         {
                             // Print speed is clamped to 2..12 and stored with 2 subtracted. For
-                            // example, typing 15 stores 10, and typing 1 stores 0. The clamp uses
-                            // Convert.ToInt32 on the raw text, which throws for a decimal value
-                            // such as "4.5".
-                            if (Convert.ToInt32(_tmp) < 2)
+                            // example, typing 15 stores 10, and typing 1 stores 0. A decimal value
+                            // such as "4.5" is clamped as a number and rounded below.
+                            if (Convert.ToSingle(_tmp) < 2)
                                 _tmp = "2";
-                            else if (Convert.ToInt32(_tmp) > 12)
+                            else if (Convert.ToSingle(_tmp) > 12)
                                 _tmp = "12";
 
                             if (printer_config.s_PrintSpeed != Convert.ToInt32(Math.Round(Convert.ToSingle(_tmp))) - 2)
@@ -415,10 +414,9 @@ namespace NewDiagTool
                         if (!_tmp.Equals(Globol.diff_char) && Parser.IsNumeric(_tmp))
                         {
                             // Darkness is clamped to 1..5 and stored without an offset.
-                            // Convert.ToInt32 on decimal text throws here too.
-                            if (Convert.ToInt32(_tmp) < 1)
+                            if (Convert.ToSingle(_tmp) < 1)
                                 _tmp = "1";
-                            else if (Convert.ToInt32(_tmp) > 5)
+                            else if (Convert.ToSingle(_tmp) > 5)
                                 _tmp = "5";
 
                             if (printer_config.s_Darkness != Convert.ToInt32(Math.Round(Convert.ToSingle(_tmp))))
@@ -660,7 +658,7 @@ namespace NewDiagTool
                         // Widths and offsets go out in hundredths of an inch, from the DPI that
                         // dpi_data holds, as on the Basic tab.
                         if (!dpi_data.ContainsKey(printer_keys[i]))
-                            return;
+                            continue;
                         printer_config.PrinterDPI = ((float[])dpi_data[printer_keys[i]])[0];
 
                         _tmp = EditHeatD.Text;
@@ -758,11 +756,10 @@ namespace NewDiagTool
                         else
                             printer_config.Unit = 1;
 
-                        // If the dpi data for this printer is missing, the whole handler returns.
-                        // Printers later in the list get nothing, the buttons stay disabled, and
-                        // the waiting thread is never started.
+                        // A printer whose dpi data is missing is skipped like one without a read
+                        // config; the printers after it are still set.
                         if (!dpi_data.ContainsKey(printer_keys[i]))
-                            return;
+                            continue;
                         // dpi_data holds two floats per printer: index 0 is the DPI and index 1 is
                         // the mm-per-dot value.
                         float[] printer_dpi_mmdot = (float[])dpi_data[printer_keys[i]];
@@ -843,17 +840,19 @@ namespace NewDiagTool
                             printer_config.GapOffsetFlag = 0;
 
                         // The printer takes sensor mode, gap size and gap offset as one group, so
-                        // a change to any one of them resends all three. Converting the two boxes
-                        // here throws if either holds the diff marker or non-numeric text, even
-                        // when only the mode changed.
+                        // a change to any one of them resends all three. A box that holds the diff
+                        // marker or non-numeric text keeps this printer's own read value.
                         if (printer_config.SensorModeFlag == 1 || printer_config.GapSizeFlag == 1 || printer_config.GapOffsetFlag == 1)
                         {
                             printer_config.SensorModeFlag = 1;
-                            printer_config.SensorMode = ComboBoxMediaSensor.SelectedIndex - 1;
+                            if (ComboBoxMediaSensor.SelectedIndex > 0)
+                                printer_config.SensorMode = ComboBoxMediaSensor.SelectedIndex - 1;
                             printer_config.GapSizeFlag = 1;
-                            printer_config.GapSize = Convert.ToSingle(EditGapSize.Text) * unit;
+                            if (Parser.IsNumeric(EditGapSize.Text))
+                                printer_config.GapSize = Convert.ToSingle(EditGapSize.Text) * unit;
                             printer_config.GapOffsetFlag = 1;
-                            printer_config.GapOffset = Convert.ToSingle(EditGapOffset.Text) * unit;
+                            if (Parser.IsNumeric(EditGapOffset.Text))
+                                printer_config.GapOffset = Convert.ToSingle(EditGapOffset.Text) * unit;
                         }
 
                         if (!ComboBoxPrintOut.SelectedItem.Equals(Globol.diff_char) && ComboBoxPrintOut.SelectedIndex > 0)

@@ -118,6 +118,76 @@ public class ProfileFormTests
     }
 
     [Fact]
+    public void BasicTabSetsThePrintersAfterOneThatCouldNotBeRead()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+        {
+            // PRN-1 at 127.0.0.4 answers nothing, so it has no DPI; PRN-2 comes after it.
+            ProfileForm form = OpenProfile(Printers("127.0.0.4", "127.0.0.2"));
+            Shows(form, "EditSpeed", "4");
+            Type(form, "EditSpeed", "6");
+            Click(form, "ButtonConfigSet");
+            Until(() => standIn["127.0.0.2"].Get("SPEED") == "6.0", "PRN-2 SPEED 6");
+            Until(() => On(form, () => Field(form, "ButtonConfigSet").Enabled), "Set enabled again");
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void BasicTabChangesOnlyTheSensorOfAllPrintersWhoseGapsDiffer()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
+        {
+            standIn["127.0.0.3"].Set("GAPSIZE", "32");
+            ProfileForm form = OpenProfile(Printers("127.0.0.2", "127.0.0.3"));
+            // The box shows the diff marker (Mono drops its NUL).
+            Until(() => On(form, () => Field(form, "EditGapSize").Text).StartsWith("*"), "gap differs");
+            // Black mark: combo item 0 is the blank, then GAP, then Black Mark.
+            form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxMediaSensor")).SelectedIndex = 2));
+            Click(form, "ButtonConfigSet");
+            Until(() => standIn["127.0.0.2"].Get("SENSORMODE") == "1" && standIn["127.0.0.3"].Get("SENSORMODE") == "1", "both on black mark");
+            Assert.Equal(new[] { "24", "32" }, new[] { "127.0.0.2", "127.0.0.3" }.Select(a => standIn[a].Get("GAPSIZE")));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void STabTakesADecimalSpeedAndDarkness()
+    {
+        Globol._sato_support_only = true;
+        try
+        {
+            using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+            {
+                Printer printer = standIn["127.0.0.2"];
+                ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+                Tab(form, "tab_s");
+                Type(form, "EditPrintSpeedS", "6.4");
+                Type(form, "EditDarknessS", "3.2");
+                Click(form, "ButtonConfigSet");
+                Until(() => printer.Get("SDARKNESS") == "3", "darkness 3");
+                Until(() => On(form, () => Field(form, "ButtonConfigSet").Enabled), "Set enabled again");
+                form.Invoke(new MethodInvoker(form.Close));
+            }
+        }
+        finally
+        {
+            Globol._sato_support_only = false;
+        }
+    }
+
+    [Fact]
+    public void InfoTabKeepsAPrinterThatDoesNotAnswerMarkedOffline()
+    {
+        ProfileForm form = OpenProfile(Printers("127.0.0.4"));
+        ComboBox printers = (ComboBox)Field(form, "ComboPrinter");
+        Until(() => On(form, () => printers.Text) == "PRN-1 (127.0.0.4) x", "offline after the Basic read");
+        Tab(form, "tab_info");
+        Assert.Equal("PRN-1 (127.0.0.4) x", On(form, () => printers.Items[0].ToString()));
+        form.Invoke(new MethodInvoker(form.Close));
+    }
+
+    [Fact]
     public void EthernetTabShowsTheChosenPrintersAddressAndSetsItsName()
     {
         using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
