@@ -387,6 +387,7 @@
                      _human_type_data = true;
                      EditCmdPort.Text = form.wifi_cmdport;
                  }
+                 form.Dispose();
              }
 
              #endregion

@@ -803,12 +803,12 @@ namespace NewDiagTool
                     }
                     if (PrintConfig.WiFiEncryptionFlag == 1)
                     {
-                        // The EAP fields are filled only for value 6 on capable printers. Note
-                        // this test needs both switches while the others accept either one. The
+                        // The EAP fields are filled only for value 6 on capable printers, edition
+                        // 108 or later or either support switch, as the combo keeps entry 6. The
                         // upper nibble of WiFiEapType holds the EAP type counted from 1, so 0x20
                         // gives index 1.
                         if (PrintConfig.WiFiEncryption == 6 &&
-                            (PrintConfig.Edition >= 108 || (Globol._support_target && Globol._support_id_service)))
+                            (PrintConfig.Edition >= 108 || Globol._support_target || Globol._support_id_service))
                         {
                             process_data("ComboBoxEAPType", ((PrintConfig.WiFiEapType >> 4) - 1).ToString());
                             process_data("EditUsername", PrintConfig.WiFiUsername);

@@ -1056,9 +1056,7 @@ namespace NewDiagTool
                         else
                             printer_config.WiFiReJoinFlag = 0;
 
-                        // The command port has no diff-marker check, so in all-printer mode the
-                        // marker text reaches Convert.ToInt32 and throws.
-                        if (EditCmdPort.Text.Length > 0 && printer_config.WiFiCmdPort != Convert.ToInt32(EditCmdPort.Text))
+                        if (!Globol.diff_char.Equals(EditCmdPort.Text) && EditCmdPort.Text.Length > 0 && printer_config.WiFiCmdPort != Convert.ToInt32(EditCmdPort.Text))
                         {
                             printer_config.WiFiCmdPort = Convert.ToInt32(EditCmdPort.Text);
                             printer_config.WiFiCmdPortFlag = 1;
@@ -1124,9 +1122,9 @@ namespace NewDiagTool
                                             // With this module flag set, the three files are sent
                                             // as three separate DLCERT commands, slots 1 to 3.
                                             // Each command is a BIG5 header carrying the byte
-                                            // length, then the raw bytes, then CR LF. In that case
-                                            // _cert_file_data holds the full command stream and
-                                            // the index stays -1.
+                                            // length, then the raw bytes, then CR LF. That
+                                            // command stream is sent as it is, so _cert_file_data
+                                            // stays empty and the wrapper below is skipped.
                                             if (Globol._support_kcodes_module)
                                             {
                                                 string _buffer;
@@ -1141,7 +1139,7 @@ namespace NewDiagTool
                                                 _buffer_data = Encoding.GetEncoding("BIG5").GetBytes(_buffer);
                                                 _client_privkey = Parser.byte_array_combine(new byte[][] { _buffer_data, _client_privkey, _buffer_newline });
 
-                                                _cert_file_data = Parser.byte_array_combine(new byte[][] { _server_cert, _client_cert, _client_privkey });
+                                                printer_config.WiFiDLCERT = Parser.byte_array_combine(new byte[][] { _server_cert, _client_cert, _client_privkey });
                                             }
                                             else
                                             {
@@ -1174,10 +1172,9 @@ namespace NewDiagTool
                                 }
 
                                 // The generic wrapper below is applied to whatever _cert_file_data
-                                // holds. In the module case it already contains DLCERT commands,
-                                // so they are wrapped again under index -1 with an empty name. The
-                                // header length counts bytes; for example, a 1200-byte file gives
-                                // the header "DLCERT 1,\"wifiuser.pem\",1200,".
+                                // holds, one file for its slot. The header length counts bytes;
+                                // for example, a 1200-byte file gives the header
+                                // "DLCERT 1,\"wifiuser.pem\",1200,".
                                 if (_cert_file_data.Length > 0)
                                 {
                                     string _wifi_dlcert = String.Empty;

@@ -251,6 +251,45 @@ public class ProfileFormTests
     }
 
     [Fact]
+    public void WifiTabSendsTheModulesThreeEapCertificatesEachInItsSlot()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        string[] files = new[] { "ca.pem", "client.pem", "key.pem" }.Select(f => Path.Combine(dir, f)).ToArray();
+        foreach (string f in files)
+            File.WriteAllText(f, "PEM " + Path.GetFileName(f));
+        Globol._support_kcodes_module = true;
+        try
+        {
+            using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+            {
+                Printer printer = standIn["127.0.0.2"];
+                ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+                Tab(form, "tab_wifi");
+                form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxWiFiEncryption")).SelectedIndex = 6));
+                form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxEAPType")).SelectedIndex = 1));
+                Type(form, "edtWiFiSrvCerPath", files[0]);
+                Type(form, "edtWiFiClientCerPath", files[1]);
+                Type(form, "edtWiFiPrivKeyPath", files[2]);
+                Click(form, "ButtonConfigSet");
+                Until(() => printer.Get("WIFIPRIVKEY") == "wifiuser3.pem", "certificates stored");
+                Assert.Equal(new[] { "DLCERT 1,\"wifiuser1.pem\" 10 bytes", "DLCERT 2,\"wifiuser2.pem\" 14 bytes", "DLCERT 3,\"wifiuser3.pem\" 11 bytes" },
+                    printer.Log.Where(l => l.StartsWith("DLCERT")));
+                // Closing tells that the printer reboots; the user answers OK.
+                form.BeginInvoke(new MethodInvoker(form.Close));
+                Form notice = null;
+                Until(() => (notice = On(form, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Confirm"))) != null, "reboot notice");
+                notice.Invoke(new MethodInvoker(notice.Close));
+            }
+        }
+        finally
+        {
+            Globol._support_kcodes_module = false;
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
     public void APrinterChosenOnAPerPrinterTabStaysChosenOnTheSharedTabs()
     {
         using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
