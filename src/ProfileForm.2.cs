@@ -556,7 +556,7 @@ namespace NewDiagTool
                     if (str.Equals(Globol.str_all) || str.Equals(d.row_data[1]))
                     {
                         string printer_name;
-                        if (Desc_data.ContainsKey(d.row_data[1]))
+                        if (Desc_data.ContainsKey(d.row_data[1]) && ((string)Desc_data[d.row_data[1]]).Length > 0)
                         {
                             printer_name = (string)Desc_data[d.row_data[1]];
                         }

@@ -959,6 +959,7 @@ namespace NewDiagTool
                     if (_error != 0)
                     {
                         MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
+                        btnEnableExtSetup.Text = language_data["ButtonEnableExtSetupStr"].ToString();
                         _value = null;
                         _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                     }
