@@ -392,12 +392,11 @@ namespace NewDiagTool
                         if (!_tmp.Equals(Globol.diff_char) && Parser.IsNumeric(_tmp))
                         {
                             // Print speed is clamped to 2..12 and stored with 2 subtracted. For
-                            // example, typing 15 stores 10, and typing 1 stores 0. The clamp uses
-                            // Convert.ToInt32 on the raw text, which throws for a decimal value
-                            // such as "4.5".
-                            if (Convert.ToInt32(_tmp) < 2)
+                            // example, typing 15 stores 10, and typing 1 stores 0. A decimal value
+                            // such as "4.5" is clamped as a number and rounded below.
+                            if (Convert.ToSingle(_tmp) < 2)
                                 _tmp = "2";
-                            else if (Convert.ToInt32(_tmp) > 12)
+                            else if (Convert.ToSingle(_tmp) > 12)
                                 _tmp = "12";
 
                             if (printer_config.s_PrintSpeed != Convert.ToInt32(Math.Round(Convert.ToSingle(_tmp))) - 2)
@@ -415,10 +414,9 @@ namespace NewDiagTool
                         if (!_tmp.Equals(Globol.diff_char) && Parser.IsNumeric(_tmp))
                         {
                             // Darkness is clamped to 1..5 and stored without an offset.
-                            // Convert.ToInt32 on decimal text throws here too.
-                            if (Convert.ToInt32(_tmp) < 1)
+                            if (Convert.ToSingle(_tmp) < 1)
                                 _tmp = "1";
-                            else if (Convert.ToInt32(_tmp) > 5)
+                            else if (Convert.ToSingle(_tmp) > 5)
                                 _tmp = "5";
 
                             if (printer_config.s_Darkness != Convert.ToInt32(Math.Round(Convert.ToSingle(_tmp))))
@@ -660,7 +658,7 @@ namespace NewDiagTool
                         // Widths and offsets go out in hundredths of an inch, from the DPI that
                         // dpi_data holds, as on the Basic tab.
                         if (!dpi_data.ContainsKey(printer_keys[i]))
-                            return;
+                            continue;
                         printer_config.PrinterDPI = ((float[])dpi_data[printer_keys[i]])[0];
 
                         _tmp = EditHeatD.Text;
@@ -758,11 +756,10 @@ namespace NewDiagTool
                         else
                             printer_config.Unit = 1;
 
-                        // If the dpi data for this printer is missing, the whole handler returns.
-                        // Printers later in the list get nothing, the buttons stay disabled, and
-                        // the waiting thread is never started.
+                        // A printer whose dpi data is missing is skipped like one without a read
+                        // config; the printers after it are still set.
                         if (!dpi_data.ContainsKey(printer_keys[i]))
-                            return;
+                            continue;
                         // dpi_data holds two floats per printer: index 0 is the DPI and index 1 is
                         // the mm-per-dot value.
                         float[] printer_dpi_mmdot = (float[])dpi_data[printer_keys[i]];
@@ -843,17 +840,19 @@ namespace NewDiagTool
                             printer_config.GapOffsetFlag = 0;
 
                         // The printer takes sensor mode, gap size and gap offset as one group, so
-                        // a change to any one of them resends all three. Converting the two boxes
-                        // here throws if either holds the diff marker or non-numeric text, even
-                        // when only the mode changed.
+                        // a change to any one of them resends all three. A box that holds the diff
+                        // marker or non-numeric text keeps this printer's own read value.
                         if (printer_config.SensorModeFlag == 1 || printer_config.GapSizeFlag == 1 || printer_config.GapOffsetFlag == 1)
                         {
                             printer_config.SensorModeFlag = 1;
-                            printer_config.SensorMode = ComboBoxMediaSensor.SelectedIndex - 1;
+                            if (ComboBoxMediaSensor.SelectedIndex > 0)
+                                printer_config.SensorMode = ComboBoxMediaSensor.SelectedIndex - 1;
                             printer_config.GapSizeFlag = 1;
-                            printer_config.GapSize = Convert.ToSingle(EditGapSize.Text) * unit;
+                            if (Parser.IsNumeric(EditGapSize.Text))
+                                printer_config.GapSize = Convert.ToSingle(EditGapSize.Text) * unit;
                             printer_config.GapOffsetFlag = 1;
-                            printer_config.GapOffset = Convert.ToSingle(EditGapOffset.Text) * unit;
+                            if (Parser.IsNumeric(EditGapOffset.Text))
+                                printer_config.GapOffset = Convert.ToSingle(EditGapOffset.Text) * unit;
                         }
 
                         if (!ComboBoxPrintOut.SelectedItem.Equals(Globol.diff_char) && ComboBoxPrintOut.SelectedIndex > 0)
@@ -1057,9 +1056,7 @@ namespace NewDiagTool
                         else
                             printer_config.WiFiReJoinFlag = 0;
 
-                        // The command port has no diff-marker check, so in all-printer mode the
-                        // marker text reaches Convert.ToInt32 and throws.
-                        if (EditCmdPort.Text.Length > 0 && printer_config.WiFiCmdPort != Convert.ToInt32(EditCmdPort.Text))
+                        if (!Globol.diff_char.Equals(EditCmdPort.Text) && EditCmdPort.Text.Length > 0 && printer_config.WiFiCmdPort != Convert.ToInt32(EditCmdPort.Text))
                         {
                             printer_config.WiFiCmdPort = Convert.ToInt32(EditCmdPort.Text);
                             printer_config.WiFiCmdPortFlag = 1;
@@ -1125,9 +1122,9 @@ namespace NewDiagTool
                                             // With this module flag set, the three files are sent
                                             // as three separate DLCERT commands, slots 1 to 3.
                                             // Each command is a BIG5 header carrying the byte
-                                            // length, then the raw bytes, then CR LF. In that case
-                                            // _cert_file_data holds the full command stream and
-                                            // the index stays -1.
+                                            // length, then the raw bytes, then CR LF. That
+                                            // command stream is sent as it is, so _cert_file_data
+                                            // stays empty and the wrapper below is skipped.
                                             if (Globol._support_kcodes_module)
                                             {
                                                 string _buffer;
@@ -1142,7 +1139,7 @@ namespace NewDiagTool
                                                 _buffer_data = Encoding.GetEncoding("BIG5").GetBytes(_buffer);
                                                 _client_privkey = Parser.byte_array_combine(new byte[][] { _buffer_data, _client_privkey, _buffer_newline });
 
-                                                _cert_file_data = Parser.byte_array_combine(new byte[][] { _server_cert, _client_cert, _client_privkey });
+                                                printer_config.WiFiDLCERT = Parser.byte_array_combine(new byte[][] { _server_cert, _client_cert, _client_privkey });
                                             }
                                             else
                                             {
@@ -1175,10 +1172,9 @@ namespace NewDiagTool
                                 }
 
                                 // The generic wrapper below is applied to whatever _cert_file_data
-                                // holds. In the module case it already contains DLCERT commands,
-                                // so they are wrapped again under index -1 with an empty name. The
-                                // header length counts bytes; for example, a 1200-byte file gives
-                                // the header "DLCERT 1,\"wifiuser.pem\",1200,".
+                                // holds, one file for its slot. The header length counts bytes;
+                                // for example, a 1200-byte file gives the header
+                                // "DLCERT 1,\"wifiuser.pem\",1200,".
                                 if (_cert_file_data.Length > 0)
                                 {
                                     string _wifi_dlcert = String.Empty;

@@ -118,6 +118,76 @@ public class ProfileFormTests
     }
 
     [Fact]
+    public void BasicTabSetsThePrintersAfterOneThatCouldNotBeRead()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+        {
+            // PRN-1 at 127.0.0.4 answers nothing, so it has no DPI; PRN-2 comes after it.
+            ProfileForm form = OpenProfile(Printers("127.0.0.4", "127.0.0.2"));
+            Shows(form, "EditSpeed", "4");
+            Type(form, "EditSpeed", "6");
+            Click(form, "ButtonConfigSet");
+            Until(() => standIn["127.0.0.2"].Get("SPEED") == "6.0", "PRN-2 SPEED 6");
+            Until(() => On(form, () => Field(form, "ButtonConfigSet").Enabled), "Set enabled again");
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void BasicTabChangesOnlyTheSensorOfAllPrintersWhoseGapsDiffer()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
+        {
+            standIn["127.0.0.3"].Set("GAPSIZE", "32");
+            ProfileForm form = OpenProfile(Printers("127.0.0.2", "127.0.0.3"));
+            // The box shows the diff marker (Mono drops its NUL).
+            Until(() => On(form, () => Field(form, "EditGapSize").Text).StartsWith("*"), "gap differs");
+            // Black mark: combo item 0 is the blank, then GAP, then Black Mark.
+            form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxMediaSensor")).SelectedIndex = 2));
+            Click(form, "ButtonConfigSet");
+            Until(() => standIn["127.0.0.2"].Get("SENSORMODE") == "1" && standIn["127.0.0.3"].Get("SENSORMODE") == "1", "both on black mark");
+            Assert.Equal(new[] { "24", "32" }, new[] { "127.0.0.2", "127.0.0.3" }.Select(a => standIn[a].Get("GAPSIZE")));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void STabTakesADecimalSpeedAndDarkness()
+    {
+        Globol._sato_support_only = true;
+        try
+        {
+            using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+            {
+                Printer printer = standIn["127.0.0.2"];
+                ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+                Tab(form, "tab_s");
+                Type(form, "EditPrintSpeedS", "6.4");
+                Type(form, "EditDarknessS", "3.2");
+                Click(form, "ButtonConfigSet");
+                Until(() => printer.Get("SDARKNESS") == "3", "darkness 3");
+                Until(() => On(form, () => Field(form, "ButtonConfigSet").Enabled), "Set enabled again");
+                form.Invoke(new MethodInvoker(form.Close));
+            }
+        }
+        finally
+        {
+            Globol._sato_support_only = false;
+        }
+    }
+
+    [Fact]
+    public void InfoTabKeepsAPrinterThatDoesNotAnswerMarkedOffline()
+    {
+        ProfileForm form = OpenProfile(Printers("127.0.0.4"));
+        ComboBox printers = (ComboBox)Field(form, "ComboPrinter");
+        Until(() => On(form, () => printers.Text) == "PRN-1 (127.0.0.4) x", "offline after the Basic read");
+        Tab(form, "tab_info");
+        Assert.Equal("PRN-1 (127.0.0.4) x", On(form, () => printers.Items[0].ToString()));
+        form.Invoke(new MethodInvoker(form.Close));
+    }
+
+    [Fact]
     public void EthernetTabShowsTheChosenPrintersAddressAndSetsItsName()
     {
         using (StandIn standIn = new StandIn(new[] { "127.0.0.2", "127.0.0.3" }, TextWriter.Null))
@@ -177,6 +247,45 @@ public class ProfileFormTests
             Func<string> rows = () => On(form, () => string.Join(";", found.Items.Cast<ListViewItem>().Select(r => r.SubItems[0].Text + "," + r.SubItems[1].Text)));
             Until(() => rows() == "LabNet-WPA,WPA;LabNet-Open,NONE", "scan list: " + rows());
             form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void WifiTabSendsTheModulesThreeEapCertificatesEachInItsSlot()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        string[] files = new[] { "ca.pem", "client.pem", "key.pem" }.Select(f => Path.Combine(dir, f)).ToArray();
+        foreach (string f in files)
+            File.WriteAllText(f, "PEM " + Path.GetFileName(f));
+        Globol._support_kcodes_module = true;
+        try
+        {
+            using (StandIn standIn = new StandIn(new[] { "127.0.0.2" }, TextWriter.Null))
+            {
+                Printer printer = standIn["127.0.0.2"];
+                ProfileForm form = OpenProfile(Printers("127.0.0.2"));
+                Tab(form, "tab_wifi");
+                form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxWiFiEncryption")).SelectedIndex = 6));
+                form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxEAPType")).SelectedIndex = 1));
+                Type(form, "edtWiFiSrvCerPath", files[0]);
+                Type(form, "edtWiFiClientCerPath", files[1]);
+                Type(form, "edtWiFiPrivKeyPath", files[2]);
+                Click(form, "ButtonConfigSet");
+                Until(() => printer.Get("WIFIPRIVKEY") == "wifiuser3.pem", "certificates stored");
+                Assert.Equal(new[] { "DLCERT 1,\"wifiuser1.pem\" 10 bytes", "DLCERT 2,\"wifiuser2.pem\" 14 bytes", "DLCERT 3,\"wifiuser3.pem\" 11 bytes" },
+                    printer.Log.Where(l => l.StartsWith("DLCERT")));
+                // Closing tells that the printer reboots; the user answers OK.
+                form.BeginInvoke(new MethodInvoker(form.Close));
+                Form notice = null;
+                Until(() => (notice = On(form, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Confirm"))) != null, "reboot notice");
+                notice.Invoke(new MethodInvoker(notice.Close));
+            }
+        }
+        finally
+        {
+            Globol._support_kcodes_module = false;
+            Directory.Delete(dir, true);
         }
     }
 
