@@ -174,9 +174,21 @@ namespace NewDiagTool
 
             all_data.Remove(key_name);
 
-            this.Controls.Clear();
+            // The rows are rebuilt from all_data, so the descriptions typed so far go there first.
+            for (int i = 0; i < this.Controls.Count; i++)
+            {
+                string[] line = this.Controls[i].Name.Split(Globol.data_separ);
+                if (this.Controls[i].GetType() == typeof(TextBox) && line.Length == 3 && all_data.ContainsKey(line[2]))
+                    all_data[line[2]] = this.Controls[i].Name + Globol.data_separ + this.Controls[i].Text.Replace(Globol.data_separ.ToString(), string.Empty);
+            }
+
+            // Disposing a control also takes it out of Controls.
+            while (this.Controls.Count > 0) this.Controls[0].Dispose();
 
             put_all_data();
+            // The new rows are checked for duplicates as when a box is left, so the flag and its
+            // message match what is shown.
+            textBox_Leave(sender, e);
 
         }
 
@@ -195,7 +207,8 @@ namespace NewDiagTool
                     // The separator goes only between records, so the stored list has four fields
                     // per row.
                     if (list_desc.Length > 0) list_desc += Globol.data_separ;
-                    list_desc += this.Controls[i].Name + Globol.data_separ + this.Controls[i].Text;
+                    // A separator typed in a description would add a field, so it is left out.
+                    list_desc += this.Controls[i].Name + Globol.data_separ + this.Controls[i].Text.Replace(Globol.data_separ.ToString(), string.Empty);
                 }
             }
             registry.set_registry(Registry._reg_printer_desc, list_desc);
