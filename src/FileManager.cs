@@ -232,6 +232,7 @@ namespace NewDiagTool
                     if (!d.selected || !d.online) continue;
                     if (first_sel)
                     {
+                        first_sel = false;
                         process_object_enabled_disabled(false);
                         b_cannot_close = true;
                         b_all_sent_done = false;
@@ -302,7 +303,6 @@ namespace NewDiagTool
                     byte[] ss_data = new byte[0];
                     for (int i = 0; i < fs.Length; i++)
                     {
-                        first_sel = false;
                         try
                         {
                             byte[] sss_data = System.IO.File.ReadAllBytes(fs[i]);
@@ -311,6 +311,8 @@ namespace NewDiagTool
                         catch (Exception ee)
                         {
                             UpdateShowMsg(ee.Message);
+                            // Nothing is sent, so the inputs and closing are free again.
+                            UpdateShowButton(false);
                             return;
                         }
                     }
@@ -463,6 +465,9 @@ namespace NewDiagTool
                     }
                 }
             }
+            // With every file skipped nothing is chosen, so the name goes too and Download is off.
+            if (select_n == 0)
+                EditFileName.Text = string.Empty;
             // Shown with group separators, for example 1234567 as "1,234,567" under a culture that
             // uses commas.
             EditFileSize.Text = string.Format("{0:n0}", FileSize);
@@ -504,12 +509,16 @@ namespace NewDiagTool
                 Thread t_download = new Thread(Parser.t_sendCommand);
                 t_download.Start(s_list);
             }
-            // Inputs stay locked until every printer has signalled.
-            foreach (ManualResetEvent e1 in ls_event)
+            // Inputs stay locked until every printer has signalled, which is waited for on a
+            // thread of its own, so the window is not frozen meanwhile.
+            new Thread(() =>
             {
-                e1.WaitOne();
-            }
-            process_object_enabled_disabled(true);
+                foreach (ManualResetEvent e1 in ls_event)
+                {
+                    e1.WaitOne();
+                }
+                process_object_enabled_disabled(true);
+            }).Start();
         }
 
         private void ButtonGet_Click(object sender=null, EventArgs e=null)
@@ -739,7 +748,6 @@ namespace NewDiagTool
         {
             if (sel_mac.Length == 0) return;
             if (ListBoxFileList.SelectedItems.Count == 0) return;
-            process_object_enabled_disabled(false);
             string s = string.Empty;
             int i;
             for (i = 0; i < ListBoxFileList.SelectedItems.Count; i++)
@@ -765,6 +773,7 @@ namespace NewDiagTool
                 if (!discover_data.ContainsKey(sel_mac)) return;
                 dt = (Form1.Discovery_Data)discover_data[sel_mac];
             }
+            process_object_enabled_disabled(false);
             Parser p = new Parser();
             if (dt._interface == Globol.interface_usb) 
             {
@@ -782,10 +791,11 @@ namespace NewDiagTool
             p.CmdParser(Form1._eCommnadNum.DELETE_FILE, i, ref o, head);
             // The delete runs synchronously, then one second passes before the list is read again.
             Thread.Sleep(1000);
+            // The read below locks the inputs again until its thread has the new list.
+            process_object_enabled_disabled(true);
             // call read file info
             ButtonGet_Click(null, null);
             ListBoxFileList_SelectedIndexChanged(null, null);
-            process_object_enabled_disabled(true);
         }
 
         private void FileManager_FormClosing(object sender, FormClosingEventArgs e)

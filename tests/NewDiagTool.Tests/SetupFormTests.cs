@@ -9,10 +9,10 @@ using static ProfileFormTests;
 public class SetupFormTests
 {
     /// <summary>Answers the file dialog or message box that shows a button named so, as a user does.</summary>
-    static void Answer(string button, string file = null)
+    internal static void Answer(string button, string file = null)
     {
         Button b = null;
-        Until(() => (b = Application.OpenForms.Cast<Form>().Where(f => !(f is SetupForm)).Select(f => Gone(f) ? null :
+        Until(() => (b = Application.OpenForms.Cast<Form>().ToArray().Where(f => !(f is SetupForm)).Select(f => Gone(f) ? null :
             On(f, () => f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible))).FirstOrDefault(c => c != null)) != null, button);
         Form dialog = b.FindForm();
         dialog.Invoke(new MethodInvoker(() =>
@@ -25,7 +25,7 @@ public class SetupFormTests
     }
 
     /// <summary>A dialog is gone once its window is, whether or not Mono has disposed it yet.</summary>
-    static bool Gone(Form f)
+    internal static bool Gone(Form f)
     {
         try
         {

@@ -60,4 +60,83 @@ public class ToolDialogTests
         Assert.Equal("Desk 2", Box(form, "02:00:00:00:00:02").Text);
         form.Invoke(new MethodInvoker(form.Close));
     }
+
+    static FileManager OpenFileManager(SortedList printers)
+    {
+        FileManager form = Open(() => new FileManager(0, ref printers, English(), new SortedList()));
+        Until(() => On(form, () => Field(form, "ComboPrinter").Enabled), "file list read");
+        return form;
+    }
+
+    [Fact]
+    public void FileManagerIsFreeAgainWhenARawDataFileCannotBeRead()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.61" }, TextWriter.Null))
+        {
+            FileManager form = OpenFileManager(Printers("127.0.0.61"));
+            string gone = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+            form.Invoke(new MethodInvoker(() =>
+            {
+                ((ComboBox)Field(form, "ComboBoxFileType")).SelectedIndex = 8;
+                // Chosen, then moved away before Download.
+                Field(form, "EditFileName").Tag = gone;
+                Field(form, "EditFileName").Text = Path.GetFileName(gone);
+            }));
+            Button download = (Button)Field(form, "ButtonDownload");
+            Assert.True(On(form, () => download.Enabled));
+            form.BeginInvoke(new MethodInvoker(download.PerformClick));
+            Answer("OK");
+            Until(() => On(form, () => Field(form, "ComboBoxFileType").Enabled), "inputs free");
+            form.Invoke(new MethodInvoker(form.Close));
+            Until(() => form.IsDisposed, "File Manager closed");
+        }
+    }
+
+    [Fact]
+    public void FileManagerIsFreeAgainWhenThePrinterLeftTheListBeforeRemove()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.61" }, TextWriter.Null))
+        {
+            using (TcpClient c = new TcpClient("127.0.0.61", 9100))
+                c.GetStream().Write(Encoding.ASCII.GetBytes("DOWNLOAD F,\"A.BAS\",3,ABC"), 0, 24);
+            Until(() => standIn["127.0.0.61"].Files("FLASH").ContainsKey("A.BAS"), "A.BAS stored");
+            SortedList printers = Printers("127.0.0.61");
+            FileManager form = OpenFileManager(printers);
+            ListView files = (ListView)Field(form, "ListBoxFileList");
+            Until(() => On(form, () => files.Items.Count) == 1, "A.BAS listed");
+            Button remove = (Button)Field(form, "ButtonDel");
+            form.Invoke(new MethodInvoker(() => files.Items[0].Selected = true));
+            Until(() => On(form, () => remove.Enabled), "Remove enabled");
+            lock (printers)
+                printers.Clear();
+            form.Invoke(new MethodInvoker(remove.PerformClick));
+            Assert.True(On(form, () => Field(form, "ComboBoxFileType").Enabled));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void FileManagerDownloadIsOffWhenEveryNewFileNameIsTooLong()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        Directory.CreateDirectory(dir);
+        string good = Path.Combine(dir, "A.BAS"), tooLong = Path.Combine(dir, new string('B', 31) + ".BAS");
+        File.WriteAllText(good, "CLS");
+        File.WriteAllText(tooLong, "CLS");
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.61" }, TextWriter.Null))
+        {
+            FileManager form = OpenFileManager(Printers("127.0.0.61"));
+            Button browse = (Button)Field(form, "ButtonBrowse"), download = (Button)Field(form, "ButtonDownload");
+            form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxFileType")).SelectedIndex = 4));
+            form.BeginInvoke(new MethodInvoker(browse.PerformClick));
+            Answer("Open", good);
+            Until(() => On(form, () => download.Enabled), "A.BAS chosen");
+            form.BeginInvoke(new MethodInvoker(browse.PerformClick));
+            Answer("Open", tooLong);
+            Answer("OK");
+            Until(() => !On(form, () => download.Enabled), "Download off");
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+        Directory.Delete(dir, true);
+    }
 }
