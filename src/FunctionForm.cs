@@ -58,10 +58,12 @@ namespace NewDiagTool
             // for calibration.
             Parser._SensorCalib iMD = null;
             if (name.Equals("ButtonCalib")) {
-                SensorCalibrate calib = new SensorCalibrate(language_data);
-                if (calib.ShowDialog() == DialogResult.Cancel)
-                    return;
-                iMD = calib.SensorCalib;
+                using (SensorCalibrate calib = new SensorCalibrate(language_data))
+                {
+                    if (calib.ShowDialog() == DialogResult.Cancel)
+                        return;
+                    iMD = calib.SensorCalib;
+                }
             }
             
             // The form is disabled before any thread starts so a second click cannot launch
@@ -171,12 +173,11 @@ namespace NewDiagTool
             SaveFileDialog sfd = new SaveFileDialog();
             Form1.Discovery_Data dd;
             dd = new Form1.Discovery_Data();
-            // Uses the first entry marked selected; unlike the batch buttons, this loop does not
-            // check online.
+            // Uses the selected online printer, the single one that enabled the button.
             for (int i = 0; i < discover_data.Count; i++)
             {
                 dd = (Form1.Discovery_Data)discover_data.GetByIndex(i);
-                if (dd.selected)
+                if (dd.selected && dd.online)
                     break;
             }
 
@@ -208,9 +209,11 @@ namespace NewDiagTool
             da.FileName = "Dump.txt";
             // da goes in with mode 0 and Dump.txt as defaults and is read back afterwards.
             // DataEnable false means there is nothing to dump.
-            DumpTextSetup _dumpTextSetup = new DumpTextSetup(language_data, ref da);
-            if (_dumpTextSetup.ShowDialog() == DialogResult.Cancel)
-                return;
+            using (DumpTextSetup _dumpTextSetup = new DumpTextSetup(language_data, ref da))
+            {
+                if (_dumpTextSetup.ShowDialog() == DialogResult.Cancel)
+                    return;
+            }
             if (da.DataEnable == false)
                 return;
 
@@ -235,7 +238,7 @@ namespace NewDiagTool
                 if (MessageBox.Show("Press OK to load file.", "Confirm", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     return;
 
-                lf.FileName = "Dump.txt";
+                lf.FileName = dp.FileName;
                 lf.FileMaxLen = 1048576;       //1 MB
                 lf.FileData = new byte[lf.FileMaxLen];
                 nRet = 0;
@@ -280,7 +283,7 @@ namespace NewDiagTool
             for (int i = 0; i < discover_data.Count; i++)
             {
                 dd = (Form1.Discovery_Data)discover_data.GetByIndex(i);
-                if (dd.selected)
+                if (dd.selected && dd.online)
                     break;
             }
 

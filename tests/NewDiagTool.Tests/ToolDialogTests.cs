@@ -139,4 +139,64 @@ public class ToolDialogTests
         }
         Directory.Delete(dir, true);
     }
+
+    static T Dialog<T>() where T : Form
+    {
+        T d = null;
+        Until(() => (d = Application.OpenForms.Cast<Form>().ToArray().OfType<T>().FirstOrDefault(f => !Gone(f))) != null, typeof(T).Name);
+        return d;
+    }
+
+    /// <summary>Two printers checked, the first offline: the single-printer buttons act on the online one.</summary>
+    static FunctionForm OpenFunctions()
+    {
+        SortedList printers = Printers("127.0.0.62", "127.0.0.61");
+        Form1.Discovery_Data first = (Form1.Discovery_Data)printers.GetByIndex(0);
+        first.online = false;
+        printers.SetByIndex(0, first);
+        return Open(() => new FunctionForm(ref printers, English()));
+    }
+
+    [Fact]
+    public void PasswordSetupReadsAndSetsTheOnlinePrinter()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.61" }, TextWriter.Null))
+        {
+            FunctionForm form = OpenFunctions();
+            form.BeginInvoke(new MethodInvoker(((Button)Field(form, "ButtonPassword")).PerformClick));
+            PasswordSetup setup = Dialog<PasswordSetup>();
+            setup.Invoke(new MethodInvoker(() =>
+            {
+                Field(setup, "EditNewPassword").Text = "4321";
+                ((Button)Field(setup, "ButtonOK")).PerformClick();
+            }));
+            Until(() => standIn["127.0.0.61"].Get("PASSWORD") == "4321", "password set");
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
+    public void DumpToFileGoesToTheOnlinePrinterAndLoadsTheChosenFile()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.61" }, TextWriter.Null))
+        {
+            FunctionForm form = OpenFunctions();
+            form.BeginInvoke(new MethodInvoker(((Button)Field(form, "ButtonDump")).PerformClick));
+            DumpTextSetup setup = Dialog<DumpTextSetup>();
+            setup.Invoke(new MethodInvoker(() =>
+            {
+                // The name is typed while Save to SD Card shows its box, then Save to File is chosen.
+                ((RadioButton)Field(setup, "RadioGroupDumpMode2")).Checked = true;
+                Field(setup, "EditFileName").Text = "MYDUMP.TXT";
+                ((RadioButton)Field(setup, "RadioGroupDumpMode3")).Checked = true;
+                ((Button)Field(setup, "ButtonOK")).PerformClick();
+            }));
+            Answer("Yes");
+            Answer("Cancel");
+            string[] log = standIn["127.0.0.61"].Log;
+            Assert.Contains("DUMP \"MYDUMP.TXT\"", log);
+            Assert.Contains(log, line => line.StartsWith("DIAGNOSTIC REPORT FILE \"MYDUMP.TXT\""));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
 }
