@@ -199,7 +199,7 @@ namespace NewDiagTool
 
             // Relies on Parser.t_sendCommand setting the event it was given, or this wait never
             // returns and the form stays disabled.
-            foreach (ManualResetEvent evt in Slist) { evt.WaitOne(); }
+            foreach (ManualResetEvent evt in Slist) { evt.WaitOne(); evt.Close(); }
 
             Enabled = true;
         }
@@ -223,6 +223,8 @@ namespace NewDiagTool
             catch (System.Exception ex)
             {
                 UpdateShowMsg(ex.Message);
+                // Nothing is sent, so the buttons come back at once.
+                UpdateShowButton();
                 return;
             }
 
