@@ -232,6 +232,7 @@ namespace NewDiagTool
             string vv = System.IO.Path.GetExtension(TextUploadFile.Text);
             // The last send left its progress entries at 100; this one starts with none.
             Globol._progess.Clear();
+            bool sent = false;
 
             for (int i = 0; i < discover_data.Count; i++)
             {
@@ -255,10 +256,19 @@ namespace NewDiagTool
                     sl.Add("inst", Form1._eCommnadNum.SEND_DATA);
                     Thread thrd = new Thread(new ParameterizedThreadStart(Parser.t_sendCommand));
                     thrd.Start(sl);
+                    sent = true;
                 }
             }
 
-            // Buttons come back only through t_processButton, once average progress reaches 100 or
+            // With no checked printer online nothing is sent and no progress comes, so the buttons
+            // come back at once.
+            if (!sent)
+            {
+                UpdateShowButton();
+                return;
+            }
+
+            // Buttons come back through t_processButton, once average progress reaches 100 or
             // the dialog closes.
             Thread thrd1 = new Thread(new ThreadStart(t_processButton));
             thrd1.Start();

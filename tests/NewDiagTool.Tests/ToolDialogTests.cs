@@ -11,7 +11,7 @@ using Xunit;
 using static ProfileFormTests;
 using static SetupFormTests;
 
-/// <summary>Manual Name (Description), File Manager and Printer Function, driven as a user does.</summary>
+/// <summary>Manual Name (Description), File Manager, Command Tool and Printer Function, driven as a user does.</summary>
 public class ToolDialogTests
 {
     static Description OpenDescription(SortedList printers, params string[] stored)
@@ -138,6 +138,27 @@ public class ToolDialogTests
             form.Invoke(new MethodInvoker(form.Close));
         }
         Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void CommandToolSendFileGivesTheButtonsBackWhenNoCheckedPrinterIsOnline()
+    {
+        string file = Path.GetTempFileName();
+        SortedList printers = Printers("127.0.0.62");
+        Form1.Discovery_Data only = (Form1.Discovery_Data)printers.GetByIndex(0);
+        only.online = false;
+        printers.SetByIndex(0, only);
+        Registry registry = new Registry();
+        CommTool form = Open(() => new CommTool(0, ref printers, English(), ref registry));
+        Button send = (Button)Field(form, "ButtonSendFile");
+        form.Invoke(new MethodInvoker(() =>
+        {
+            Field(form, "TextUploadFile").Text = file;
+            send.PerformClick();
+        }));
+        Until(() => On(form, () => send.Enabled), "Send File back");
+        form.Invoke(new MethodInvoker(form.Close));
+        File.Delete(file);
     }
 
     static T Dialog<T>() where T : Form
