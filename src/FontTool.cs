@@ -428,7 +428,7 @@ namespace NewDiagTool
 						n_percent+=(int)(Globol._progess.GetByIndex(i));
 					}
 					// Download phase: the average of per-device progress, e.g. two printers at 40
-					// and 100 show 70%. It ends only when that average reaches 100.
+					// and 100 show 70%. It ends when that average reaches 100.
 					UpdateButtonText(((n_percent/Globol._progess.Count)).ToString()+"%...(2/2)",name);
 				}
 				else
@@ -438,7 +438,9 @@ namespace NewDiagTool
 					UpdateButtonText(Globol.n_progress.ToString()+"%"+((name.Equals("ButtonSaveFont"))?string.Empty:"...(1/2)"),name);
 				}
 				//judge if finished
-				if ((name.Equals("ButtonSaveFont") && Globol.n_progress>=100) || (Globol._progess.Count>0 && (n_percent/Globol._progess.Count)>=100))
+				// t_makeFont also ends with no device progress when the make fails or no selected
+				// device is online anymore.
+				if ((name.Equals("ButtonSaveFont") && Globol.n_progress>=100) || (Globol._progess.Count>0 && (n_percent/Globol._progess.Count)>=100) || !make_thread.IsAlive)
 				{
 					// The progress is at 100 once the data is out; the senders and t_makeFont still
 					// end their work (progress entries, the temp file) before the next run may start.
@@ -497,8 +499,8 @@ namespace NewDiagTool
 			FontMaker f=new FontMaker();
 			Globol.n_progress=0;
 			bool b=f.MakeFont(ref pFontAttr);
-			// Set to 100 even when MakeFont fails, because save mode stops polling only when this
-			// value reaches 100.
+			// Set to 100 even when MakeFont fails, because save mode stops polling when this value
+			// reaches 100.
 			Globol.n_progress=100;
 			if (!b)
 			{

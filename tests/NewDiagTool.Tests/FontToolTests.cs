@@ -1,5 +1,9 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using NewDiagTool;
 using PrinterStandIn;
@@ -45,6 +49,20 @@ public class FontToolTests
         byte[] font = printer.Files("FLASH")["FONT001"];
         Assert.Equal((byte)'B', font[0]);
         Assert.True(font.Length > 1000);
+        form.Invoke(new MethodInvoker(form.Close));
+    }
+
+    [Fact]
+    public void DownloadEndsWhenNoSelectedPrinterIsOnlineAnymore()
+    {
+        SortedList discover_data = Printers("127.0.0.24");
+        FontTool form = Open(() => new FontTool(ref discover_data, English()));
+        Form1.Discovery_Data d = (Form1.Discovery_Data)discover_data.GetByIndex(0);
+        d.online = false;
+        discover_data[d.row_data[1]] = d;
+        Button download = (Button)Field(form, "ButtonDowloadFont");
+        form.Invoke(new MethodInvoker(download.PerformClick));
+        Until(() => On(form, () => download.Enabled && download.Text == "Download Font"), "download button back");
         form.Invoke(new MethodInvoker(form.Close));
     }
 }
