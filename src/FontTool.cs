@@ -623,8 +623,7 @@ namespace NewDiagTool
 			if (ComboBoxFontEncode.SelectedIndex==0)//encode standard
 			{
 				pFontAttr.FontByte=Parser._FontByte.SINGLE_BYTE;
-				pFontAttr.StartChar=Convert.ToInt32(EditCharStart.Text);
-				pFontAttr.EndChar=Convert.ToInt32(EditCharEnd.Text);
+				if (!int.TryParse(EditCharStart.Text,out pFontAttr.StartChar) || !int.TryParse(EditCharEnd.Text,out pFontAttr.EndChar)) return false;
 				pFontAttr.AsiaDecode=Parser._AsiaDecoder.NOT_ASIA_FONT;
 			}
 			else

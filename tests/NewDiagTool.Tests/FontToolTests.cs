@@ -65,4 +65,22 @@ public class FontToolTests
         Until(() => On(form, () => download.Enabled && download.Text == "Download Font"), "download button back");
         form.Invoke(new MethodInvoker(form.Close));
     }
+
+    [Fact]
+    public void CustomMappingWithAnEmptyStartShowsAParameterError()
+    {
+        SortedList discover_data = Printers("127.0.0.24");
+        FontTool form = Open(() => new FontTool(ref discover_data, English()));
+        form.Invoke(new MethodInvoker(() =>
+        {
+            ((ComboBox)Field(form, "ComboBoxSEncode")).SelectedIndex = 2;
+            Field(form, "EditCharStart").Text = "";
+        }));
+        form.BeginInvoke(new MethodInvoker(((Button)Field(form, "ButtonDowloadFont")).PerformClick));
+        Form box = null;
+        Until(() => (box = On(form, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form))) != null, "message");
+        Assert.Equal("MessageBoxForm", box.GetType().Name);
+        box.Invoke(new MethodInvoker(box.Close));
+        form.Invoke(new MethodInvoker(form.Close));
+    }
 }
