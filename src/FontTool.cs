@@ -210,6 +210,7 @@ namespace NewDiagTool
 					sz = Parser.get_word_size("遉",fontDialog.Font);
 					break;
 				case 3:
+				case 4:
 					sz = Parser.get_word_size("遉",fontDialog.Font);
 					break;
 			}
@@ -239,7 +240,6 @@ namespace NewDiagTool
 		{
 			if (fontDialog.ShowDialog()==DialogResult.OK)
 			{
-				ShowFontInfo();
 				EditCodePage.Text=Parser.charset_to_codepage(fontDialog.Font.GdiCharSet).ToString();
 				// The detected code page picks the matching double-byte encoding. Any other code
 				// page leaves the encoding as it was.
@@ -259,6 +259,8 @@ namespace NewDiagTool
 				{
 					ComboBoxFontEncode.SelectedIndex=4;
 				}
+				// Measured with the sample of the encoding just chosen.
+				ShowFontInfo();
 			}
 		}
 		protected override bool ProcessDialogKey(Keys keyData)
@@ -666,6 +668,7 @@ namespace NewDiagTool
 						sz = Parser.get_word_size("遉",fontDialog.Font);
 						break;
 					case 3:
+					case 4:
 						sz = Parser.get_word_size("遉",fontDialog.Font);
 						break;
 				}

@@ -83,4 +83,19 @@ public class FontToolTests
         box.Invoke(new MethodInvoker(box.Close));
         form.Invoke(new MethodInvoker(form.Close));
     }
+
+    [Fact]
+    public void JapaneseEncodingMeasuresTheSample()
+    {
+        SortedList discover_data = Printers("127.0.0.24");
+        FontTool form = Open(() => new FontTool(ref discover_data, English()));
+        form.Invoke(new MethodInvoker(() =>
+        {
+            ((ComboBox)Field(form, "ComboBoxFontEncode")).SelectedIndex = 4;
+            typeof(FontTool).GetMethod("ShowFontInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+        }));
+        Assert.NotEqual("0", On(form, () => Field(form, "EditFontWidth").Text));
+        Assert.NotEqual("0", On(form, () => Field(form, "EditFontHeight").Text));
+        form.Invoke(new MethodInvoker(form.Close));
+    }
 }
