@@ -351,13 +351,14 @@ namespace NewDiagTool
 
                 if (pFontAttr.UseTable)
                 {
-                    // Each table entry is the code byte, a zero second byte, and a 16-bit
-                    // little-endian offset. Bytes 4 and 5 stay zero. Only the low 16 bits of the
-                    // offset are kept.
+                    // Each table entry is the code byte, a zero second byte, and a 32-bit
+                    // little-endian offset in bytes 2 to 5.
                     MakeTable[i * 6] = pTable[i];
                     MakeTable[i * 6 + 1] = 0;
                     MakeTable[i * 6 + 2] = Convert.ToByte(FontOffset & 0x00FF);
                     MakeTable[i * 6 + 3] = Convert.ToByte((FontOffset & 0xFF00) >> 8);
+                    MakeTable[i * 6 + 4] = Convert.ToByte((FontOffset & 0xFF0000) >> 16);
+                    MakeTable[i * 6 + 5] = Convert.ToByte((FontOffset >> 24) & 0xFF);
                 }
 
                 // In variable pitch each glyph is preceded by its 2-byte width, so the recorded
@@ -658,6 +659,8 @@ namespace NewDiagTool
                     MakeTable[i * 6 + 1] = pFontAttr.EncodeTable[i * 2 + 1];
                     MakeTable[i * 6 + 2] = Convert.ToByte(FontOffset & 0x00FF);
                     MakeTable[i * 6 + 3] = Convert.ToByte((FontOffset & 0xFF00) >> 8);
+                    MakeTable[i * 6 + 4] = Convert.ToByte((FontOffset & 0xFF0000) >> 16);
+                    MakeTable[i * 6 + 5] = Convert.ToByte((FontOffset >> 24) & 0xFF);
                 }
 
                 if (pFontAttr.FontPitch == Parser._FontPitch.FONT_VARIABLE_PITCH)

@@ -705,9 +705,8 @@ namespace NewDiagTool
 			if (MemoFontTable.Text.Length>=65536) return 0;
 			if (ComboBoxFontEncode.SelectedIndex==0)//0x00-0xff,1 byte
 			{
-				// ASCII encoding turns any character above 0x7F into '?', so standard tables hold
-				// only 7-bit codes.
-				FontTableBuffer=System.Text.Encoding.ASCII.GetBytes(MemoFontTable.Text);
+				// The font's code page, which also draws each glyph, gives the codes above 0x7F.
+				FontTableBuffer=System.Text.Encoding.GetEncoding(Convert.ToInt32(EditCodePage.Text)).GetBytes(MemoFontTable.Text);
 			}
 			else if (ComboBoxFontEncode.SelectedIndex==1)//big5 is low endian
 			{

@@ -52,6 +52,39 @@ public class FontToolTests
         form.Invoke(new MethodInvoker(form.Close));
     }
 
+    /// <summary>Downloads with the table in the boxes and returns the font the printer stored.</summary>
+    byte[] DownloadTable(FontTool form, string name, int encoding, string table, string size)
+    {
+        Button download = (Button)Field(form, "ButtonDowloadFont");
+        form.Invoke(new MethodInvoker(() =>
+        {
+            ((ComboBox)Field(form, "ComboBoxFontEncode")).SelectedIndex = encoding;
+            Field(form, "MemoFontTable").Text = table;
+            ((CheckBox)Field(form, "CheckBoxFileTable")).Checked = true;
+            Field(form, "EditPrinterFontName").Text = name;
+            Field(form, "EditFontWidth").Text = Field(form, "EditFontHeight").Text = size;
+            download.PerformClick();
+        }));
+        Printer printer = standIn["127.0.0.24"];
+        Until(() => printer.Files("FLASH").ContainsKey(name) && On(form, () => download.Enabled), name + " downloaded");
+        return printer.Files("FLASH")[name];
+    }
+
+    [Fact]
+    public void TableFontsKeepCodesAbove127AndOffsetsPast64K()
+    {
+        SortedList discover_data = Printers("127.0.0.24");
+        FontTool form = Open(() => new FontTool(ref discover_data, English()));
+        // Standard encoding: each 6-byte entry after the 32-byte header starts with the code.
+        byte[] font = DownloadTable(form, "LATIN", 0, "A\u00e9", "20");
+        Assert.Equal(new byte[] { 0x41, 0xE9 }, new[] { font[32], font[38] });
+        // Twenty Big5 glyphs of 200 x 200 dots, 25 x 200 bytes each: the last starts past 64 KB.
+        font = DownloadTable(form, "BIG5", 1, new string('\u4e00', 20), "200");
+        Assert.Equal(32 + 20 * 6 + 19 * 5000, BitConverter.ToInt32(font, 32 + 19 * 6 + 2));
+        Assert.Equal(32 + 20 * 6 + 20 * 5000, font.Length);
+        form.Invoke(new MethodInvoker(form.Close));
+    }
+
     [Fact]
     public void DownloadEndsWhenNoSelectedPrinterIsOnlineAnymore()
     {
@@ -78,7 +111,7 @@ public class FontToolTests
         }));
         form.BeginInvoke(new MethodInvoker(((Button)Field(form, "ButtonDowloadFont")).PerformClick));
         Form box = null;
-        Until(() => (box = On(form, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form))) != null, "message");
+        Until(() => (box = On(form, () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is FontTool)))) != null, "message");
         Assert.Equal("MessageBoxForm", box.GetType().Name);
         box.Invoke(new MethodInvoker(box.Close));
         form.Invoke(new MethodInvoker(form.Close));
