@@ -20,18 +20,14 @@ namespace NewDiagTool
 
             this.font = font;
             code_page = Parser.charset_to_codepage(font.GdiCharSet);
-            // Drawing runs on a separate thread, so the constructor returns before any of the
-            // table is drawn.
-            System.Threading.ThreadStart m_entrance = new System.Threading.ThreadStart(t_paint);
-            System.Threading.Thread t = new System.Threading.Thread(m_entrance);
-            t.Start();
+            // The table is drawn on the window's own thread at every paint of the picture box,
+            // so a repaint keeps it and a closed window is not drawn on.
+            ImagePreview.Paint += new PaintEventHandler(t_paint);
         }
 
-        void t_paint()
+        void t_paint(object sender, PaintEventArgs e)
         {
-            // The thread waits 80 ms before drawing onto the picture box.
-            System.Threading.Thread.Sleep(80);
-            Graphics g = ImagePreview.CreateGraphics();
+            Graphics g = e.Graphics;
             Pen p = new Pen(Color.Black, 1);
             SolidBrush solidBrush = new SolidBrush(Color.Black);
             // Fifteen lines each way at 20 px and 30 px steps split the 320 x 480 picture box into
@@ -62,7 +58,7 @@ namespace NewDiagTool
                 }
             }
             p.Dispose();
-            g.Dispose();
+            solidBrush.Dispose();
         }
 
         private void ButtonExit_Click(object sender, EventArgs e)

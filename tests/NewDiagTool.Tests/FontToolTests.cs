@@ -131,4 +131,17 @@ public class FontToolTests
         Assert.NotEqual("0", On(form, () => Field(form, "EditFontHeight").Text));
         form.Invoke(new MethodInvoker(form.Close));
     }
+
+    [Fact]
+    public void PreviewDrawsItsTableAgainOnEveryPaint()
+    {
+        PreviewFont preview = Open(() => new PreviewFont(English(), new Font("Arial", 10)));
+        Control image = Field(preview, "ImagePreview");
+        System.Threading.Thread.Sleep(300);
+        Bitmap shot = new Bitmap(320, 480);
+        preview.Invoke(new MethodInvoker(() => image.DrawToBitmap(shot, new Rectangle(0, 0, 320, 480))));
+        // The first grid line runs down at x = 20.
+        Assert.Equal(Color.Black.ToArgb(), shot.GetPixel(20, 100).ToArgb());
+        preview.Invoke(new MethodInvoker(preview.Close));
+    }
 }
