@@ -208,6 +208,7 @@ namespace NewDiagTool
                 Point point = new Point(xPos, yPos);
                 imageGraphics.FillRectangle(Brushes.White, 0, 0, RealWidth, RealHeight);
                 TextRenderer.DrawText(imageGraphics, pString, pCharData.font, point, Color.Black, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
+                imageGraphics.Dispose();
             }
 
             for (row = 0; row < RealHeight; ++row)
@@ -242,6 +243,11 @@ namespace NewDiagTool
                     pCharData.pBuffer[index] = Convert.ToByte(backIndex);
                     ++index;
                 }
+            }
+
+            if (charImage != null)
+            {
+                charImage.Dispose();
             }
 
             pCharData.RealWidth = RealWidth;
