@@ -173,6 +173,8 @@ namespace NewDiagTool
 		//according some condition for enable/disable buttons
 		private void check_button()
 		{
+			// While a font is made the buttons stay off; the run's end turns them on again.
+			if (b_cannot_close) return;
 			if (CheckBoxFileTable.Checked)
 			{
 				// With a table enabled, both actions need a non-empty table.
@@ -228,13 +230,16 @@ namespace NewDiagTool
 			}
 			//show sample
 			ImageSmaple.Refresh();
+			if (formGraphics!=null) formGraphics.Dispose();
 			formGraphics=ImageSmaple.CreateGraphics();
 			string s="ABCD";
 			SolidBrush drawBrush = new SolidBrush(Color.Black);
-			formGraphics.DrawString(s, new Font(fontDialog.Font.Name,(float)Math.Round((double)fontDialog.Font.Size),fontDialog.Font.Style), drawBrush, 0, 0);
+			Font drawFont=new Font(fontDialog.Font.Name,(float)Math.Round((double)fontDialog.Font.Size),fontDialog.Font.Style);
+			formGraphics.DrawString(s, drawFont, drawBrush, 0, 0);
 			formGraphics.TextRenderingHint=System.Drawing.Text.TextRenderingHint.AntiAlias;
 			formGraphics.PageUnit=GraphicsUnit.Point;
 			drawBrush.Dispose();
+			drawFont.Dispose();
 		}
 		private void ButtonSelectFont_Click(object sender, EventArgs e)
 		{
