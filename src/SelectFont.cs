@@ -24,6 +24,8 @@ namespace NewDiagTool
             // Value names are font display names. Values are file names, or full paths for fonts
             // installed elsewhere.
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\Fonts");
+            // Mono has no such key: the list stays empty.
+            if (key == null) return;
             string[] names = key.GetValueNames();
             for (int i = 0; i < names.Length; i++)
             {
@@ -33,13 +35,14 @@ namespace NewDiagTool
                 // Fonts folder. Key is the display name and Text is the file name.
                 if (name.Contains("TrueType") && !path.Contains("\\")) FontListView.Items.Add(name, path, "");
             }
+            key.Close();
         }
 
         private void FontListView_DoubleClick(object sender, EventArgs e)
         {
             if (FontListView.SelectedItems.Count > 0)
             {
-                fileName = "C:\\Windows\\Fonts\\" + FontListView.SelectedItems[0].Text;
+                fileName = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), FontListView.SelectedItems[0].Text);
                 DialogResult = DialogResult.OK;
                 Close();
             }
@@ -50,7 +53,7 @@ namespace NewDiagTool
             if (FontListView.SelectedItems.Count > 0)
             {
                 PrivateFontCollection pfc = new PrivateFontCollection();
-                fileName = "C:\\Windows\\Fonts\\" + FontListView.SelectedItems[0].Text;
+                fileName = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), FontListView.SelectedItems[0].Text);
                 pfc.AddFontFile(fileName);
 
                 Font font = null;
@@ -83,8 +86,13 @@ namespace NewDiagTool
                     // and any later repaint erases this one.
                     FontViewPanel.Refresh();
                     Graphics graphics = FontViewPanel.CreateGraphics();
-                    graphics.DrawString("AaBbYyZz", font, new SolidBrush(Color.DarkBlue), new Point(0, 0));
+                    SolidBrush brush = new SolidBrush(Color.DarkBlue);
+                    graphics.DrawString("AaBbYyZz", font, brush, new Point(0, 0));
+                    brush.Dispose();
+                    font.Dispose();
+                    graphics.Dispose();
                 }
+                pfc.Dispose();
             }
         }
 
