@@ -404,8 +404,8 @@ namespace NewDiagTool
 				UpdateShowMsg("Font Parameter Error");//show message for thread cross issue
 				return;
 			}
-			// EditCodePage_Leave puts 1252 in place of non-numeric text, so this conversion sees a
-			// number once the box has lost focus.
+			// EditCodePage_Leave puts 1252 in place of text that is no code page of this machine,
+			// so this conversion sees a code page once the box has lost focus.
 			pFontAttr.codePage=Convert.ToInt32(EditCodePage.Text);
 			sl.Add("font",pFontAttr);
 			//use a thread make font
@@ -759,7 +759,9 @@ namespace NewDiagTool
 		//character set code page
 		private void EditCodePage_Leave(object sender, EventArgs e)
 		{
-			if (!Parser.IsNumeric(EditCodePage.Text))
+			// Text that is no code page of this machine, e.g. "abc" or "1", would end the program
+			// when the font is made.
+			if (!Array.Exists(System.Text.Encoding.GetEncodings(),x => x.CodePage.ToString()==EditCodePage.Text))
 			{
 				EditCodePage.Text="1252";
 			}

@@ -118,6 +118,22 @@ public class FontToolTests
     }
 
     [Fact]
+    public void CodePageThisMachineLacksBecomes1252OnLeavingTheBox()
+    {
+        SortedList discover_data = Printers("127.0.0.24");
+        FontTool form = Open(() => new FontTool(ref discover_data, English()));
+        Control codePage = Field(form, "EditCodePage");
+        form.Invoke(new MethodInvoker(() =>
+        {
+            codePage.Focus();
+            codePage.Text = "1";
+            Field(form, "EditPrinterFontName").Focus();
+        }));
+        Assert.Equal("1252", On(form, () => codePage.Text));
+        form.Invoke(new MethodInvoker(form.Close));
+    }
+
+    [Fact]
     public void JapaneseEncodingMeasuresTheSample()
     {
         SortedList discover_data = Printers("127.0.0.24");
