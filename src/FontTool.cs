@@ -173,6 +173,8 @@ namespace NewDiagTool
 		//according some condition for enable/disable buttons
 		private void check_button()
 		{
+			// While a font is made the buttons stay off; the run's end turns them on again.
+			if (b_cannot_close) return;
 			if (CheckBoxFileTable.Checked)
 			{
 				// With a table enabled, both actions need a non-empty table.
@@ -210,6 +212,7 @@ namespace NewDiagTool
 					sz = Parser.get_word_size("遉",fontDialog.Font);
 					break;
 				case 3:
+				case 4:
 					sz = Parser.get_word_size("遉",fontDialog.Font);
 					break;
 			}
@@ -227,19 +230,21 @@ namespace NewDiagTool
 			}
 			//show sample
 			ImageSmaple.Refresh();
+			if (formGraphics!=null) formGraphics.Dispose();
 			formGraphics=ImageSmaple.CreateGraphics();
 			string s="ABCD";
 			SolidBrush drawBrush = new SolidBrush(Color.Black);
-			formGraphics.DrawString(s, new Font(fontDialog.Font.Name,(float)Math.Round((double)fontDialog.Font.Size),fontDialog.Font.Style), drawBrush, 0, 0);
+			Font drawFont=new Font(fontDialog.Font.Name,(float)Math.Round((double)fontDialog.Font.Size),fontDialog.Font.Style);
+			formGraphics.DrawString(s, drawFont, drawBrush, 0, 0);
 			formGraphics.TextRenderingHint=System.Drawing.Text.TextRenderingHint.AntiAlias;
 			formGraphics.PageUnit=GraphicsUnit.Point;
 			drawBrush.Dispose();
+			drawFont.Dispose();
 		}
 		private void ButtonSelectFont_Click(object sender, EventArgs e)
 		{
 			if (fontDialog.ShowDialog()==DialogResult.OK)
 			{
-				ShowFontInfo();
 				EditCodePage.Text=Parser.charset_to_codepage(fontDialog.Font.GdiCharSet).ToString();
 				// The detected code page picks the matching double-byte encoding. Any other code
 				// page leaves the encoding as it was.
@@ -259,6 +264,8 @@ namespace NewDiagTool
 				{
 					ComboBoxFontEncode.SelectedIndex=4;
 				}
+				// Measured with the sample of the encoding just chosen.
+				ShowFontInfo();
 			}
 		}
 		protected override bool ProcessDialogKey(Keys keyData)
@@ -397,8 +404,8 @@ namespace NewDiagTool
 				UpdateShowMsg("Font Parameter Error");//show message for thread cross issue
 				return;
 			}
-			// EditCodePage_Leave puts 1252 in place of non-numeric text, so this conversion sees a
-			// number once the box has lost focus.
+			// EditCodePage_Leave puts 1252 in place of text that is no code page of this machine,
+			// so this conversion sees a code page once the box has lost focus.
 			pFontAttr.codePage=Convert.ToInt32(EditCodePage.Text);
 			sl.Add("font",pFontAttr);
 			//use a thread make font
@@ -428,7 +435,7 @@ namespace NewDiagTool
 						n_percent+=(int)(Globol._progess.GetByIndex(i));
 					}
 					// Download phase: the average of per-device progress, e.g. two printers at 40
-					// and 100 show 70%. It ends only when that average reaches 100.
+					// and 100 show 70%. It ends when that average reaches 100.
 					UpdateButtonText(((n_percent/Globol._progess.Count)).ToString()+"%...(2/2)",name);
 				}
 				else
@@ -438,7 +445,9 @@ namespace NewDiagTool
 					UpdateButtonText(Globol.n_progress.ToString()+"%"+((name.Equals("ButtonSaveFont"))?string.Empty:"...(1/2)"),name);
 				}
 				//judge if finished
-				if ((name.Equals("ButtonSaveFont") && Globol.n_progress>=100) || (Globol._progess.Count>0 && (n_percent/Globol._progess.Count)>=100))
+				// t_makeFont also ends with no device progress when the make fails or no selected
+				// device is online anymore.
+				if ((name.Equals("ButtonSaveFont") && Globol.n_progress>=100) || (Globol._progess.Count>0 && (n_percent/Globol._progess.Count)>=100) || !make_thread.IsAlive)
 				{
 					// The progress is at 100 once the data is out; the senders and t_makeFont still
 					// end their work (progress entries, the temp file) before the next run may start.
@@ -497,8 +506,8 @@ namespace NewDiagTool
 			FontMaker f=new FontMaker();
 			Globol.n_progress=0;
 			bool b=f.MakeFont(ref pFontAttr);
-			// Set to 100 even when MakeFont fails, because save mode stops polling only when this
-			// value reaches 100.
+			// Set to 100 even when MakeFont fails, because save mode stops polling when this value
+			// reaches 100.
 			Globol.n_progress=100;
 			if (!b)
 			{
@@ -621,8 +630,7 @@ namespace NewDiagTool
 			if (ComboBoxFontEncode.SelectedIndex==0)//encode standard
 			{
 				pFontAttr.FontByte=Parser._FontByte.SINGLE_BYTE;
-				pFontAttr.StartChar=Convert.ToInt32(EditCharStart.Text);
-				pFontAttr.EndChar=Convert.ToInt32(EditCharEnd.Text);
+				if (!int.TryParse(EditCharStart.Text,out pFontAttr.StartChar) || !int.TryParse(EditCharEnd.Text,out pFontAttr.EndChar)) return false;
 				pFontAttr.AsiaDecode=Parser._AsiaDecoder.NOT_ASIA_FONT;
 			}
 			else
@@ -665,6 +673,7 @@ namespace NewDiagTool
 						sz = Parser.get_word_size("遉",fontDialog.Font);
 						break;
 					case 3:
+					case 4:
 						sz = Parser.get_word_size("遉",fontDialog.Font);
 						break;
 				}
@@ -701,9 +710,8 @@ namespace NewDiagTool
 			if (MemoFontTable.Text.Length>=65536) return 0;
 			if (ComboBoxFontEncode.SelectedIndex==0)//0x00-0xff,1 byte
 			{
-				// ASCII encoding turns any character above 0x7F into '?', so standard tables hold
-				// only 7-bit codes.
-				FontTableBuffer=System.Text.Encoding.ASCII.GetBytes(MemoFontTable.Text);
+				// The font's code page, which also draws each glyph, gives the codes above 0x7F.
+				FontTableBuffer=System.Text.Encoding.GetEncoding(Convert.ToInt32(EditCodePage.Text)).GetBytes(MemoFontTable.Text);
 			}
 			else if (ComboBoxFontEncode.SelectedIndex==1)//big5 is low endian
 			{
@@ -751,7 +759,9 @@ namespace NewDiagTool
 		//character set code page
 		private void EditCodePage_Leave(object sender, EventArgs e)
 		{
-			if (!Parser.IsNumeric(EditCodePage.Text))
+			// Text that is no code page of this machine, e.g. "abc" or "1", would end the program
+			// when the font is made.
+			if (!Array.Exists(System.Text.Encoding.GetEncodings(),x => x.CodePage.ToString()==EditCodePage.Text))
 			{
 				EditCodePage.Text="1252";
 			}
