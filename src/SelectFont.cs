@@ -98,7 +98,8 @@ namespace NewDiagTool
 
         private void ButtonOK_Click(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            // With no font chosen there is no file to hand back, so Set ends as Cancel does.
+            DialogResult = fileName.Length > 0 ? DialogResult.OK : DialogResult.Cancel;
             Close();
         }
 

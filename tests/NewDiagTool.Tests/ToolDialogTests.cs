@@ -141,6 +141,28 @@ public class ToolDialogTests
     }
 
     [Fact]
+    public void FileManagerTakesNoTrueTypeFontWhenSetIsPressedWithNoneChosen()
+    {
+        using (StandIn standIn = new StandIn(new[] { "127.0.0.61" }, TextWriter.Null))
+        {
+            FileManager form = OpenFileManager(Printers("127.0.0.61"));
+            Exception error = null;
+            form.Invoke(new MethodInvoker(() => ((ComboBox)Field(form, "ComboBoxFileType")).SelectedIndex = 2));
+            form.BeginInvoke(new MethodInvoker(() =>
+            {
+                try { ((Button)Field(form, "ButtonBrowse")).PerformClick(); }
+                catch (Exception ex) { error = ex; }
+            }));
+            SelectFont select = Dialog<SelectFont>();
+            select.Invoke(new MethodInvoker(((Button)Field(select, "ButtonOK")).PerformClick));
+            Until(() => Gone(select), "Select Font closed");
+            Assert.Null(On(form, () => error));
+            Assert.Equal("", On(form, () => Field(form, "EditFileName").Text));
+            form.Invoke(new MethodInvoker(form.Close));
+        }
+    }
+
+    [Fact]
     public void CommandToolSendFileGivesTheButtonsBackWhenNoCheckedPrinterIsOnline()
     {
         string file = Path.GetTempFileName();
