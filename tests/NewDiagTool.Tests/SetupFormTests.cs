@@ -9,10 +9,11 @@ using static ProfileFormTests;
 public class SetupFormTests
 {
     /// <summary>Answers the file dialog or message box that shows a button named so, as a user does.</summary>
+    /// <remarks>Only modal dialogs are asked: a window that an earlier test closed may still be listed while its thread, which would answer the question, has ended.</remarks>
     internal static void Answer(string button, string file = null)
     {
         Button b = null;
-        Until(() => (b = Application.OpenForms.Cast<Form>().ToArray().Where(f => !(f is SetupForm)).Select(f => Gone(f) ? null :
+        Until(() => (b = Application.OpenForms.Cast<Form>().ToArray().Where(f => f.Modal).Select(f => Gone(f) ? null :
             On(f, () => f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible))).FirstOrDefault(c => c != null)) != null, button);
         Form dialog = b.FindForm();
         dialog.Invoke(new MethodInvoker(() =>
