@@ -563,9 +563,10 @@ namespace NewDiagTool
 						iSend = remnant_length;
 					byte[] pData = new byte[iSend];
 					Buffer.BlockCopy(CmdData, pos, pData, 0, (int)iSend);
-					// The USB path does not compare the count sent with the chunk size, so it
-					// always returns true once the loop ends.
+					// As on COM, a chunk sent short or not at all ends the send with false.
 					numSend = usbComm.UsbSendData(iHandle, pData, (uint)pData.Length);
+					if (numSend != iSend)
+						return false;
 					if (progress)
 					{
 						percent += (1 / steps * 100);
