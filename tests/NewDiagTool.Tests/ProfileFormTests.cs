@@ -56,16 +56,27 @@ public class ProfileFormTests
         return form;
     }
 
-    internal static T On<T>(Control c, Func<T> f) => (T)c.Invoke(f);
+    /// <summary>Runs f on the control's thread; a control that gives no answer within the usual wait fails the call with its name.</summary>
+    /// <remarks>Mono drops a call posted to a window that is destroyed before the call is run, so Invoke would wait for ever.</remarks>
+    internal static T On<T>(Control c, Func<T> f)
+    {
+        if (!c.InvokeRequired)
+            return f();
+        IAsyncResult call = c.BeginInvoke(f);
+        if (!call.AsyncWaitHandle.WaitOne(15000))
+            throw new TimeoutException(c.Name + " gave no answer");
+        return (T)c.EndInvoke(call);
+    }
 
     internal static Control Field(Form form, string name) => On(form, () => form.Controls.Find(name, true).Single());
 
     internal static void Until(Func<bool> done, string what)
     {
+        // A check begun within the wait may end after it: only a check begun after it fails.
         Stopwatch sw = Stopwatch.StartNew();
-        while (!done())
+        for (bool late = false; !done(); late = sw.Elapsed.TotalSeconds > 15)
         {
-            if (sw.Elapsed.TotalSeconds > 15)
+            if (late)
                 throw new TimeoutException(what);
             Thread.Sleep(100);
         }

@@ -13,8 +13,17 @@ public class SetupFormTests
     internal static void Answer(string button, string file = null)
     {
         Button b = null;
-        Until(() => (b = Application.OpenForms.Cast<Form>().ToArray().Where(f => f.Modal).Select(f => Gone(f) ? null :
-            On(f, () => f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible))).FirstOrDefault(c => c != null)) != null, button);
+        Until(() => (b = Application.OpenForms.Cast<Form>().ToArray().Where(f => f.Modal).Select(f =>
+        {
+            try
+            {
+                return On(f, () => f.Visible ? f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible) : null);
+            }
+            catch (Exception e) when (e is InvalidOperationException || e is TimeoutException)
+            {
+                return null;
+            }
+        }).FirstOrDefault(c => c != null)) != null, button);
         Form dialog = b.FindForm();
         dialog.Invoke(new MethodInvoker(() =>
         {
@@ -25,14 +34,14 @@ public class SetupFormTests
         Until(() => Gone(dialog), button + " closed");
     }
 
-    /// <summary>A dialog is gone once its window is, whether or not Mono has disposed it yet.</summary>
+    /// <summary>A dialog is gone once its window is, whether or not Mono has disposed it yet, or once it gives no answer.</summary>
     internal static bool Gone(Form f)
     {
         try
         {
-            return !On(f, () => f.Visible);
+            return f.IsDisposed || !On(f, () => f.Visible);
         }
-        catch (InvalidOperationException)
+        catch (Exception e) when (e is InvalidOperationException || e is TimeoutException)
         {
             return true;
         }
