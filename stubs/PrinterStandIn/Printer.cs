@@ -1,7 +1,7 @@
 // PrinterStandIn: a stand-in for the LP-200 label printers. It is a device stand-in, not the real
 // device: this machine has no printers, so it plays one so that NewDiagTool can run here.
 // This file holds one stand-in printer: its state table, its files and the commands it takes on
-// TCP 9100 (what Parser.cs, Parser.2.cs, Parser.3.cs, Parser.4.cs and Parser_ReadPrintConfig.cs send).
+// TCP 9100 (what Parser.cs, Parser.SetPrintConfig.cs, Parser.Queries.cs, Parser.Ports.cs and Parser.ReadPrintConfig.cs send).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
