@@ -21,131 +21,128 @@ namespace NewDiagTool
         /// </summary>
         private int PrintTestForm(int InterFace, ref object o)
         {
-            Parser._PrinterTest @printerTest = (Parser._PrinterTest)o;
+            Parser._PrinterTest printerTest = (Parser._PrinterTest)o;
             IntPtr hCom = (IntPtr)(-1);
             string text = null;
-            int num = Convert.ToInt32(@printerTest.PaperWidth);
-            int num2 = Convert.ToInt32(@printerTest.PaperHeight);
-            int num3 = 16;
-            int num4;
-            int num5;
-            int num6;
-            int num7;
-            int num8;
-            int num9;
-            int num10;
-            int num11;
-            int num12;
-            int num13;
-            string text2 = "1234567890";
+            int paperWidth = Convert.ToInt32(printerTest.PaperWidth);
+            int paperHeight = Convert.ToInt32(printerTest.PaperHeight);
+            int margin = 16;
+            int narrowBar;
+            int wideBar;
+            int barcodeHeight;
+            int fontXScale;
+            int fontYScale;
+            int barcodeX;
+            int barcodeY;
+            int captionX;
+            int captionY;
+            int digitCount;
+            string digits = "1234567890";
             // Margin is about two millimetres in dots, rounded to nearest. For example,
             // PrinterMMDot 8 gives 8*2+0.5 = 16.5, converted to 16, and 11.8 gives 24.1, converted
             // to 24.
-            num3 = Convert.ToInt32(@printerTest.PrinterMMDot * 2f + 0.5);
+            margin = Convert.ToInt32(printerTest.PrinterMMDot * 2f + 0.5);
             text = "CLS\r\n";
             text += "DIRECTION 0,0\r\n";
             // The box, barcode and caption are only drawn when both sides exceed twice the margin.
             // A smaller label still gets CLS, DIRECTION and PRINT, so it feeds one blank label.
-            if (num > num3 * 2 && num2 > num3 * 2)
+            if (paperWidth > margin * 2 && paperHeight > margin * 2)
             {
-                string text3 = text;
                 text = string.Concat(new string[]
                 {
-                    text3,
+                    text,
                     "BOX ",
-                    Convert.ToString(num3),
+                    Convert.ToString(margin),
                     ",",
-                    Convert.ToString(num3),
+                    Convert.ToString(margin),
                     ",",
-                    Convert.ToString(num - num3),
+                    Convert.ToString(paperWidth - margin),
                     ",",
-                    Convert.ToString(num2 - num3),
+                    Convert.ToString(paperHeight - margin),
                     ",4\r\n"
                 });
                 // Layout is sized from the shorter side, because the barcode is rotated 90 degrees
                 // and runs across that side.
-                int num14 = (num < num2) ? num : num2;
+                int shortSide = (paperWidth < paperHeight) ? paperWidth : paperHeight;
                 // Above 8 dots per mm, the barcode uses wider narrow and wide bars (3 and 6
                 // against 2 and 4), so it keeps roughly the same physical width.
-                if (@printerTest.PrinterMMDot > 8f)
+                if (printerTest.PrinterMMDot > 8f)
                 {
-                    num4 = 3;
-                    num5 = 6;
+                    narrowBar = 3;
+                    wideBar = 6;
                 }
                 else
                 {
-                    num4 = 2;
-                    num5 = 4;
+                    narrowBar = 2;
+                    wideBar = 4;
                 }
                 // Barcode height is one eighth of the shorter side. For example, a 400-dot side
                 // gives 50.
-                num6 = num14 / 8;
+                barcodeHeight = shortSide / 8;
                 // The rotated barcode is anchored past the margin plus its own height, plus 4 mm
                 // of spacing, so it sits inside the box. The caption x below adds a further 2 mm.
-                num9 = Convert.ToInt32((float)num3 + (float)num6 + @printerTest.PrinterMMDot * 4f);
-                num10 = Convert.ToInt32((float)num3 + @printerTest.PrinterMMDot * 2f);
-                num11 = Convert.ToInt32((float)num3 + (float)num6 + @printerTest.PrinterMMDot * 6f);
-                num12 = Convert.ToInt32((float)num3 + @printerTest.PrinterMMDot * 2f);
+                barcodeX = Convert.ToInt32((float)margin + (float)barcodeHeight + printerTest.PrinterMMDot * 4f);
+                barcodeY = Convert.ToInt32((float)margin + printerTest.PrinterMMDot * 2f);
+                captionX = Convert.ToInt32((float)margin + (float)barcodeHeight + printerTest.PrinterMMDot * 6f);
+                captionY = Convert.ToInt32((float)margin + printerTest.PrinterMMDot * 2f);
                 // Caption font multiplier is derived from the space left after the caption x, then
-                // capped at 80. For example, with num14 400, num11 114 and num4 2:
+                // capped at 80. For example, with shortSide 400, captionX 114 and narrowBar 2:
                 // (400-114)*72/2/100/4 = 25, using integer division at each step.
-                num7 = (num14 - num11) * 72 / num4 / 100 / 4;
-                if (num7 > 80)
+                fontXScale = (shortSide - captionX) * 72 / narrowBar / 100 / 4;
+                if (fontXScale > 80)
                 {
-                    num7 = 80;
+                    fontXScale = 80;
                 }
-                num8 = num7;
+                fontYScale = fontXScale;
                 // Estimates how many digits fit along the shorter side. Each Code 39 character is
                 // taken as 7 narrow plus 3 wide bars, and 2 characters are subtracted, which
-                // allows for the start and stop symbols. For example, with num14 400, margin 16, 8
+                // allows for the start and stop symbols. For example, with shortSide 400, margin 16, 8
                 // dots per mm and bars 2/4: (368-32)/26-2 = 10.9, which Convert rounds to 11.
-                num13 = Convert.ToInt32(((float)(num14 - 2 * num3) - @printerTest.PrinterMMDot * 4f) / (float)(7 * num4 + 3 * num5) - 2f);
+                digitCount = Convert.ToInt32(((float)(shortSide - 2 * margin) - printerTest.PrinterMMDot * 4f) / (float)(7 * narrowBar + 3 * wideBar) - 2f);
                 // A negative count would make Substring throw, so it is clamped to 0. An empty
                 // barcode is then still sent.
-                if (num13 < 0)
+                if (digitCount < 0)
                 {
-                    num13 = 0;
+                    digitCount = 0;
                 }
                 // The payload is never longer than the 10 digits available, so only shorter fits
                 // truncate it.
-                if (num13 < 10)
+                if (digitCount < 10)
                 {
-                    text2 = text2.Substring(0, num13);
+                    digits = digits.Substring(0, digitCount);
                 }
-                string text4 = text;
                 text = string.Concat(new string[]
                 {
-                    text4,
+                    text,
                     "BARCODE  ",
-                    Convert.ToString(num9),
+                    Convert.ToString(barcodeX),
                     ",",
-                    Convert.ToString(num10),
+                    Convert.ToString(barcodeY),
                     ",\"39\",",
-                    Convert.ToString(num6),
+                    Convert.ToString(barcodeHeight),
                     ",1,90,",
-                    Convert.ToString(num4),
+                    Convert.ToString(narrowBar),
                     ",",
-                    Convert.ToString(num5),
+                    Convert.ToString(wideBar),
                     ",\"",
-                    text2,
+                    digits,
                     "\"\r\n"
                 });
                 // The caption is only added when the short side has at least 20 mm of room beyond
                 // the two margins.
-                if (num14 > num3 * 2 + @printerTest.PrinterMMDot * 20f)
+                if (shortSide > margin * 2 + printerTest.PrinterMMDot * 20f)
                 {
-                    string text5 = text;
                     text = string.Concat(new string[]
                     {
-                        text5,
+                        text,
                         "TEXT  ",
-                        Convert.ToString(num11),
+                        Convert.ToString(captionX),
                         ",",
-                        Convert.ToString(num12),
+                        Convert.ToString(captionY),
                         ",\"0\",0,",
-                        Convert.ToString(num7),
+                        Convert.ToString(fontXScale),
                         ",",
-                        Convert.ToString(num8),
+                        Convert.ToString(fontYScale),
                         ",\"TEST\"\r\n"
                     });
                 }
@@ -321,12 +318,12 @@ namespace NewDiagTool
         {
             // Values are written into the cast object. If _RTCArray is a struct, this copy is
             // unboxed and the caller's boxed object does not see the fields.
-            Parser._RTCArray _RTCArray = (Parser._RTCArray)o;
+            Parser._RTCArray rtc = (Parser._RTCArray)o;
             IntPtr hCom = (IntPtr)(-1);
-            byte[] array = new byte[0];
-            int num = 0;
-            SortedList sortedList = new SortedList();
-            // On the ordinary path the config query runs first. Its result leaves sortedList
+            byte[] bytes = new byte[0];
+            int status = 0;
+            SortedList decoded = new SortedList();
+            // On the ordinary path the config query runs first. Its result leaves decoded
             // empty, so every field falls through to DIAGNOSTIC REPORT on the same handle.
             if ((!Globol._support_target && !Globol._support_id_service) || InterFace != 3)
             {
@@ -334,11 +331,11 @@ namespace NewDiagTool
                 {
                     return 1;
                 }
-                num = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref array);
-                if (num != 0)
+                status = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref bytes);
+                if (status != 0)
                 {
                     this.ClosePort(InterFace, hCom);
-                    return num;
+                    return status;
                 }
             }
             else
@@ -350,80 +347,80 @@ namespace NewDiagTool
                     Encoding.ASCII.GetBytes("RA00"),
                     Globol.imm_command_foot
                 });
-                num = this.send_imm_command(InterFace, comm, ref d, Encoding.ASCII.GetString(Globol.imm_command_foot));
+                status = this.send_imm_command(InterFace, comm, ref d, Encoding.ASCII.GetString(Globol.imm_command_foot));
                 // On the immediate path hCom stays -1. Any key missing from the reply falls back
                 // to GetPrinterConfig with that -1 handle, and ClosePort at the end also receives
                 // -1.
-                sortedList = Parser.decode_imm_cmd(d);
+                decoded = Parser.decode_imm_cmd(d);
             }
-            if (sortedList.ContainsKey("A01"))
+            if (decoded.ContainsKey("A01"))
             {
-                array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["A01"]);
+                bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["A01"]);
             }
             else
             {
-                // This fallback overwrites num. Its result is what decides whether the next field
+                // This fallback overwrites status. Its result is what decides whether the next field
                 // is read.
-                num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT YEAR\r\n", ref array);
+                status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT YEAR\r\n", ref bytes);
             }
-            if (num == 0)
+            if (status == 0)
             {
-                _RTCArray.Year = Parser.atoi(array);
-                if (sortedList.ContainsKey("A02"))
+                rtc.Year = Parser.atoi(bytes);
+                if (decoded.ContainsKey("A02"))
                 {
-                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["A02"]);
+                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["A02"]);
                 }
                 else
                 {
-                    num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MONTH\r\n", ref array);
+                    status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MONTH\r\n", ref bytes);
                 }
-                if (num == 0)
+                if (status == 0)
                 {
-                    _RTCArray.Month = Parser.atoi(array);
-                    if (sortedList.ContainsKey("A03"))
+                    rtc.Month = Parser.atoi(bytes);
+                    if (decoded.ContainsKey("A03"))
                     {
-                        array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["A03"]);
+                        bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["A03"]);
                     }
                     else
                     {
-                        num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DATE\r\n", ref array);
+                        status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DATE\r\n", ref bytes);
                     }
-                    if (num == 0)
+                    if (status == 0)
                     {
-                        _RTCArray.Date = Parser.atoi(array);
-                        if (sortedList.ContainsKey("A04"))
+                        rtc.Date = Parser.atoi(bytes);
+                        if (decoded.ContainsKey("A04"))
                         {
-                            array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["A04"]);
+                            bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["A04"]);
                         }
                         else
                         {
-                            num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT HOUR\r\n", ref array);
+                            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT HOUR\r\n", ref bytes);
                         }
-                        if (num == 0)
+                        if (status == 0)
                         {
-                            _RTCArray.Hour = Parser.atoi(array);
-                            if (sortedList.ContainsKey("A05"))
+                            rtc.Hour = Parser.atoi(bytes);
+                            if (decoded.ContainsKey("A05"))
                             {
-                                array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["A05"]);
+                                bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["A05"]);
                             }
                             else
                             {
-                                num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MINUTE\r\n", ref array);
+                                status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MINUTE\r\n", ref bytes);
                             }
-                            if (num == 0)
+                            if (status == 0)
                             {
-                                _RTCArray.Minute = Parser.atoi(array);
-                                if (sortedList.ContainsKey("A06"))
+                                rtc.Minute = Parser.atoi(bytes);
+                                if (decoded.ContainsKey("A06"))
                                 {
-                                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["A06"]);
+                                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["A06"]);
                                 }
                                 else
                                 {
-                                    num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SECOND\r\n", ref array);
+                                    status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SECOND\r\n", ref bytes);
                                 }
-                                if (num == 0)
+                                if (status == 0)
                                 {
-                                    _RTCArray.Second = Parser.atoi(array);
+                                    rtc.Second = Parser.atoi(bytes);
                                 }
                             }
                         }
@@ -431,7 +428,7 @@ namespace NewDiagTool
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -634,10 +631,9 @@ namespace NewDiagTool
                 text += "SET SENSOR_REF MANUAL\r\n";
                 if (sensorCalib.MediaType == 0)
                 {
-                    string text2 = text;
                     text = string.Concat(new string[]
                     {
-                        text2,
+                        text,
                         "GAPDETECT ",
                         Convert.ToString(sensorCalib.PaperSize),
                         ",",
@@ -647,10 +643,9 @@ namespace NewDiagTool
                 }
                 else if (sensorCalib.MediaType == 1)
                 {
-                    string text3 = text;
                     text = string.Concat(new string[]
                     {
-                        text3,
+                        text,
                         "BLINEDETECT ",
                         Convert.ToString(sensorCalib.PaperSize),
                         ",",
@@ -660,10 +655,9 @@ namespace NewDiagTool
                 }
                 else if (sensorCalib.MediaType == 3)
                 {
-                    string text4 = text;
                     text = string.Concat(new string[]
                     {
-                        text4,
+                        text,
                         "AUTODETECT ",
                         Convert.ToString(sensorCalib.PaperSize),
                         ",",
@@ -712,10 +706,9 @@ namespace NewDiagTool
                 // Intension is dropped.
                 if (sensorCalib.Intension > 0 && sensorCalib.Reference > 0)
                 {
-                    string text5 = text;
                     text = string.Concat(new string[]
                     {
-                        text5,
+                        text,
                         "SET GAP ",
                         Convert.ToString(sensorCalib.Intension),
                         ",",
@@ -752,7 +745,7 @@ namespace NewDiagTool
         {
             IntPtr hCom;
             int result = 0;
-            int num = (int)o;
+            int device = (int)o;
             if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
             {
                 return 1;
@@ -767,7 +760,7 @@ namespace NewDiagTool
                 comm = Parser.byte_array_combine(new byte[][]
                 {
                     comm,
-                    Encoding.ASCII.GetBytes(((num != 2) ? ((num != 1) ? "00E" : "00F") : "010") + ":" + Convert.ToBase64String(Encoding.GetEncoding("BIG5").GetBytes("*.*")))
+                    Encoding.ASCII.GetBytes(((device != 2) ? ((device != 1) ? "00E" : "00F") : "010") + ":" + Convert.ToBase64String(Encoding.GetEncoding("BIG5").GetBytes("*.*")))
                 });
                 comm = Parser.byte_array_combine(new byte[][]
                 {
@@ -779,7 +772,7 @@ namespace NewDiagTool
             }
             else
             {
-                byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes("KILL " + ((num != 2) ? ((num != 1) ? string.Empty : "F,") : "E,") + "\"*.*\"\r\n");
+                byte[] bytes = Encoding.GetEncoding("BIG5").GetBytes("KILL " + ((device != 2) ? ((device != 1) ? string.Empty : "F,") : "E,") + "\"*.*\"\r\n");
                 if (!this.SendCmd(hCom, InterFace, bytes, true, ""))
                 {
                     result = 2;
@@ -794,17 +787,17 @@ namespace NewDiagTool
         }
 
         /// <summary>
-        /// Fills array2[0] for DRAM, [1] for flash and [2] for card with total space, free space
+        /// Fills fileInfo[0] for DRAM, [1] for flash and [2] for card with total space, free space
         /// and file list. do/while(false) lets any failed query stop the rest with one break while
         /// still closing the port. The caller must pass an array of at least 3 elements.
         /// </summary>
         private int ReadPrintFileInfo(int InterFace, ref object o)
         {
             IntPtr hCom = (IntPtr)(-1);
-            int num = 0;
-            byte[] array = new byte[0];
-            Parser._FileInfo[] array2 = (Parser._FileInfo[])o;
-            SortedList sortedList = new SortedList();
+            int status = 0;
+            byte[] bytes = new byte[0];
+            Parser._FileInfo[] fileInfo = (Parser._FileInfo[])o;
+            SortedList decoded = new SortedList();
             do
             {
                 if ((!Globol._support_target && !Globol._support_id_service) || InterFace != 3)
@@ -813,10 +806,10 @@ namespace NewDiagTool
                     // opened in the normal mode here.
                     if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
                     {
-                        num = 1;
+                        status = 1;
                         break;
                     }
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref array)) != 0)
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref bytes)) != 0)
                     {
                         break;
                     }
@@ -830,121 +823,121 @@ namespace NewDiagTool
                         Encoding.ASCII.GetBytes("R900"),
                         Globol.imm_command_foot
                     });
-                    num = this.send_imm_command(InterFace, comm, ref d, Encoding.ASCII.GetString(Globol.imm_command_foot));
-                    sortedList = Parser.decode_imm_cmd(d);
+                    status = this.send_imm_command(InterFace, comm, ref d, Encoding.ASCII.GetString(Globol.imm_command_foot));
+                    decoded = Parser.decode_imm_cmd(d);
                 }
-                if (sortedList.ContainsKey("905"))
+                if (decoded.ContainsKey("905"))
                 {
-                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["905"]);
+                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["905"]);
                 }
                 else
                 {
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DPHYSPACE\r\n", ref array)) != 0)
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DPHYSPACE\r\n", ref bytes)) != 0)
                     {
                         break;
                     }
                 }
                 // Each flag is set only after its value has been read. Fields that come after a
                 // break keep their previous state.
-                array2[0].PhysicalSpaceFlag = true;
-                array2[0].PhysicalSpace = Parser.atoi(array);
-                if (sortedList.ContainsKey("909"))
+                fileInfo[0].PhysicalSpaceFlag = true;
+                fileInfo[0].PhysicalSpace = Parser.atoi(bytes);
+                if (decoded.ContainsKey("909"))
                 {
-                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["909"]);
+                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["909"]);
                 }
                 else
                 {
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DFREESPACE\r\n", ref array)) != 0)
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DFREESPACE\r\n", ref bytes)) != 0)
                     {
                         break;
                     }
                 }
-                array2[0].FreeSpaceFlag = true;
-                array2[0].FreeSpace = Parser.atoi(array);
-                if (sortedList.ContainsKey("901"))
+                fileInfo[0].FreeSpaceFlag = true;
+                fileInfo[0].FreeSpace = Parser.atoi(bytes);
+                if (decoded.ContainsKey("901"))
                 {
-                    array2[0].FileName = Parser.decode_base64_filename((string)sortedList["901"]);
+                    fileInfo[0].FileName = Parser.decode_base64_filename((string)decoded["901"]);
                 }
                 else
                 {
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DFILELIST\r\n", ref array)) != 0)
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DFILELIST\r\n", ref bytes)) != 0)
                     {
                         break;
                     }
-                    array2[0].FileName = Encoding.GetEncoding("BIG5").GetString(array);
+                    fileInfo[0].FileName = Encoding.GetEncoding("BIG5").GetString(bytes);
                 }
-                if (sortedList.ContainsKey("906"))
+                if (decoded.ContainsKey("906"))
                 {
-                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["906"]);
-                }
-                else
-                {
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FPHYSPACE\r\n", ref array)) != 0)
-                    {
-                        break;
-                    }
-                }
-                array2[1].PhysicalSpaceFlag = true;
-                array2[1].PhysicalSpace = Parser.atoi(array);
-                if (sortedList.ContainsKey("90A"))
-                {
-                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["90A"]);
+                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["906"]);
                 }
                 else
                 {
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FFREESPACE\r\n", ref array)) != 0)
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FPHYSPACE\r\n", ref bytes)) != 0)
                     {
                         break;
                     }
                 }
-                array2[1].FreeSpaceFlag = true;
-                array2[1].FreeSpace = Parser.atoi(array);
-                if (sortedList.ContainsKey("902"))
+                fileInfo[1].PhysicalSpaceFlag = true;
+                fileInfo[1].PhysicalSpace = Parser.atoi(bytes);
+                if (decoded.ContainsKey("90A"))
                 {
-                    array2[1].FileName = Parser.decode_base64_filename((string)sortedList["902"]);
+                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["90A"]);
+                }
+                else
+                {
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FFREESPACE\r\n", ref bytes)) != 0)
+                    {
+                        break;
+                    }
+                }
+                fileInfo[1].FreeSpaceFlag = true;
+                fileInfo[1].FreeSpace = Parser.atoi(bytes);
+                if (decoded.ContainsKey("902"))
+                {
+                    fileInfo[1].FileName = Parser.decode_base64_filename((string)decoded["902"]);
                 }
                 else
                 {
                     // The flash and card file lists use GetPrinterFileName, while the DRAM list
                     // uses GetPrinterConfig.
-                    if ((num = this.GetPrinterFileName(hCom, InterFace, "DIAGNOSTIC REPORT FFILELIST\r\n", ref array)) != 0)
+                    if ((status = this.GetPrinterFileName(hCom, InterFace, "DIAGNOSTIC REPORT FFILELIST\r\n", ref bytes)) != 0)
                     {
                         break;
                     }
-                    array2[1].FileName = Encoding.GetEncoding("BIG5").GetString(array);
+                    fileInfo[1].FileName = Encoding.GetEncoding("BIG5").GetString(bytes);
                 }
-                if (sortedList.ContainsKey("907"))
+                if (decoded.ContainsKey("907"))
                 {
-                    array = Encoding.GetEncoding("BIG5").GetBytes((string)sortedList["907"]);
+                    bytes = Encoding.GetEncoding("BIG5").GetBytes((string)decoded["907"]);
                 }
                 else
                 {
-                    if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CPHYSPACE\r\n", ref array)) != 0)
+                    if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CPHYSPACE\r\n", ref bytes)) != 0)
                     {
                         break;
                     }
                 }
-                array2[2].PhysicalSpaceFlag = true;
-                array2[2].PhysicalSpace = Parser.atoi(array);
+                fileInfo[2].PhysicalSpaceFlag = true;
+                fileInfo[2].PhysicalSpace = Parser.atoi(bytes);
                 // The card has no free-space query, so its flag is cleared explicitly.
-                array2[2].FreeSpaceFlag = false;
-                if (sortedList.ContainsKey("903"))
+                fileInfo[2].FreeSpaceFlag = false;
+                if (decoded.ContainsKey("903"))
                 {
-                    array2[2].FileName = Parser.decode_base64_filename((string)sortedList["903"]);
+                    fileInfo[2].FileName = Parser.decode_base64_filename((string)decoded["903"]);
                 }
                 else
                 {
-                    // A failed card file-list read still leaves num nonzero, and that value is
+                    // A failed card file-list read still leaves status nonzero, and that value is
                     // returned, even though no break is needed at the end.
-                    if ((num = this.GetPrinterFileName(hCom, InterFace, "DIAGNOSTIC REPORT CFILELIST\r\n", ref array)) == 0)
+                    if ((status = this.GetPrinterFileName(hCom, InterFace, "DIAGNOSTIC REPORT CFILELIST\r\n", ref bytes)) == 0)
                     {
-                        array2[2].FileName = Encoding.GetEncoding("BIG5").GetString(array);
+                        fileInfo[2].FileName = Encoding.GetEncoding("BIG5").GetString(bytes);
                     }
                 }
             }
             while (false);
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -954,67 +947,67 @@ namespace NewDiagTool
         /// </summary>
         private int PrintHttpDownloadFile(int InterFace, ref object o)
         {
-            string text = Properties.Resources.hostIP_1;
-            string text2 = Properties.Resources.length_2;
-            string text3 = Properties.Resources.origin_3;
-            string text4 = Properties.Resources.Referer_4;
-            string text5 = Properties.Resources.device_6;
-            string text6 = Properties.Resources.filename_7;
-            string text7 = Properties.Resources.headerEnd_8;
-            string text8 = Properties.Resources.HTTP_footer;
-            string text9 = Properties.Resources.origin_3C;
-            string text10 = Properties.Resources.setupHeaderEnd_5F1;
-            string text11 = Properties.Resources.setupHeaderEnd_5F2;
-            string text12 = Properties.Resources.setupHeaderEnd_5C1;
-            string text13 = Properties.Resources.setupHeaderEnd_5C2;
-            string text14 = Properties.Resources.headerEnd_8_app_octet;
+            string postHead = Properties.Resources.hostIP_1;
+            string contentLengthHead = Properties.Resources.length_2;
+            string originHead = Properties.Resources.origin_3;
+            string refererHead = Properties.Resources.Referer_4;
+            string deviceField = Properties.Resources.device_6;
+            string fileField = Properties.Resources.filename_7;
+            string textFileHead = Properties.Resources.headerEnd_8;
+            string footer = Properties.Resources.HTTP_footer;
+            string cardOriginHead = Properties.Resources.origin_3C;
+            string flashRefererPath = Properties.Resources.setupHeaderEnd_5F1;
+            string flashHeaderEnd = Properties.Resources.setupHeaderEnd_5F2;
+            string cardRefererPath = Properties.Resources.setupHeaderEnd_5C1;
+            string cardHeaderEnd = Properties.Resources.setupHeaderEnd_5C2;
+            string octetFileHead = Properties.Resources.headerEnd_8_app_octet;
             IntPtr hCom;
             Parser._FileDownload fileDownload = (Parser._FileDownload)o;
             int result;
-            string text15;           
+            string device;           
             if (fileDownload.Device == 1)
             {
-                text15 = "FLASH";
+                device = "FLASH";
             }
             else
             {
-                text15 = "CARD";
+                device = "CARD";
             }
-            string text16;           
-            if (text15.Equals("CARD"))
+            string bodyHead;           
+            if (device.Equals("CARD"))
             {
-                text16 = text5 + text15 + text6 + fileDownload.PrinterFileName + text14;
+                bodyHead = deviceField + device + fileField + fileDownload.PrinterFileName + octetFileHead;
             }
             else
             {
-                text16 = text5 + text15 + text6 + fileDownload.PrinterFileName + text7;
+                bodyHead = deviceField + device + fileField + fileDownload.PrinterFileName + textFileHead;
             }
             // The body is the multipart prefix, then the raw file, then 30 spaces, then the
             // footer. File.ReadAllBytes is not caught here, so a missing file throws to the
             // caller.
-            byte[] array = Parser.byte_array_combine(new byte[][]
+            byte[] body = Parser.byte_array_combine(new byte[][]
             {
-                Encoding.ASCII.GetBytes(text16),
+                Encoding.ASCII.GetBytes(bodyHead),
                 File.ReadAllBytes(fileDownload.PCFileName),
                 Encoding.ASCII.GetBytes("                              "),
-                Encoding.ASCII.GetBytes(text8)
+                Encoding.ASCII.GetBytes(footer)
             });
             // Content length covers the whole body array, including the padding and the footer. It
             // must be computed after the body is assembled and before the header is built.
-            int length = array.Length;            
-            string s;
-            if (text15.Equals("CARD"))
+            int length = body.Length;            
+            string header;
+            if (device.Equals("CARD"))
             {
-                s = text + this.psNetSet.IP + text2 + length.ToString() + text9 + this.psNetSet.IP + text4 + this.psNetSet.IP + text12 + text15 + text13;
+                header = postHead + this.psNetSet.IP + contentLengthHead + length.ToString() + cardOriginHead + this.psNetSet.IP + refererHead + this.psNetSet.IP + cardRefererPath + device + cardHeaderEnd;
             }
             else
             {
-                s = text + this.psNetSet.IP + text2 + length.ToString() + text3 + this.psNetSet.IP + text4 + this.psNetSet.IP + text10 + text15 + text11;
+                header = postHead + this.psNetSet.IP + contentLengthHead + length.ToString() + originHead + this.psNetSet.IP + refererHead + this.psNetSet.IP + flashRefererPath + device + flashHeaderEnd;
             }
             byte[] comm = Parser.byte_array_combine(new byte[][]
             {
-                Encoding.ASCII.GetBytes(s),
-                array
+                Encoding.ASCII.GetBytes(header),
+                body
             });
             if ((hCom = this.OpenPort(InterFace, false)) == (IntPtr)(-1))
             {
@@ -1040,7 +1033,7 @@ namespace NewDiagTool
         private int PrintDownloadFile(int InterFace, ref object o)
         {
             IntPtr hCom;
-            string[] array = new string[]
+            string[] devicePrefix = new string[]
             {
                 string.Empty,
                 "F,",
@@ -1048,16 +1041,16 @@ namespace NewDiagTool
             };
             Parser._FileDownload fileDownload = (Parser._FileDownload)o;
             int result;
-            byte[] array2;
+            byte[] fileData;
             try
             {
-                array2 = File.ReadAllBytes(fileDownload.PCFileName);
+                fileData = File.ReadAllBytes(fileDownload.PCFileName);
             }
             catch
             {
                 return 4;
             }
-            if (array2.Length == 0)
+            if (fileData.Length == 0)
             {
                 return 4;
             }
@@ -1066,11 +1059,11 @@ namespace NewDiagTool
             string s = string.Concat(new object[]
             {
                 "DOWNLOAD ",
-                array[fileDownload.Device],
+                devicePrefix[fileDownload.Device],
                 "\"",
                 fileDownload.PrinterFileName,
                 "\",",
-                array2.Length,
+                fileData.Length,
                 ","
             });
             byte[] bytes;
@@ -1084,7 +1077,7 @@ namespace NewDiagTool
                 if (!this.SendCmd(hCom, InterFace, Parser.byte_array_combine(new byte[][]
                 {
                     bytes,
-                    array2
+                    fileData
                 }), true, fileDownload.PrinterFileName))
                 {
                     result = 2;
