@@ -19,14 +19,14 @@ namespace NewDiagTool
       Parser._PrinterConfig printerConfig = (Parser._PrinterConfig) pC;
       // -1 marks "no port opened". It stays -1 in compact-request mode on interface 3, because
       // that path never calls OpenPort.
-      IntPtr num1 = new IntPtr(-1);
+      IntPtr hCom = new IntPtr(-1);
       byte[] bytes = new byte[0];
       // The port is opened unless both hold: one of the two support flags is set and InterFace is
       // 3. In that case every value comes from the key-value request and no handle is needed.
-      if ((!Globol._support_target && !Globol._support_id_service || InterFace != 3) && ((num1 = this.OpenPort(InterFace, false)) == new IntPtr(-1)))
+      if ((!Globol._support_target && !Globol._support_id_service || InterFace != 3) && ((hCom = this.OpenPort(InterFace, false)) == new IntPtr(-1)))
         return 1;
-      // num3 holds the status of the most recent query and becomes the return value at the end.
-      int num3 = 0;
+      // status holds the result of the most recent query and becomes the return value at the end.
+      int status = 0;
 
       // Same condition as the port open. The handshake and the edition query only run when the
       // diagnostic queries are in use.
@@ -34,14 +34,14 @@ namespace NewDiagTool
       {
         // First exchange, using the per-interface command. A non-zero status ends the read before
         // any group is touched.
-        num3 = this.GetPrinterConfig(num1, InterFace, Parser.InterFaceCmd[InterFace], ref bytes);
-        if (num3 != 0)
-          return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+        status = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref bytes);
+        if (status != 0)
+          return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
 
-        num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref bytes);
+        status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref bytes);
         // If the edition query fails, Edition becomes 0. Every edition-gated branch below is then
         // skipped unless a support flag is set.
-        printerConfig.Edition = num3!=0 ? 0 : Parser.atoi(bytes);
+        printerConfig.Edition = status!=0 ? 0 : Parser.atoi(bytes);
       }
 
       // Lookup tables used to turn code-page, country, baud-rate, data-bit, parity and stop-bit
@@ -61,7 +61,7 @@ namespace NewDiagTool
             string result = string.Empty;
             // One request fetches the whole firmware group. Its status is overwritten by later
             // queries and does not end the read.
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R100"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R100"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -74,9 +74,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT VERSION\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT VERSION\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.Verion = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -87,9 +87,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT MILAGE\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MILAGE\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.Milage = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -100,12 +100,12 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "OUT \"{50|\"+_SERIAL$+\"}\"\r\n", ref bytes);
+          status = this.GetPrinterConfig(hCom, InterFace, "OUT \"{50|\"+_SERIAL$+\"}\"\r\n", ref bytes);
         }
 
         // A failed serial-number query does not end the read. Serial keeps its earlier value and
         // the block moves on.
-        if (num3 == 0 || imm.ContainsKey((object) "102"))
+        if (status == 0 || imm.ContainsKey((object) "102"))
           printerConfig.Serial = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
         // The reset-mileage counter is read only from edition 103 on, or in compact mode.
@@ -118,9 +118,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RESETMILAGE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RESETMILAGE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
           
           // An empty reply leaves ResetMilage unchanged instead of setting it to an empty string.
@@ -136,15 +136,15 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CHECKSUM\r\n", ref bytes);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CHECKSUM\r\n", ref bytes);
         }
 
         // A checksum failure is not reported. The status is reset to 0 so the group still counts
         // as read.
-        if (num3 == 0 || imm.ContainsKey((object) "103"))
+        if (status == 0 || imm.ContainsKey((object) "103"))
           printerConfig.Checksum = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         else
-          num3 = 0;
+          status = 0;
         break;
       }
 
@@ -158,7 +158,7 @@ namespace NewDiagTool
             string result = string.Empty;
             // One compact request covers groups 003, 200, 105 and 107, so the DPI, media,
             // cut-counter and reset-cut-counter keys all come from this reply.
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R003;200;105;107"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R003;200;105;107"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -169,39 +169,39 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DPI\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DPI\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
-        int num4;
+        int dotsPer100Mm;
 
-        // If the DPI text cannot be parsed, num4 becomes 0 and PrinterDPI 1. That turns into
-        // status 3 below.
+        // If the DPI text cannot be parsed, dotsPer100Mm becomes 0 and PrinterDPI 1. That turns
+        // into status 3 below.
         try
         {
           this.PrinterDPI = Parser.atof(bytes);
           // Dots per millimetre times 100, truncated. Example: 203 dpi / 25.4 = 7.992, giving 799.
-          num4 = (int) ((float) this.PrinterDPI / 25.4f * 100f);
+          dotsPer100Mm = (int) ((float) this.PrinterDPI / 25.4f * 100f);
         }
         catch
         {
-          num4 = 0;
+          dotsPer100Mm = 0;
           this.PrinterDPI = 1f;
         }
 
         // A zero or unparsable DPI skips all media fields and returns status 3. No fields in this
         // group are marked as read.
-        if (num4 == 0)
+        if (dotsPer100Mm == 0)
         {
-          num3 = 3;
+          status = 3;
         }
         else
         {
           // Rounds to the nearest ten before scaling back. Example: 799 becomes 800, giving 8.00
           // dots/mm; 300 dpi gives 1181, then 1180, then 11.8.
-          int num5 = (num4 + 5) / 10 * 10;
-          this.PrinterMM_Dot = (float) ((double) num5 / 100.0);
+          int roundedDotsPer100Mm = (dotsPer100Mm + 5) / 10 * 10;
+          this.PrinterMM_Dot = (float) ((double) roundedDotsPer100Mm / 100.0);
           // The DPI and dots/mm values go into the record only when the conversion produced a
           // non-zero result.
           printerConfig.PrinterDipFlag = (byte) 1;
@@ -214,9 +214,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPEED\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SPEED\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.Speed = (float) Parser.atof(bytes);
@@ -228,9 +228,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DENSITY\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DENSITY\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // Density comes back as text that may hold a decimal. It is parsed as a float, then
@@ -244,9 +244,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DENSITYBASE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DENSITYBASE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.DensityBase = Convert.ToInt32(Parser.atof(bytes));
@@ -258,9 +258,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PAPERWIDTH\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PAPERWIDTH\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.PaperWidth = (float) Parser.atof(bytes);
@@ -272,9 +272,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PAPERHEIGHT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PAPERHEIGHT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.PaperHeight = (float) Parser.atof(bytes);
@@ -286,14 +286,14 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          int num6 = Parser.atoi(bytes);
+          int sensorMode = Parser.atoi(bytes);
           // Any value above 2 is stored as 2.
-          printerConfig.SensorMode = num6 > 2 ? (byte) 2 : (byte) num6;
+          printerConfig.SensorMode = sensorMode > 2 ? (byte) 2 : (byte) sensorMode;
           printerConfig.SensorModeFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "207"))
@@ -302,9 +302,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT GAPSIZE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT GAPSIZE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.GapSize = (float) Parser.atof(bytes);
@@ -316,9 +316,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT GAPOFFSET\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT GAPOFFSET\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.GapOffset = (float) Parser.atof(bytes);
@@ -330,9 +330,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PRINTOUT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PRINTOUT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.PrintOut = Parser.atoi(bytes);
@@ -344,9 +344,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CUTTERPIECE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CUTTERPIECE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.CutterPiece = Parser.atoi(bytes);
@@ -358,9 +358,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT REFERENCEX\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT REFERENCEX\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.ReferenceX = Parser.atoi(bytes);
@@ -372,9 +372,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT REFERENCEY\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT REFERENCEY\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.ReferenceY = Parser.atoi(bytes);
@@ -386,9 +386,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DIRCTION\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DIRCTION\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.Direction = Parser.atoi(bytes);
@@ -400,9 +400,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT MIRROR\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MIRROR\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.Mirror = Parser.atoi(bytes);
@@ -414,9 +414,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT OFFSET\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT OFFSET\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.Offset = Parser.atoi(bytes);
@@ -428,9 +428,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT OFFSETBASE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT OFFSETBASE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.OffsetBase = Parser.atoi(bytes);
@@ -442,9 +442,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHIFT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.ShiftY = Parser.atoi(bytes);
@@ -456,9 +456,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFTBASE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHIFTBASE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.ShiftYBase = Parser.atoi(bytes);
@@ -470,17 +470,17 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CODEPAGE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CODEPAGE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // -1 means either an empty reply or a name that is not in CodePageNameTable.
-          int num7 = -1;
-          string @string = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          if (@string.Length > 0)
-            num7 = Array.IndexOf(languageTable.CodePageNameTable, (object) @string);
-          printerConfig.CodePage = num7;
+          int codePage = -1;
+          string codePageName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+          if (codePageName.Length > 0)
+            codePage = Array.IndexOf(languageTable.CodePageNameTable, (object) codePageName);
+          printerConfig.CodePage = codePage;
           printerConfig.CodePageFlag = (byte) 1;
 
           if (imm.ContainsKey((object) "213"))
@@ -489,12 +489,12 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFTX\r\n", ref bytes);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHIFTX\r\n", ref bytes);
           }
 
           // Unlike most fields, a ShiftX failure ends the read with status 0 and ShiftXFlag 0. All
           // later fields in this group keep their previous values.
-          if (num3 == 0 || imm.ContainsKey((object) "213"))
+          if (status == 0 || imm.ContainsKey((object) "213"))
           {
             printerConfig.ShiftX = Parser.atoi(bytes);
             printerConfig.ShiftXFlag = (byte) 1;
@@ -502,8 +502,8 @@ namespace NewDiagTool
           else
           {
             printerConfig.ShiftXFlag = (byte) 0;
-            num3 = 0;
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = 0;
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (imm.ContainsKey((object) "214"))
@@ -512,11 +512,11 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHIFTXBASE\r\n", ref bytes);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHIFTXBASE\r\n", ref bytes);
           }
 
           // Same rule as ShiftX: a failure clears the flag and ends the read with status 0.
-          if (num3 == 0 || imm.ContainsKey((object) "214"))
+          if (status == 0 || imm.ContainsKey((object) "214"))
           {
             printerConfig.ShiftXBase = Parser.atoi(bytes);
             printerConfig.ShiftXBaseFlag = (byte) 1;
@@ -524,8 +524,8 @@ namespace NewDiagTool
           else
           {
             printerConfig.ShiftXBaseFlag = (byte) 0;
-            num3 = 0;
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = 0;
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // The cut counter and maximum length are read only from edition 102 on, or in compact
@@ -538,14 +538,15 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CUTCOUNTER\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CUTCOUNTER\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
-            // num5 is reused here as a scratch value. Negative counter replies are stored as 0.
-            num5 = Parser.atoi(bytes);
-            printerConfig.CuttingCounter = num5 < 0 ? 0 : num5;
+            // roundedDotsPer100Mm is reused here as a scratch value. Negative counter replies are
+            // stored as 0.
+            roundedDotsPer100Mm = Parser.atoi(bytes);
+            printerConfig.CuttingCounter = roundedDotsPer100Mm < 0 ? 0 : roundedDotsPer100Mm;
 
             if (imm.ContainsKey((object) "21C"))
             {
@@ -553,9 +554,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT MAXLENGTH\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MAXLENGTH\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.MaximumLength = (float) Parser.atof(bytes);
@@ -574,14 +575,14 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RESETCUTCOUNTER\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RESETCUTCOUNTER\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
             
             // Negative replies are stored as 0, as for the cut counter.
-            num5 = Parser.atoi(bytes);
-            printerConfig.ResetCuttingCounter = num5 < 0 ? 0 : num5;
+            roundedDotsPer100Mm = Parser.atoi(bytes);
+            printerConfig.ResetCuttingCounter = roundedDotsPer100Mm < 0 ? 0 : roundedDotsPer100Mm;
           }
           else
           {
@@ -603,7 +604,7 @@ namespace NewDiagTool
             string result = string.Empty;
             // The sensor group uses the same 200 block as the media group. Only the sensor-related
             // keys are taken from it here.
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R200"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R200"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -614,14 +615,14 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
-        int num8 = Parser.atoi(bytes);
+        int sensorMode = Parser.atoi(bytes);
         // Sensor mode is clamped to at most 2, as in the DPI group.
-        printerConfig.SensorMode = num8 > 2 ? (byte) 2 : (byte) num8;
+        printerConfig.SensorMode = sensorMode > 2 ? (byte) 2 : (byte) sensorMode;
         printerConfig.SensorModeFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "21D"))
@@ -630,9 +631,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT GAPINTEN\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT GAPINTEN\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.GapInten = Parser.atoi(bytes);
@@ -644,9 +645,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BLINEINTEN\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BLINEINTEN\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.BlineInten = Parser.atoi(bytes);
@@ -658,9 +659,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT CONINTEN\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONINTEN\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.ConInten = Parser.atoi(bytes);
@@ -676,9 +677,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT AUTOTHRESHOLD\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT AUTOTHRESHOLD\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.AutoThreshold = Parser.atoi(bytes);
@@ -690,9 +691,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RIBBONSENSOR\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RIBBONSENSOR\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.RibbonSensor = Parser.atoi(bytes);
@@ -704,9 +705,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RIBBONENCODER\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RIBBONENCODER\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.RibbonEncoder = Parser.atoi(bytes);
@@ -725,17 +726,17 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT COUNTRY\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT COUNTRY\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         // -1 means an empty reply or a name that is not in CountryNameTable.
-        int num9 = -1;
-        string @string1 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-        if (@string1.Length > 0)
-          num9 = Array.IndexOf(languageTable.CountryNameTable, (object) @string1);
-        printerConfig.Country = num9;
+        int country = -1;
+        string countryName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (countryName.Length > 0)
+          country = Array.IndexOf(languageTable.CountryNameTable, (object) countryName);
+        printerConfig.Country = country;
         printerConfig.CountryFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "21A"))
@@ -744,9 +745,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT HEAD\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT HEAD\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.Head = Parser.atoi(bytes);
@@ -758,12 +759,12 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT REPRINT\r\n", ref bytes);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT REPRINT\r\n", ref bytes);
         }
 
         // A reprint failure clears ReprintFlag and ends the read with status 0. The ribbon,
         // keep-alive, find-me and later fields are not read.
-        if (num3 == 0 || imm.ContainsKey((object) "21B"))
+        if (status == 0 || imm.ContainsKey((object) "21B"))
         {
           printerConfig.Reprint = Parser.atoi(bytes);
           printerConfig.ReprintFlag = (byte) 1;
@@ -771,8 +772,8 @@ namespace NewDiagTool
         else
         {
           printerConfig.ReprintFlag = (byte) 0;
-          num3 = 0;
-          return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = 0;
+          return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         if (imm.ContainsKey((object) "215"))
@@ -781,9 +782,9 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT RIBBON\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RIBBON\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         printerConfig.Ribbon = Parser.atoi(bytes);
@@ -809,9 +810,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT FINDMESTATUS\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FINDMESTATUS\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.FindMe = Parser.atoi(bytes);
@@ -823,9 +824,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PRINTQUALITYMODE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PRINTQUALITYMODE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.PrintQuality = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -836,8 +837,8 @@ namespace NewDiagTool
         // A failure stops quietly and keeps the status.
         if (printerConfig.Edition >= 109 && (!Globol._support_target && !Globol._support_id_service))
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STANDBYTIME\r\n", ref bytes);
-          if (num3 == 0)
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT STANDBYTIME\r\n", ref bytes);
+          if (status == 0)
           {
             printerConfig.StandByTime = Parser.atoi(bytes);
             // A reply of -1 is stored as 0.
@@ -845,8 +846,8 @@ namespace NewDiagTool
               printerConfig.StandByTime = 0;
             printerConfig.StandByTimeFlag = (byte) 1;
             
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SLEEPTIME\r\n", ref bytes);
-            if (num3 == 0)
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SLEEPTIME\r\n", ref bytes);
+            if (status == 0)
             {
               printerConfig.SleepTime = Parser.atoi(bytes);
               if (printerConfig.SleepTime == -1)
@@ -861,8 +862,8 @@ namespace NewDiagTool
       while ((int) o == 9)
       {///////////////////////  Emulation Mode  /////////////////////// 
         // Failure leaves EmulationFlag unchanged, and the query status becomes the return value.
-        num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ACT_EMULATION\r\n", ref bytes);
-        if (num3 == 0)
+        status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ACT_EMULATION\r\n", ref bytes);
+        if (status == 0)
         {
           printerConfig.Emulation = Parser.atoi(bytes);
           printerConfig.EmulationFlag = (byte) 1;
@@ -877,75 +878,75 @@ namespace NewDiagTool
         // their flags set, and the failing status is returned.
         if (printerConfig.Edition >= 106)
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPRINT\r\n", ref bytes);
-          if (num3 == 0)
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SPRINT\r\n", ref bytes);
+          if (status == 0)
           {
             // The reply is stored two higher. For example, a reply of 3 is stored as 5.
             printerConfig.s_PrintSpeed = (byte) (Parser.atoi(bytes) + 2);
             printerConfig.s_PrintSpeedFlag = (byte) 1;
 
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SDARKNESS\r\n", ref bytes);
-            if (num3 == 0)
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SDARKNESS\r\n", ref bytes);
+            if (status == 0)
             {
               printerConfig.s_Darkness = (byte) Parser.atoi(bytes);
               printerConfig.s_DarknessFlag = (byte) 1;
 
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SSENSORTYPE\r\n", ref bytes);
-              if (num3 == 0)
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SSENSORTYPE\r\n", ref bytes);
+              if (status == 0)
               {
                 printerConfig.s_SensorType = (byte) Parser.atoi(bytes);
                 printerConfig.s_SensorTypeFlag = (byte) 1;
 
-                num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SLABELGAP\r\n", ref bytes);
-                if (num3 == 0)
+                status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SLABELGAP\r\n", ref bytes);
+                if (status == 0)
                 {
                   printerConfig.s_LabelGap = (byte) Parser.atoi(bytes);
                   printerConfig.s_LabelGapFlag = (byte) 1;
 
-                  num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHORLABELSIZE\r\n", ref bytes);
-                  if (num3 == 0)
+                  status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHORLABELSIZE\r\n", ref bytes);
+                  if (status == 0)
                   {
                     printerConfig.s_HLabelSize = Parser.atoi(bytes);
                     printerConfig.s_HLabelSizeFlag = (byte) 1;
 
-                    num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SVERLABELSIZE\r\n", ref bytes);
-                    if (num3 == 0)
+                    status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SVERLABELSIZE\r\n", ref bytes);
+                    if (status == 0)
                     {
                       printerConfig.s_VLabelSize = Parser.atoi(bytes);
                       printerConfig.s_VLabelSizeFlag = (byte) 1;
 
-                      num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SHORPITCH\r\n", ref bytes);
-                      if (num3 == 0)
+                      status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHORPITCH\r\n", ref bytes);
+                      if (status == 0)
                       {
                         printerConfig.s_HCorrectionPitchValue = (byte) Parser.atoi(bytes);
                         printerConfig.s_HCorrectionPitchValueFlag = (byte) 1;
 
-                        num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SVERPITCH\r\n", ref bytes);
-                        if (num3 == 0)
+                        status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SVERPITCH\r\n", ref bytes);
+                        if (status == 0)
                         {
                           printerConfig.s_VCorrectionPitchValue = (byte) Parser.atoi(bytes);
                           printerConfig.s_VCorrectionPitchValueFlag = (byte) 1;
 
-                          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SPITCHOFFSET\r\n", ref bytes);
-                          if (num3 == 0)
+                          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SPITCHOFFSET\r\n", ref bytes);
+                          if (status == 0)
                           {
                             printerConfig.s_LabelPitchOffset = (byte) Parser.atoi(bytes);
                             printerConfig.s_LabelPitchOffsetFlag = (byte) 1;
 
-                            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STEAROFFSET\r\n", ref bytes);
-                            if (num3 == 0)
+                            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT STEAROFFSET\r\n", ref bytes);
+                            if (status == 0)
                             {
                               printerConfig.s_TearOffOffset = (byte) Parser.atoi(bytes);
                               printerConfig.s_TearOffOffsetFlag = (byte) 1;
                               
-                              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SCUTTEROFFSET\r\n", ref bytes);
-                              if (num3 == 0)
+                              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SCUTTEROFFSET\r\n", ref bytes);
+                              if (status == 0)
                               {
                                 printerConfig.s_CutterOffset = (byte) Parser.atoi(bytes);
                                 printerConfig.s_CutterOffsetFlag = (byte) 1;
                                 
-                                num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT SDISPENSEROFFSET\r\n", ref bytes);
-                                if (num3 == 0)
+                                status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SDISPENSEROFFSET\r\n", ref bytes);
+                                if (status == 0)
                                 {
                                   printerConfig.s_DispenserOffset = (byte) Parser.atoi(bytes);
                                   printerConfig.s_DispenserOffsetFlag = (byte) 1;
@@ -991,7 +992,7 @@ namespace NewDiagTool
             if (InterFace == 3)
             {
               string result = string.Empty;
-              num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R700"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+              status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R700"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
               imm = Parser.decode_imm_cmd(result);
             }
           }
@@ -1002,9 +1003,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZDARKNESS\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZDARKNESS\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // For most z_ and d_ fields, an empty reply clears the flag instead of storing 0.
@@ -1022,9 +1023,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZSPEED\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZSPEED\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1054,9 +1055,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZPOSITION\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZPOSITION\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1073,9 +1074,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZPRINTMODE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZPRINTMODE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1108,9 +1109,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZLABELWIDTH\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZLABELWIDTH\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1129,9 +1130,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZCONTROL\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZCONTROL\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // A prefix is accepted only as exactly one byte. Any other length clears the flag.
@@ -1149,9 +1150,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZFORMAT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZFORMAT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length == 1)
@@ -1168,9 +1169,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZDELIMITER\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZDELIMITER\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length == 1)
@@ -1187,9 +1188,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZFEEDPOWERUP\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZFEEDPOWERUP\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1218,9 +1219,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZFEEDHEADCLOSE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZFEEDHEADCLOSE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1247,9 +1248,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZLABELTOP\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZLABELTOP\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1266,9 +1267,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ZLABELSHIFT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ZLABELSHIFT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1305,7 +1306,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R800"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R800"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1320,9 +1321,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DHEAT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DHEAT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1339,9 +1340,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DSPEED\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DSPEED\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // The flag is set first and then cleared if the reply does not fit any of the letter
@@ -1365,9 +1366,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DLABELWIDTH\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DLABELWIDTH\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1384,9 +1385,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DPRESENTSENSOR\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DPRESENTSENSOR\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1413,9 +1414,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DCUTTEREQUIPPED\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DCUTTEREQUIPPED\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1440,9 +1441,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DCONTROLCODES\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DCONTROLCODES\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1468,9 +1469,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DCOLUMNOFFSET\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DCOLUMNOFFSET\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1487,9 +1488,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DROWOFFSET\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DROWOFFSET\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if (bytes.Length > 0)
@@ -1522,7 +1523,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R300"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R300"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1533,17 +1534,17 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BAUDRATE\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BAUDRATE\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         // Index plus one, so 0 means an empty reply or a rate that is not in BaudrateStr.
-        int num10 = 0;
-        string @string2 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-        if (@string2.Length > 0)
-          num10 = Array.IndexOf(languageTable.BaudrateStr, (object) @string2) + 1;
-        printerConfig.BaudRate = num10;
+        int baudRate = 0;
+        string baudRateName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (baudRateName.Length > 0)
+          baudRate = Array.IndexOf(languageTable.BaudrateStr, (object) baudRateName) + 1;
+        printerConfig.BaudRate = baudRate;
         printerConfig.BaudRateFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "303"))
@@ -1552,17 +1553,17 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT DATABIT\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DATABIT\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
         // 0 for an empty reply. -1 for text that is not in DataBitsTable.
-        int num11 = 0;
-        string string1 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-        if (string1.Length > 0)
-          num11 = Array.IndexOf(languageTable.DataBitsTable, (object) string1);
-        printerConfig.DataBit = num11;
+        int dataBit = 0;
+        string dataBitName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (dataBitName.Length > 0)
+          dataBit = Array.IndexOf(languageTable.DataBitsTable, (object) dataBitName);
+        printerConfig.DataBit = dataBit;
         printerConfig.DataBitFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "302"))
@@ -1571,18 +1572,18 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT PARITY\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PARITY\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
-        int num12 = 0;
-        string string4 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-        if (string4.Length > 0)
-          num12 = Array.IndexOf(languageTable.ParityTable, (object) string4);
+        int parity = 0;
+        string parityName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (parityName.Length > 0)
+          parity = Array.IndexOf(languageTable.ParityTable, (object) parityName);
         // A name not found gives -1, which becomes 255 when cast to byte. The stop bit below
         // behaves the same way.
-        printerConfig.Parity = (byte) num12;
+        printerConfig.Parity = (byte) parity;
         printerConfig.ParityFlag = (byte) 1;
 
         if (imm.ContainsKey((object) "304"))
@@ -1591,16 +1592,16 @@ namespace NewDiagTool
         }
         else
         {
-          num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT STOPBIT\r\n", ref bytes);
-          if (num3 != 0)
-            return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+          status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT STOPBIT\r\n", ref bytes);
+          if (status != 0)
+            return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
-        int num13 = 0;
-        string @string3 = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-        if (@string3.Length > 0)
-          num13 = Array.IndexOf(languageTable.StopBitTable, (object) @string3);
-        printerConfig.StopBit = (byte) num13;
+        int stopBit = 0;
+        string stopBitName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
+        if (stopBitName.Length > 0)
+          stopBit = Array.IndexOf(languageTable.StopBitTable, (object) stopBitName);
+        printerConfig.StopBit = (byte) stopBit;
         printerConfig.StopBitFlag = (byte) 1;
         break;
       }
@@ -1613,7 +1614,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R400"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R400"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1628,9 +1629,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ISBT\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ISBT\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // Any non-zero reply counts as Bluetooth present.
@@ -1644,9 +1645,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTPINCODE\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTPINCODE\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.BTPinCode = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1658,9 +1659,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTNAME\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTNAME\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.BTName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1682,9 +1683,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTVERSION\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTVERSION\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.BTSoftware = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1696,9 +1697,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT BTLOCALMAC\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTLOCALMAC\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.BTMacAddr = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1720,7 +1721,7 @@ namespace NewDiagTool
           if (InterFace == 3)
           {
             string result = string.Empty;
-            num3 = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R500"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
+            status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R500"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
             imm = Parser.decode_imm_cmd(result);
           }
         }
@@ -1735,9 +1736,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT ISWIFI\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ISWIFI\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.IsWiFi = Parser.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
@@ -1748,9 +1749,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFISSID\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFISSID\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.WiFiSSID = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1762,9 +1763,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIIP\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIIP\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.WiFiIP = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1776,9 +1777,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIMASK\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIMASK\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.WiFiMask = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1790,9 +1791,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIGATEWAY\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIGATEWAY\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.WiFiGateway = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1815,9 +1816,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICIP\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFICIP\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           // The query is always sent, but the value is stored only when the Wi-Fi IP was read. The
@@ -1831,9 +1832,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICMASK\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFICMASK\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if ((int) printerConfig.WiFiIPFlag == 1)
@@ -1845,9 +1846,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICGATEWAY\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFICGATEWAY\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           if ((int) printerConfig.WiFiIPFlag == 1)
@@ -1877,23 +1878,23 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICMDPORT\r\n", ref bytes);
-            if (num3 == 0)
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFICMDPORT\r\n", ref bytes);
+            if (status == 0)
             {
-              int num5;
+              int cmdPort;
               // An unparsable port becomes -1, and any negative value clears the flag instead of
               // being stored.
               try
               {
-                num5 = Convert.ToInt32(System.Text.Encoding.GetEncoding("BIG5").GetString(bytes));
+                cmdPort = Convert.ToInt32(System.Text.Encoding.GetEncoding("BIG5").GetString(bytes));
               }
               catch
               {
-                num5 = -1;
+                cmdPort = -1;
               }
-              if (num5 >= 0)
+              if (cmdPort >= 0)
               {
-                printerConfig.WiFiCmdPort = num5;
+                printerConfig.WiFiCmdPort = cmdPort;
                 printerConfig.WiFiCmdPortFlag = (byte) 1;
               }
               else
@@ -1903,7 +1904,7 @@ namespace NewDiagTool
         }
 
         // A failed raw-port, roaming or printer-name query leaves its field unread.
-        int num14 = 0;
+        int optionalStatus = 0;
         if (printerConfig.Edition >= 108 || Globol._support_target || Globol._support_id_service)
         {
           if (imm.ContainsKey((object) "519"))
@@ -1911,8 +1912,8 @@ namespace NewDiagTool
             bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "519"]);
           }
           else
-            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIRAWPORT\r\n", ref bytes);
-          if (num14 == 0)
+            optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIRAWPORT\r\n", ref bytes);
+          if (optionalStatus == 0)
           {
             printerConfig.WiFiRawPort = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
             printerConfig.WiFiRawPortFlag = (byte) 1;
@@ -1923,8 +1924,8 @@ namespace NewDiagTool
             bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "517"]);
           }
           else
-            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMTRIG\r\n", ref bytes);
-          if (num14 == 0)
+            optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIROAMTRIG\r\n", ref bytes);
+          if (optionalStatus == 0)
           {
             printerConfig.WiFiTrig = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
             printerConfig.WiFiTrigFlag = (byte) 1;
@@ -1935,8 +1936,8 @@ namespace NewDiagTool
             bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "518"]);
           }
           else
-            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIROAMDELTA\r\n", ref bytes);
-          if (num14 == 0)
+            optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIROAMDELTA\r\n", ref bytes);
+          if (optionalStatus == 0)
           {
             printerConfig.WiFiDelta = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
             printerConfig.WiFiDeltaFlag = (byte) 1;
@@ -1953,9 +1954,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFISECUR\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFISECUR\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.WiFiEncryption = Parser.atoi(bytes);
@@ -1977,9 +1978,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIWEP\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIWEP\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiKey = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -1990,9 +1991,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIKEYINDEX\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIKEYINDEX\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             // WiFiEncryption is overwritten with the key-index reply.
@@ -2008,9 +2009,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIWPA\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIWPA\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiKey = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2024,9 +2025,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIEAP\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIEAP\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiEapType = Parser.atoi(bytes);
@@ -2038,9 +2039,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIUSERNAME\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIUSERNAME\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiUsername = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2052,9 +2053,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPASSWD\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIPASSWD\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiPasswd = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2066,9 +2067,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICACERT\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFICACERT\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiCaCerFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2079,9 +2080,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFICLTCERT\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFICLTCERT\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiClientCerFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2092,9 +2093,9 @@ namespace NewDiagTool
             }
             else
             {
-              num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPRIVKEY\r\n", ref bytes);
-              if (num3 != 0)
-                return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+              status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIPRIVKEY\r\n", ref bytes);
+              if (status != 0)
+                return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
             printerConfig.WiFiPrivKeyFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2106,9 +2107,9 @@ namespace NewDiagTool
           }
           else
           {
-            num3 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIMAC\r\n", ref bytes);
-            if (num3 != 0)
-              return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIMAC\r\n", ref bytes);
+            if (status != 0)
+              return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
           printerConfig.WiFiMacAddr = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
@@ -2118,8 +2119,8 @@ namespace NewDiagTool
             bytes = Convert.FromBase64String((string) imm[(object) "516"]);
           }
           else
-            num14 = this.GetPrinterConfig(num1, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref bytes);
-          if (num14 == 0)
+            optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref bytes);
+          if (optionalStatus == 0)
           {
             printerConfig.WiFiPrinterName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
             printerConfig.WiFiPrinterNameFlag = (byte) 1;
@@ -2135,7 +2136,7 @@ namespace NewDiagTool
       }
 
       // Normal end of every group. It carries the last query status, or the 3 from a bad DPI.
-      return this.FinishReadPrintConfig(InterFace, num1, ref pC, printerConfig, num3);
+      return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
     }
 
     /// <summary>
