@@ -66,11 +66,11 @@ namespace NewDiagTool
           }
         }
 
-        if (imm.ContainsKey((object) "101"))
+        if (imm.ContainsKey("101"))
         {
           // Key 101 arrives Base64-encoded. Other keys in this group are plain text and are
           // re-encoded as BIG5 bytes.
-          bytes = Convert.FromBase64String((string) imm[(object) "101"]);
+          bytes = Convert.FromBase64String((string) imm["101"]);
         }
         else
         {
@@ -81,9 +81,9 @@ namespace NewDiagTool
 
         printerConfig.Verion = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-        if (imm.ContainsKey((object) "104"))
+        if (imm.ContainsKey("104"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "104"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["104"]);
         }
         else
         {
@@ -94,9 +94,9 @@ namespace NewDiagTool
 
         printerConfig.Milage = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-        if (imm.ContainsKey((object) "102"))
+        if (imm.ContainsKey("102"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "102"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["102"]);
         }
         else
         {
@@ -105,16 +105,16 @@ namespace NewDiagTool
 
         // A failed serial-number query does not end the read. Serial keeps its earlier value and
         // the block moves on.
-        if (status == 0 || imm.ContainsKey((object) "102"))
+        if (status == 0 || imm.ContainsKey("102"))
           printerConfig.Serial = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
         // The reset-mileage counter is read only from edition 103 on, or in compact mode.
         // Otherwise it is set to an empty string.
         if (printerConfig.Edition >= 103 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "106"))
+          if (imm.ContainsKey("106"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "106"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["106"]);
           }
           else
           {
@@ -130,9 +130,9 @@ namespace NewDiagTool
         else
           printerConfig.ResetMilage = "";
 
-        if (imm.ContainsKey((object) "103"))
+        if (imm.ContainsKey("103"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "103"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["103"]);
         }
         else
         {
@@ -141,7 +141,7 @@ namespace NewDiagTool
 
         // A checksum failure is not reported. The status is reset to 0 so the group still counts
         // as read.
-        if (status == 0 || imm.ContainsKey((object) "103"))
+        if (status == 0 || imm.ContainsKey("103"))
           printerConfig.Checksum = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         else
           status = 0;
@@ -163,9 +163,9 @@ namespace NewDiagTool
           }
         }
 
-        if (imm.ContainsKey((object) "003"))
+        if (imm.ContainsKey("003"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "003"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["003"]);
         }
         else
         {
@@ -182,7 +182,7 @@ namespace NewDiagTool
         {
           this.PrinterDPI = Parser.atof(bytes);
           // Dots per millimetre times 100, truncated. Example: 203 dpi / 25.4 = 7.992, giving 799.
-          dotsPer100Mm = (int) ((float) this.PrinterDPI / 25.4f * 100f);
+          dotsPer100Mm = (int) (this.PrinterDPI / 25.4f * 100f);
         }
         catch
         {
@@ -204,13 +204,13 @@ namespace NewDiagTool
           this.PrinterMM_Dot = (float) ((double) roundedDotsPer100Mm / 100.0);
           // The DPI and dots/mm values go into the record only when the conversion produced a
           // non-zero result.
-          printerConfig.PrinterDipFlag = (byte) 1;
+          printerConfig.PrinterDipFlag = 1;
           printerConfig.PrinterDPI = this.PrinterDPI;
           printerConfig.PrinterMMDot = this.PrinterMM_Dot;
 
-          if (imm.ContainsKey((object) "201"))
+          if (imm.ContainsKey("201"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "201"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["201"]);
           }
           else
           {
@@ -219,12 +219,12 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          printerConfig.Speed = (float) Parser.atof(bytes);
-          printerConfig.SpeedFlag = (byte) 1;
+          printerConfig.Speed = Parser.atof(bytes);
+          printerConfig.SpeedFlag = 1;
 
-          if (imm.ContainsKey((object) "202"))
+          if (imm.ContainsKey("202"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "202"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["202"]);
           }
           else
           {
@@ -236,11 +236,11 @@ namespace NewDiagTool
           // Density comes back as text that may hold a decimal. It is parsed as a float, then
           // converted to an int.
           printerConfig.Density = Convert.ToInt32(Parser.atof(bytes));
-          printerConfig.DensityFlag = (byte) 1;
+          printerConfig.DensityFlag = 1;
 
-          if (imm.ContainsKey((object) "203"))
+          if (imm.ContainsKey("203"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "203"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["203"]);
           }
           else
           {
@@ -250,11 +250,11 @@ namespace NewDiagTool
           }
 
           printerConfig.DensityBase = Convert.ToInt32(Parser.atof(bytes));
-          printerConfig.DensityBaseFlag = (byte) 1;
+          printerConfig.DensityBaseFlag = 1;
 
-          if (imm.ContainsKey((object) "204"))
+          if (imm.ContainsKey("204"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "204"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["204"]);
           }
           else
           {
@@ -263,12 +263,12 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          printerConfig.PaperWidth = (float) Parser.atof(bytes);
-          printerConfig.PaperWidthFlag = (byte) 1;
+          printerConfig.PaperWidth = Parser.atof(bytes);
+          printerConfig.PaperWidthFlag = 1;
 
-          if (imm.ContainsKey((object) "205"))
+          if (imm.ContainsKey("205"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "205"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["205"]);
           }
           else
           {
@@ -277,12 +277,12 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          printerConfig.PaperHeight = (float) Parser.atof(bytes);
-          printerConfig.PaperHeightFlag = (byte) 1;
+          printerConfig.PaperHeight = Parser.atof(bytes);
+          printerConfig.PaperHeightFlag = 1;
 
-          if (imm.ContainsKey((object) "206"))
+          if (imm.ContainsKey("206"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "206"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["206"]);
           }
           else
           {
@@ -294,11 +294,11 @@ namespace NewDiagTool
           int sensorMode = Parser.atoi(bytes);
           // Any value above 2 is stored as 2.
           printerConfig.SensorMode = sensorMode > 2 ? (byte) 2 : (byte) sensorMode;
-          printerConfig.SensorModeFlag = (byte) 1;
+          printerConfig.SensorModeFlag = 1;
 
-          if (imm.ContainsKey((object) "207"))
+          if (imm.ContainsKey("207"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "207"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["207"]);
           }
           else
           {
@@ -307,12 +307,12 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          printerConfig.GapSize = (float) Parser.atof(bytes);
-          printerConfig.GapSizeFlag = (byte) 1;
+          printerConfig.GapSize = Parser.atof(bytes);
+          printerConfig.GapSizeFlag = 1;
 
-          if (imm.ContainsKey((object) "208"))
+          if (imm.ContainsKey("208"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "208"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["208"]);
           }
           else
           {
@@ -321,12 +321,12 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          printerConfig.GapOffset = (float) Parser.atof(bytes);
-          printerConfig.GapOffsetFlag = (byte) 1;
+          printerConfig.GapOffset = Parser.atof(bytes);
+          printerConfig.GapOffsetFlag = 1;
 
-          if (imm.ContainsKey((object) "209"))
+          if (imm.ContainsKey("209"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "209"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["209"]);
           }
           else
           {
@@ -336,11 +336,11 @@ namespace NewDiagTool
           }
 
           printerConfig.PrintOut = Parser.atoi(bytes);
-          printerConfig.PrintOutFlag = (byte) 1;
+          printerConfig.PrintOutFlag = 1;
 
-          if (imm.ContainsKey((object) "20A"))
+          if (imm.ContainsKey("20A"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20A"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["20A"]);
           }
           else
           {
@@ -350,11 +350,11 @@ namespace NewDiagTool
           }
 
           printerConfig.CutterPiece = Parser.atoi(bytes);
-          printerConfig.CutterPieceFlag = (byte) 1;
+          printerConfig.CutterPieceFlag = 1;
 
-          if (imm.ContainsKey((object) "20B"))
+          if (imm.ContainsKey("20B"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20B"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["20B"]);
           }
           else
           {
@@ -364,11 +364,11 @@ namespace NewDiagTool
           }
 
           printerConfig.ReferenceX = Parser.atoi(bytes);
-          printerConfig.ReferenceXFlag = (byte) 1;
+          printerConfig.ReferenceXFlag = 1;
 
-          if (imm.ContainsKey((object) "20C"))
+          if (imm.ContainsKey("20C"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20C"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["20C"]);
           }
           else
           {
@@ -378,11 +378,11 @@ namespace NewDiagTool
           }
 
           printerConfig.ReferenceY = Parser.atoi(bytes);
-          printerConfig.ReferenceYFlag = (byte) 1;
+          printerConfig.ReferenceYFlag = 1;
 
-          if (imm.ContainsKey((object) "20D"))
+          if (imm.ContainsKey("20D"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20D"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["20D"]);
           }
           else
           {
@@ -392,11 +392,11 @@ namespace NewDiagTool
           }
 
           printerConfig.Direction = Parser.atoi(bytes);
-          printerConfig.DirectionFlag = (byte) 1;
+          printerConfig.DirectionFlag = 1;
 
-          if (imm.ContainsKey((object) "20E"))
+          if (imm.ContainsKey("20E"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20E"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["20E"]);
           }
           else
           {
@@ -406,11 +406,11 @@ namespace NewDiagTool
           }
 
           printerConfig.Mirror = Parser.atoi(bytes);
-          printerConfig.MirrorFlag = (byte) 1;
+          printerConfig.MirrorFlag = 1;
 
-          if (imm.ContainsKey((object) "20F"))
+          if (imm.ContainsKey("20F"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "20F"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["20F"]);
           }
           else
           {
@@ -420,11 +420,11 @@ namespace NewDiagTool
           }
 
           printerConfig.Offset = Parser.atoi(bytes);
-          printerConfig.OffsetFlag = (byte) 1;
+          printerConfig.OffsetFlag = 1;
 
-          if (imm.ContainsKey((object) "210"))
+          if (imm.ContainsKey("210"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "210"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["210"]);
           }
           else
           {
@@ -434,11 +434,11 @@ namespace NewDiagTool
           }
 
           printerConfig.OffsetBase = Parser.atoi(bytes);
-          printerConfig.OffsetBaseFlag = (byte) 1;
+          printerConfig.OffsetBaseFlag = 1;
 
-          if (imm.ContainsKey((object) "211"))
+          if (imm.ContainsKey("211"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "211"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["211"]);
           }
           else
           {
@@ -448,11 +448,11 @@ namespace NewDiagTool
           }
 
           printerConfig.ShiftY = Parser.atoi(bytes);
-          printerConfig.ShiftYFlag = (byte) 1;
+          printerConfig.ShiftYFlag = 1;
 
-          if (imm.ContainsKey((object) "212"))
+          if (imm.ContainsKey("212"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "212"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["212"]);
           }
           else
           {
@@ -462,11 +462,11 @@ namespace NewDiagTool
           }
 
           printerConfig.ShiftYBase = Parser.atoi(bytes);
-          printerConfig.ShiftYBaseFlag = (byte) 1;
+          printerConfig.ShiftYBaseFlag = 1;
 
-          if (imm.ContainsKey((object) "218"))
+          if (imm.ContainsKey("218"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "218"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["218"]);
           }
           else
           {
@@ -479,13 +479,13 @@ namespace NewDiagTool
           int codePage = -1;
           string codePageName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
           if (codePageName.Length > 0)
-            codePage = Array.IndexOf(languageTable.CodePageNameTable, (object) codePageName);
+            codePage = Array.IndexOf(languageTable.CodePageNameTable, codePageName);
           printerConfig.CodePage = codePage;
-          printerConfig.CodePageFlag = (byte) 1;
+          printerConfig.CodePageFlag = 1;
 
-          if (imm.ContainsKey((object) "213"))
+          if (imm.ContainsKey("213"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "213"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["213"]);
           }
           else
           {
@@ -494,21 +494,21 @@ namespace NewDiagTool
 
           // Unlike most fields, a ShiftX failure ends the read with status 0 and ShiftXFlag 0. All
           // later fields in this group keep their previous values.
-          if (status == 0 || imm.ContainsKey((object) "213"))
+          if (status == 0 || imm.ContainsKey("213"))
           {
             printerConfig.ShiftX = Parser.atoi(bytes);
-            printerConfig.ShiftXFlag = (byte) 1;
+            printerConfig.ShiftXFlag = 1;
           }
           else
           {
-            printerConfig.ShiftXFlag = (byte) 0;
+            printerConfig.ShiftXFlag = 0;
             status = 0;
             return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          if (imm.ContainsKey((object) "214"))
+          if (imm.ContainsKey("214"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "214"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["214"]);
           }
           else
           {
@@ -516,14 +516,14 @@ namespace NewDiagTool
           }
 
           // Same rule as ShiftX: a failure clears the flag and ends the read with status 0.
-          if (status == 0 || imm.ContainsKey((object) "214"))
+          if (status == 0 || imm.ContainsKey("214"))
           {
             printerConfig.ShiftXBase = Parser.atoi(bytes);
-            printerConfig.ShiftXBaseFlag = (byte) 1;
+            printerConfig.ShiftXBaseFlag = 1;
           }
           else
           {
-            printerConfig.ShiftXBaseFlag = (byte) 0;
+            printerConfig.ShiftXBaseFlag = 0;
             status = 0;
             return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
@@ -532,9 +532,9 @@ namespace NewDiagTool
           // mode. Otherwise MaximumLengthFlag is cleared.
           if (printerConfig.Edition >= 102 || Globol._support_target || Globol._support_id_service)
           {
-            if (imm.ContainsKey((object) "105"))
+            if (imm.ContainsKey("105"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "105"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["105"]);
             }
             else
             {
@@ -548,9 +548,9 @@ namespace NewDiagTool
             roundedDotsPer100Mm = Parser.atoi(bytes);
             printerConfig.CuttingCounter = roundedDotsPer100Mm < 0 ? 0 : roundedDotsPer100Mm;
 
-            if (imm.ContainsKey((object) "21C"))
+            if (imm.ContainsKey("21C"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21C"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["21C"]);
             }
             else
             {
@@ -559,19 +559,19 @@ namespace NewDiagTool
                 return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
             }
 
-            printerConfig.MaximumLength = (float) Parser.atof(bytes);
-            printerConfig.MaximumLengthFlag = (byte) 1;
+            printerConfig.MaximumLength = Parser.atof(bytes);
+            printerConfig.MaximumLengthFlag = 1;
           }
           else
-            printerConfig.MaximumLengthFlag = (byte) 0;
+            printerConfig.MaximumLengthFlag = 0;
 
           // From edition 103 on, or in compact mode, the reset cut counter is read. Otherwise the
           // ribbon-sensor, ribbon-encoder and auto-threshold flags are cleared instead.
           if (printerConfig.Edition >= 103 || Globol._support_target || Globol._support_id_service)
           {
-            if (imm.ContainsKey((object) "107"))
+            if (imm.ContainsKey("107"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "107"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["107"]);
             }
             else
             {
@@ -586,9 +586,9 @@ namespace NewDiagTool
           }
           else
           {
-            printerConfig.RibbonSensorFlag = (byte) 0;
-            printerConfig.RibbonEncoderFlag = (byte) 0;
-            printerConfig.AutoThresholdFlag = (byte) 0;
+            printerConfig.RibbonSensorFlag = 0;
+            printerConfig.RibbonEncoderFlag = 0;
+            printerConfig.AutoThresholdFlag = 0;
           }
         }
         break;
@@ -609,9 +609,9 @@ namespace NewDiagTool
           }
         }
 
-        if (imm.ContainsKey((object) "206"))
+        if (imm.ContainsKey("206"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "206"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["206"]);
         }
         else
         {
@@ -623,11 +623,11 @@ namespace NewDiagTool
         int sensorMode = Parser.atoi(bytes);
         // Sensor mode is clamped to at most 2, as in the DPI group.
         printerConfig.SensorMode = sensorMode > 2 ? (byte) 2 : (byte) sensorMode;
-        printerConfig.SensorModeFlag = (byte) 1;
+        printerConfig.SensorModeFlag = 1;
 
-        if (imm.ContainsKey((object) "21D"))
+        if (imm.ContainsKey("21D"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21D"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["21D"]);
         }
         else
         {
@@ -637,11 +637,11 @@ namespace NewDiagTool
         }
 
         printerConfig.GapInten = Parser.atoi(bytes);
-        printerConfig.GapIntenFlag = (byte) 1;
+        printerConfig.GapIntenFlag = 1;
 
-        if (imm.ContainsKey((object) "21E"))
+        if (imm.ContainsKey("21E"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21E"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["21E"]);
         }
         else
         {
@@ -651,11 +651,11 @@ namespace NewDiagTool
         }
 
         printerConfig.BlineInten = Parser.atoi(bytes);
-        printerConfig.BlineIntenFlag = (byte) 1;
+        printerConfig.BlineIntenFlag = 1;
 
-        if (imm.ContainsKey((object) "21F"))
+        if (imm.ContainsKey("21F"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21F"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["21F"]);
         }
         else
         {
@@ -665,15 +665,15 @@ namespace NewDiagTool
         }
 
         printerConfig.ConInten = Parser.atoi(bytes);
-        printerConfig.ConIntenFlag = (byte) 1;
+        printerConfig.ConIntenFlag = 1;
 
         // The auto threshold and ribbon sensor/encoder need edition 103 or compact mode. When
         // absent, their flags are cleared so stale values are not shown.
         if (printerConfig.Edition >= 103 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "221"))
+          if (imm.ContainsKey("221"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "221"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["221"]);
           }
           else
           {
@@ -683,11 +683,11 @@ namespace NewDiagTool
           }
 
           printerConfig.AutoThreshold = Parser.atoi(bytes);
-          printerConfig.AutoThresholdFlag = (byte) 1;
+          printerConfig.AutoThresholdFlag = 1;
 
-          if (imm.ContainsKey((object) "216"))
+          if (imm.ContainsKey("216"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "216"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["216"]);
           }
           else
           {
@@ -697,11 +697,11 @@ namespace NewDiagTool
           }
 
           printerConfig.RibbonSensor = Parser.atoi(bytes);
-          printerConfig.RibbonSensorFlag = (byte) 1;
+          printerConfig.RibbonSensorFlag = 1;
 
-          if (imm.ContainsKey((object) "217"))
+          if (imm.ContainsKey("217"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "217"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["217"]);
           }
           else
           {
@@ -711,18 +711,18 @@ namespace NewDiagTool
           }
 
           printerConfig.RibbonEncoder = Parser.atoi(bytes);
-          printerConfig.RibbonEncoderFlag = (byte) 1;
+          printerConfig.RibbonEncoderFlag = 1;
         }
         else
         {
-          printerConfig.RibbonSensorFlag = (byte) 0;
-          printerConfig.RibbonEncoderFlag = (byte) 0;
-          printerConfig.AutoThresholdFlag = (byte) 0;
+          printerConfig.RibbonSensorFlag = 0;
+          printerConfig.RibbonEncoderFlag = 0;
+          printerConfig.AutoThresholdFlag = 0;
         }
 
-        if (imm.ContainsKey((object) "219"))
+        if (imm.ContainsKey("219"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "219"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["219"]);
         }
         else
         {
@@ -735,13 +735,13 @@ namespace NewDiagTool
         int country = -1;
         string countryName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         if (countryName.Length > 0)
-          country = Array.IndexOf(languageTable.CountryNameTable, (object) countryName);
+          country = Array.IndexOf(languageTable.CountryNameTable, countryName);
         printerConfig.Country = country;
-        printerConfig.CountryFlag = (byte) 1;
+        printerConfig.CountryFlag = 1;
 
-        if (imm.ContainsKey((object) "21A"))
+        if (imm.ContainsKey("21A"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21A"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["21A"]);
         }
         else
         {
@@ -751,11 +751,11 @@ namespace NewDiagTool
         }
 
         printerConfig.Head = Parser.atoi(bytes);
-        printerConfig.HeadFlag = (byte) 1;
+        printerConfig.HeadFlag = 1;
 
-        if (imm.ContainsKey((object) "21B"))
+        if (imm.ContainsKey("21B"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "21B"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["21B"]);
         }
         else
         {
@@ -764,21 +764,21 @@ namespace NewDiagTool
 
         // A reprint failure clears ReprintFlag and ends the read with status 0. The ribbon,
         // keep-alive, find-me and later fields are not read.
-        if (status == 0 || imm.ContainsKey((object) "21B"))
+        if (status == 0 || imm.ContainsKey("21B"))
         {
           printerConfig.Reprint = Parser.atoi(bytes);
-          printerConfig.ReprintFlag = (byte) 1;
+          printerConfig.ReprintFlag = 1;
         }
         else
         {
-          printerConfig.ReprintFlag = (byte) 0;
+          printerConfig.ReprintFlag = 0;
           status = 0;
           return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
         }
 
-        if (imm.ContainsKey((object) "215"))
+        if (imm.ContainsKey("215"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "215"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["215"]);
         }
         else
         {
@@ -788,25 +788,25 @@ namespace NewDiagTool
         }
 
         printerConfig.Ribbon = Parser.atoi(bytes);
-        printerConfig.RibbonFlag = (byte) 1;
+        printerConfig.RibbonFlag = 1;
 
         // Keep-alive exists only in the compact reply, and is taken only when the value is
         // numeric. If it is missing, the flag is left as it was.
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "227") && Parser.IsNumeric(imm[(object) "227"]))
+          if (imm.ContainsKey("227") && Parser.IsNumeric(imm["227"]))
           {
-            printerConfig.KeepAlive = Convert.ToInt32((string) imm[(object) "227"]);
-            printerConfig.KeepAliveFlag = (byte) 1;
+            printerConfig.KeepAlive = Convert.ToInt32((string) imm["227"]);
+            printerConfig.KeepAliveFlag = 1;
           }
         }
 
         // Find-me status and print quality need edition 109 or compact mode.
         if (printerConfig.Edition >= 109 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "226"))
+          if (imm.ContainsKey("226"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "226"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["226"]);
           }
           else
           {
@@ -816,11 +816,11 @@ namespace NewDiagTool
           }
 
           printerConfig.FindMe = Parser.atoi(bytes);
-          printerConfig.FindMeFlag = (byte) 1;
+          printerConfig.FindMeFlag = 1;
 
-          if (imm.ContainsKey((object) "225"))
+          if (imm.ContainsKey("225"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "225"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["225"]);
           }
           else
           {
@@ -830,7 +830,7 @@ namespace NewDiagTool
           }
 
           printerConfig.PrintQuality = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.PrintQualityFlag = (byte) 1;
+          printerConfig.PrintQualityFlag = 1;
         }
 
         // Standby and sleep times are read only through diagnostic queries, never in compact mode.
@@ -844,7 +844,7 @@ namespace NewDiagTool
             // A reply of -1 is stored as 0.
             if (printerConfig.StandByTime == -1)
               printerConfig.StandByTime = 0;
-            printerConfig.StandByTimeFlag = (byte) 1;
+            printerConfig.StandByTimeFlag = 1;
             
             status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SLEEPTIME\r\n", ref bytes);
             if (status == 0)
@@ -852,7 +852,7 @@ namespace NewDiagTool
               printerConfig.SleepTime = Parser.atoi(bytes);
               if (printerConfig.SleepTime == -1)
                     printerConfig.SleepTime = 0;
-              printerConfig.SleepTimeFlag = (byte) 1;
+              printerConfig.SleepTimeFlag = 1;
             }
           }
         }
@@ -866,7 +866,7 @@ namespace NewDiagTool
         if (status == 0)
         {
           printerConfig.Emulation = Parser.atoi(bytes);
-          printerConfig.EmulationFlag = (byte) 1;
+          printerConfig.EmulationFlag = 1;
         }
         break;
       }
@@ -883,73 +883,73 @@ namespace NewDiagTool
           {
             // The reply is stored two higher. For example, a reply of 3 is stored as 5.
             printerConfig.s_PrintSpeed = (byte) (Parser.atoi(bytes) + 2);
-            printerConfig.s_PrintSpeedFlag = (byte) 1;
+            printerConfig.s_PrintSpeedFlag = 1;
 
             status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SDARKNESS\r\n", ref bytes);
             if (status == 0)
             {
               printerConfig.s_Darkness = (byte) Parser.atoi(bytes);
-              printerConfig.s_DarknessFlag = (byte) 1;
+              printerConfig.s_DarknessFlag = 1;
 
               status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SSENSORTYPE\r\n", ref bytes);
               if (status == 0)
               {
                 printerConfig.s_SensorType = (byte) Parser.atoi(bytes);
-                printerConfig.s_SensorTypeFlag = (byte) 1;
+                printerConfig.s_SensorTypeFlag = 1;
 
                 status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SLABELGAP\r\n", ref bytes);
                 if (status == 0)
                 {
                   printerConfig.s_LabelGap = (byte) Parser.atoi(bytes);
-                  printerConfig.s_LabelGapFlag = (byte) 1;
+                  printerConfig.s_LabelGapFlag = 1;
 
                   status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHORLABELSIZE\r\n", ref bytes);
                   if (status == 0)
                   {
                     printerConfig.s_HLabelSize = Parser.atoi(bytes);
-                    printerConfig.s_HLabelSizeFlag = (byte) 1;
+                    printerConfig.s_HLabelSizeFlag = 1;
 
                     status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SVERLABELSIZE\r\n", ref bytes);
                     if (status == 0)
                     {
                       printerConfig.s_VLabelSize = Parser.atoi(bytes);
-                      printerConfig.s_VLabelSizeFlag = (byte) 1;
+                      printerConfig.s_VLabelSizeFlag = 1;
 
                       status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SHORPITCH\r\n", ref bytes);
                       if (status == 0)
                       {
                         printerConfig.s_HCorrectionPitchValue = (byte) Parser.atoi(bytes);
-                        printerConfig.s_HCorrectionPitchValueFlag = (byte) 1;
+                        printerConfig.s_HCorrectionPitchValueFlag = 1;
 
                         status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SVERPITCH\r\n", ref bytes);
                         if (status == 0)
                         {
                           printerConfig.s_VCorrectionPitchValue = (byte) Parser.atoi(bytes);
-                          printerConfig.s_VCorrectionPitchValueFlag = (byte) 1;
+                          printerConfig.s_VCorrectionPitchValueFlag = 1;
 
                           status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SPITCHOFFSET\r\n", ref bytes);
                           if (status == 0)
                           {
                             printerConfig.s_LabelPitchOffset = (byte) Parser.atoi(bytes);
-                            printerConfig.s_LabelPitchOffsetFlag = (byte) 1;
+                            printerConfig.s_LabelPitchOffsetFlag = 1;
 
                             status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT STEAROFFSET\r\n", ref bytes);
                             if (status == 0)
                             {
                               printerConfig.s_TearOffOffset = (byte) Parser.atoi(bytes);
-                              printerConfig.s_TearOffOffsetFlag = (byte) 1;
+                              printerConfig.s_TearOffOffsetFlag = 1;
                               
                               status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SCUTTEROFFSET\r\n", ref bytes);
                               if (status == 0)
                               {
                                 printerConfig.s_CutterOffset = (byte) Parser.atoi(bytes);
-                                printerConfig.s_CutterOffsetFlag = (byte) 1;
+                                printerConfig.s_CutterOffsetFlag = 1;
                                 
                                 status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT SDISPENSEROFFSET\r\n", ref bytes);
                                 if (status == 0)
                                 {
                                   printerConfig.s_DispenserOffset = (byte) Parser.atoi(bytes);
-                                  printerConfig.s_DispenserOffsetFlag = (byte) 1;
+                                  printerConfig.s_DispenserOffsetFlag = 1;
                                 }
                               }
                             }
@@ -965,18 +965,18 @@ namespace NewDiagTool
         }
         else
         {
-          printerConfig.s_PrintSpeedFlag = (byte) 0;
-          printerConfig.s_DarknessFlag = (byte) 0;
-          printerConfig.s_SensorTypeFlag = (byte) 0;
-          printerConfig.s_LabelGapFlag = (byte) 0;
-          printerConfig.s_HLabelSizeFlag = (byte) 0;
-          printerConfig.s_VLabelSizeFlag = (byte) 0;
-          printerConfig.s_HCorrectionPitchValueFlag = (byte) 0;
-          printerConfig.s_VCorrectionPitchValueFlag = (byte) 0;
-          printerConfig.s_LabelPitchOffsetFlag = (byte) 0;
-          printerConfig.s_TearOffOffsetFlag = (byte) 0;
-          printerConfig.s_CutterOffsetFlag = (byte) 0;
-          printerConfig.s_DispenserOffsetFlag = (byte) 0;
+          printerConfig.s_PrintSpeedFlag = 0;
+          printerConfig.s_DarknessFlag = 0;
+          printerConfig.s_SensorTypeFlag = 0;
+          printerConfig.s_LabelGapFlag = 0;
+          printerConfig.s_HLabelSizeFlag = 0;
+          printerConfig.s_VLabelSizeFlag = 0;
+          printerConfig.s_HCorrectionPitchValueFlag = 0;
+          printerConfig.s_VCorrectionPitchValueFlag = 0;
+          printerConfig.s_LabelPitchOffsetFlag = 0;
+          printerConfig.s_TearOffOffsetFlag = 0;
+          printerConfig.s_CutterOffsetFlag = 0;
+          printerConfig.s_DispenserOffsetFlag = 0;
         }
         break;
       }
@@ -997,9 +997,9 @@ namespace NewDiagTool
             }
           }
 
-          if (imm.ContainsKey((object) "701"))
+          if (imm.ContainsKey("701"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "701"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["701"]);
           }
           else
           {
@@ -1012,14 +1012,14 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.z_Darkness = (sbyte) Parser.atoi(bytes);
-            printerConfig.z_DarknessFlag = (byte) 1;
+            printerConfig.z_DarknessFlag = 1;
           }
           else
-            printerConfig.z_DarknessFlag = (byte) 0;
+            printerConfig.z_DarknessFlag = 0;
 
-          if (imm.ContainsKey((object) "702"))
+          if (imm.ContainsKey("702"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "702"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["702"]);
           }
           else
           {
@@ -1044,14 +1044,14 @@ namespace NewDiagTool
               printerConfig.z_PrintSpeed = (byte) 8;
             else
               printerConfig.z_PrintSpeed = (byte) Parser.atoi(bytes);
-            printerConfig.z_PrintSpeedFlag = (byte) 1;
+            printerConfig.z_PrintSpeedFlag = 1;
           }
           else
-            printerConfig.z_PrintSpeedFlag = (byte) 0;
+            printerConfig.z_PrintSpeedFlag = 0;
 
-          if (imm.ContainsKey((object) "703"))
+          if (imm.ContainsKey("703"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "703"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["703"]);
           }
           else
           {
@@ -1063,14 +1063,14 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.z_TearOff = (byte) Parser.atoi(bytes);
-            printerConfig.z_TearOffFlag = (byte) 1;
+            printerConfig.z_TearOffFlag = 1;
           }
           else
-            printerConfig.z_TearOffFlag = (byte) 0;
+            printerConfig.z_TearOffFlag = 0;
 
-          if (imm.ContainsKey((object) "704"))
+          if (imm.ContainsKey("704"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "704"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["704"]);
           }
           else
           {
@@ -1081,7 +1081,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_PrintModeFlag = (byte) 1;
+            printerConfig.z_PrintModeFlag = 1;
 
             // 'T', 'R' and 'A' map to 1, 'P' to 2, 'C' and 'D' to 3. Any other first byte clears
             // the flag.
@@ -1098,14 +1098,14 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 68)
               printerConfig.z_PrintMode = (byte) 3;
             else
-              printerConfig.z_PrintModeFlag = (byte) 0;
+              printerConfig.z_PrintModeFlag = 0;
           }
           else
-            printerConfig.z_PrintModeFlag = (byte) 0;
+            printerConfig.z_PrintModeFlag = 0;
 
-          if (imm.ContainsKey((object) "705"))
+          if (imm.ContainsKey("705"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "705"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["705"]);
           }
           else
           {
@@ -1117,16 +1117,16 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.z_PrintWidth = (byte) Parser.atoi(bytes);
-            printerConfig.z_PrintWidthFlag = (byte) 1;
+            printerConfig.z_PrintWidthFlag = 1;
           }
           else
-            printerConfig.z_PrintWidthFlag = (byte) 0;
+            printerConfig.z_PrintWidthFlag = 0;
 
-          if (imm.ContainsKey((object) "706"))
+          if (imm.ContainsKey("706"))
           {
             // Prefix and delimiter keys arrive as Base64, so a control character survives the text
             // reply.
-            bytes = Convert.FromBase64String((string) imm[(object) "706"]);
+            bytes = Convert.FromBase64String((string) imm["706"]);
           }
           else
           {
@@ -1139,14 +1139,14 @@ namespace NewDiagTool
           if (bytes.Length == 1)
           {
             printerConfig.z_ControlPrefix = bytes[0];
-            printerConfig.z_ControlPrefixFlag = (byte) 1;
+            printerConfig.z_ControlPrefixFlag = 1;
           }
           else
-            printerConfig.z_ControlPrefixFlag = (byte) 0;
+            printerConfig.z_ControlPrefixFlag = 0;
 
-          if (imm.ContainsKey((object) "707"))
+          if (imm.ContainsKey("707"))
           {
-            bytes = Convert.FromBase64String((string) imm[(object) "707"]);
+            bytes = Convert.FromBase64String((string) imm["707"]);
           }
           else
           {
@@ -1158,14 +1158,14 @@ namespace NewDiagTool
           if (bytes.Length == 1)
           {
             printerConfig.z_FormatPrefix = bytes[0];
-            printerConfig.z_FormatPrefixFlag = (byte) 1;
+            printerConfig.z_FormatPrefixFlag = 1;
           }
           else
-            printerConfig.z_FormatPrefixFlag = (byte) 0;
+            printerConfig.z_FormatPrefixFlag = 0;
 
-          if (imm.ContainsKey((object) "708"))
+          if (imm.ContainsKey("708"))
           {
-            bytes = Convert.FromBase64String((string) imm[(object) "708"]);
+            bytes = Convert.FromBase64String((string) imm["708"]);
           }
           else
           {
@@ -1177,14 +1177,14 @@ namespace NewDiagTool
           if (bytes.Length == 1)
           {
             printerConfig.z_DelimiterChar = bytes[0];
-            printerConfig.z_DelimiterCharFlag = (byte) 1;
+            printerConfig.z_DelimiterCharFlag = 1;
           }
           else
-            printerConfig.z_DelimiterCharFlag = (byte) 0;
+            printerConfig.z_DelimiterCharFlag = 0;
 
-          if (imm.ContainsKey((object) "709"))
+          if (imm.ContainsKey("709"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "709"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["709"]);
           }
           else
           {
@@ -1195,7 +1195,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_MediaPowerUpFlag = (byte) 1;
+            printerConfig.z_MediaPowerUpFlag = 1;
 
             // 'F' maps to 1, 'C' to 2, 'L' to 3, 'N' to 4. Any other first byte clears the flag.
             // The head-close field below uses the same mapping.
@@ -1208,14 +1208,14 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 78)
               printerConfig.z_MediaPowerUp = (byte) 4;
             else
-              printerConfig.z_MediaPowerUpFlag = (byte) 0;
+              printerConfig.z_MediaPowerUpFlag = 0;
           }
           else
-            printerConfig.z_MediaPowerUpFlag = (byte) 0;
+            printerConfig.z_MediaPowerUpFlag = 0;
 
-          if (imm.ContainsKey((object) "70A"))
+          if (imm.ContainsKey("70A"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "70A"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["70A"]);
           }
           else
           {
@@ -1226,7 +1226,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.z_HeadCloseFlag = (byte) 1;
+            printerConfig.z_HeadCloseFlag = 1;
 
             if ((int) bytes[0] == 70)
               printerConfig.z_HeadClose = (byte) 1;
@@ -1237,14 +1237,14 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 78)
               printerConfig.z_HeadClose = (byte) 4;
             else
-              printerConfig.z_HeadCloseFlag = (byte) 0;
+              printerConfig.z_HeadCloseFlag = 0;
           }
           else
-            printerConfig.z_HeadCloseFlag = (byte) 0;
+            printerConfig.z_HeadCloseFlag = 0;
 
-          if (imm.ContainsKey((object) "70B"))
+          if (imm.ContainsKey("70B"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "70B"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["70B"]);
           }
           else
           {
@@ -1256,14 +1256,14 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.z_LabelTop = Parser.atoi(bytes);
-            printerConfig.z_LabelTopFlag = (byte) 1;
+            printerConfig.z_LabelTopFlag = 1;
           }
           else
-            printerConfig.z_LabelTopFlag = (byte) 0;
+            printerConfig.z_LabelTopFlag = 0;
 
-          if (imm.ContainsKey((object) "70C"))
+          if (imm.ContainsKey("70C"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "70C"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["70C"]);
           }
           else
           {
@@ -1275,25 +1275,25 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.z_LeftPosition = Parser.atoi(bytes);
-            printerConfig.z_LeftPositionFlag = (byte) 1;
+            printerConfig.z_LeftPositionFlag = 1;
           }
           else
-            printerConfig.z_LeftPositionFlag = (byte) 0;
+            printerConfig.z_LeftPositionFlag = 0;
         }
         else
         {
-          printerConfig.z_DarknessFlag = (byte) 0;
-          printerConfig.z_PrintSpeedFlag = (byte) 0;
-          printerConfig.z_TearOffFlag = (byte) 0;
-          printerConfig.z_PrintModeFlag = (byte) 0;
-          printerConfig.z_PrintWidthFlag = (byte) 0;
-          printerConfig.z_ControlPrefixFlag = (byte) 0;
-          printerConfig.z_FormatPrefixFlag = (byte) 0;
-          printerConfig.z_DelimiterCharFlag = (byte) 0;
-          printerConfig.z_MediaPowerUpFlag = (byte) 0;
-          printerConfig.z_HeadCloseFlag = (byte) 0;
-          printerConfig.z_LabelTopFlag = (byte) 0;
-          printerConfig.z_LeftPositionFlag = (byte) 0;
+          printerConfig.z_DarknessFlag = 0;
+          printerConfig.z_PrintSpeedFlag = 0;
+          printerConfig.z_TearOffFlag = 0;
+          printerConfig.z_PrintModeFlag = 0;
+          printerConfig.z_PrintWidthFlag = 0;
+          printerConfig.z_ControlPrefixFlag = 0;
+          printerConfig.z_FormatPrefixFlag = 0;
+          printerConfig.z_DelimiterCharFlag = 0;
+          printerConfig.z_MediaPowerUpFlag = 0;
+          printerConfig.z_HeadCloseFlag = 0;
+          printerConfig.z_LabelTopFlag = 0;
+          printerConfig.z_LeftPositionFlag = 0;
         }
         break;
       }
@@ -1315,9 +1315,9 @@ namespace NewDiagTool
         // request is sent before this check.
         if (printerConfig.Edition >= 100 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "801"))
+          if (imm.ContainsKey("801"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "801"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["801"]);
           }
           else
           {
@@ -1329,14 +1329,14 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.d_Heat = (sbyte) Parser.atoi(bytes);
-            printerConfig.d_HeatFlag = (byte) 1;
+            printerConfig.d_HeatFlag = 1;
           }
           else
-            printerConfig.d_HeatFlag = (byte) 0;
+            printerConfig.d_HeatFlag = 0;
 
-          if (imm.ContainsKey((object) "802"))
+          if (imm.ContainsKey("802"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "802"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["802"]);
           }
           else
           {
@@ -1347,7 +1347,7 @@ namespace NewDiagTool
 
           // The flag is set first and then cleared if the reply does not fit any of the letter
           // ranges.
-          printerConfig.d_PrintSpeedFlag = (byte) 1;
+          printerConfig.d_PrintSpeedFlag = 1;
           
           // Only one letter is accepted. 'A'..'V' gives 1.0 to 11.5 in steps of 0.5 ('C' is 2.0).
           // 'W'..'Z' gives 12 to 15. 'a'..'e' gives 16 to 20.
@@ -1358,11 +1358,11 @@ namespace NewDiagTool
           else if (bytes.Length == 1 && (int) bytes[0] >= 97 && (int) bytes[0] <= 101)
             printerConfig.d_PrintSpeed = (float) (16 + ((int) bytes[0] - 97));
           else
-            printerConfig.d_PrintSpeedFlag = (byte) 0;
+            printerConfig.d_PrintSpeedFlag = 0;
 
-          if (imm.ContainsKey((object) "803"))
+          if (imm.ContainsKey("803"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "803"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["803"]);
           }
           else
           {
@@ -1374,14 +1374,14 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.d_LabelWidth = Parser.atoi(bytes);
-            printerConfig.d_LabelWidthFlag = (byte) 1;
+            printerConfig.d_LabelWidthFlag = 1;
           }
           else
-            printerConfig.d_LabelWidthFlag = (byte) 0;
+            printerConfig.d_LabelWidthFlag = 0;
 
-          if (imm.ContainsKey((object) "804"))
+          if (imm.ContainsKey("804"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "804"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["804"]);
           }
           else
           {
@@ -1392,7 +1392,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_PresentSensorFlag = (byte) 1;
+            printerConfig.d_PresentSensorFlag = 1;
 
             // 'N' maps to 1, 'E' and 'A' to 2. Anything else clears the flag. The cutter field
             // below uses the same mapping.
@@ -1403,14 +1403,14 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 65)
               printerConfig.d_PresentSensor = (byte) 2;
             else
-              printerConfig.d_PresentSensorFlag = (byte) 0;
+              printerConfig.d_PresentSensorFlag = 0;
           }
           else
-            printerConfig.d_PresentSensorFlag = (byte) 0;
+            printerConfig.d_PresentSensorFlag = 0;
 
-          if (imm.ContainsKey((object) "805"))
+          if (imm.ContainsKey("805"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "805"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["805"]);
           }
           else
           {
@@ -1421,7 +1421,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_CutterEquippedFlag = (byte) 1;
+            printerConfig.d_CutterEquippedFlag = 1;
 
             if ((int) bytes[0] == 78)
               printerConfig.d_CutterEquipped = (byte) 1;
@@ -1430,14 +1430,14 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 65)
               printerConfig.d_CutterEquipped = (byte) 2;
             else
-              printerConfig.d_CutterEquippedFlag = (byte) 0;
+              printerConfig.d_CutterEquippedFlag = 0;
           }
           else
-            printerConfig.d_CutterEquippedFlag = (byte) 0;
+            printerConfig.d_CutterEquippedFlag = 0;
 
-          if (imm.ContainsKey((object) "806"))
+          if (imm.ContainsKey("806"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "806"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["806"]);
           }
           else
           {
@@ -1448,7 +1448,7 @@ namespace NewDiagTool
 
           if (bytes.Length > 0)
           {
-            printerConfig.d_ControlCodesFlag = (byte) 1;
+            printerConfig.d_ControlCodesFlag = 1;
 
             // 'S' maps to 1, '1' to 2, '2' to 3. Anything else clears the flag.
             if ((int) bytes[0] == 83)
@@ -1458,14 +1458,14 @@ namespace NewDiagTool
             else if ((int) bytes[0] == 50)
               printerConfig.d_ControlCodes = (byte) 3;
             else
-              printerConfig.d_ControlCodesFlag = (byte) 0;
+              printerConfig.d_ControlCodesFlag = 0;
           }
           else
-            printerConfig.d_ControlCodesFlag = (byte) 0;
+            printerConfig.d_ControlCodesFlag = 0;
 
-          if (imm.ContainsKey((object) "807"))
+          if (imm.ContainsKey("807"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "807"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["807"]);
           }
           else
           {
@@ -1477,14 +1477,14 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.d_ColumnOffset = Parser.atoi(bytes);
-            printerConfig.d_ColumnOffsetFlag = (byte) 1;
+            printerConfig.d_ColumnOffsetFlag = 1;
           }
           else
-            printerConfig.d_ColumnOffsetFlag = (byte) 0;
+            printerConfig.d_ColumnOffsetFlag = 0;
 
-          if (imm.ContainsKey((object) "808"))
+          if (imm.ContainsKey("808"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "808"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["808"]);
           }
           else
           {
@@ -1496,21 +1496,21 @@ namespace NewDiagTool
           if (bytes.Length > 0)
           {
             printerConfig.d_RowOffset = Parser.atoi(bytes);
-            printerConfig.d_RowOffsetFlag = (byte) 1;
+            printerConfig.d_RowOffsetFlag = 1;
           }
           else
-            printerConfig.d_RowOffsetFlag = (byte) 0;
+            printerConfig.d_RowOffsetFlag = 0;
         }
         else
         {
-          printerConfig.d_HeatFlag = (byte) 0;
-          printerConfig.d_PrintSpeedFlag = (byte) 0;
-          printerConfig.d_LabelWidthFlag = (byte) 0;
-          printerConfig.d_PresentSensorFlag = (byte) 0;
-          printerConfig.d_CutterEquippedFlag = (byte) 0;
-          printerConfig.d_ControlCodesFlag = (byte) 0;
-          printerConfig.d_ColumnOffsetFlag = (byte) 0;
-          printerConfig.d_RowOffsetFlag = (byte) 0;
+          printerConfig.d_HeatFlag = 0;
+          printerConfig.d_PrintSpeedFlag = 0;
+          printerConfig.d_LabelWidthFlag = 0;
+          printerConfig.d_PresentSensorFlag = 0;
+          printerConfig.d_CutterEquippedFlag = 0;
+          printerConfig.d_ControlCodesFlag = 0;
+          printerConfig.d_ColumnOffsetFlag = 0;
+          printerConfig.d_RowOffsetFlag = 0;
         }
         break;
       }
@@ -1528,9 +1528,9 @@ namespace NewDiagTool
           }
         }
 
-        if (imm.ContainsKey((object) "301"))
+        if (imm.ContainsKey("301"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "301"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["301"]);
         }
         else
         {
@@ -1543,13 +1543,13 @@ namespace NewDiagTool
         int baudRate = 0;
         string baudRateName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         if (baudRateName.Length > 0)
-          baudRate = Array.IndexOf(languageTable.BaudrateStr, (object) baudRateName) + 1;
+          baudRate = Array.IndexOf(languageTable.BaudrateStr, baudRateName) + 1;
         printerConfig.BaudRate = baudRate;
-        printerConfig.BaudRateFlag = (byte) 1;
+        printerConfig.BaudRateFlag = 1;
 
-        if (imm.ContainsKey((object) "303"))
+        if (imm.ContainsKey("303"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "303"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["303"]);
         }
         else
         {
@@ -1562,13 +1562,13 @@ namespace NewDiagTool
         int dataBit = 0;
         string dataBitName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         if (dataBitName.Length > 0)
-          dataBit = Array.IndexOf(languageTable.DataBitsTable, (object) dataBitName);
+          dataBit = Array.IndexOf(languageTable.DataBitsTable, dataBitName);
         printerConfig.DataBit = dataBit;
-        printerConfig.DataBitFlag = (byte) 1;
+        printerConfig.DataBitFlag = 1;
 
-        if (imm.ContainsKey((object) "302"))
+        if (imm.ContainsKey("302"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "302"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["302"]);
         }
         else
         {
@@ -1580,15 +1580,15 @@ namespace NewDiagTool
         int parity = 0;
         string parityName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         if (parityName.Length > 0)
-          parity = Array.IndexOf(languageTable.ParityTable, (object) parityName);
+          parity = Array.IndexOf(languageTable.ParityTable, parityName);
         // A name not found gives -1, which becomes 255 when cast to byte. The stop bit below
         // behaves the same way.
         printerConfig.Parity = (byte) parity;
-        printerConfig.ParityFlag = (byte) 1;
+        printerConfig.ParityFlag = 1;
 
-        if (imm.ContainsKey((object) "304"))
+        if (imm.ContainsKey("304"))
         {
-          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "304"]);
+          bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["304"]);
         }
         else
         {
@@ -1600,9 +1600,9 @@ namespace NewDiagTool
         int stopBit = 0;
         string stopBitName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         if (stopBitName.Length > 0)
-          stopBit = Array.IndexOf(languageTable.StopBitTable, (object) stopBitName);
+          stopBit = Array.IndexOf(languageTable.StopBitTable, stopBitName);
         printerConfig.StopBit = (byte) stopBit;
-        printerConfig.StopBitFlag = (byte) 1;
+        printerConfig.StopBitFlag = 1;
         break;
       }
 
@@ -1623,9 +1623,9 @@ namespace NewDiagTool
         // and their flags are cleared.
         if (printerConfig.Edition >= 105 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "401"))
+          if (imm.ContainsKey("401"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "401"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["401"]);
           }
           else
           {
@@ -1637,11 +1637,11 @@ namespace NewDiagTool
           // Any non-zero reply counts as Bluetooth present.
           printerConfig.IsBT = Parser.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
 
-          if (imm.ContainsKey((object) "402"))
+          if (imm.ContainsKey("402"))
           {
             // The PIN and name arrive as Base64 in the compact reply. Decoding them as BIG5 keeps
             // non-ASCII names intact.
-            bytes = Convert.FromBase64String((string) imm[(object) "402"]);
+            bytes = Convert.FromBase64String((string) imm["402"]);
           }
           else
           {
@@ -1651,11 +1651,11 @@ namespace NewDiagTool
           }
 
           printerConfig.BTPinCode = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.BTPinCodeFlag = (byte) 1;
+          printerConfig.BTPinCodeFlag = 1;
 
-          if (imm.ContainsKey((object) "403"))
+          if (imm.ContainsKey("403"))
           {
-            bytes = Convert.FromBase64String((string) imm[(object) "403"]);
+            bytes = Convert.FromBase64String((string) imm["403"]);
           }
           else
           {
@@ -1665,21 +1665,21 @@ namespace NewDiagTool
           }
 
           printerConfig.BTName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.BTNameFlag = (byte) 1;
+          printerConfig.BTNameFlag = 1;
         }
         else
         {
-          printerConfig.IsBT = (byte) 0;
-          printerConfig.BTPinCodeFlag = (byte) 0;
-          printerConfig.BTNameFlag = (byte) 0;
+          printerConfig.IsBT = 0;
+          printerConfig.BTPinCodeFlag = 0;
+          printerConfig.BTNameFlag = 0;
         }
 
         // The Bluetooth version and MAC need edition 107 or compact mode.
         if (printerConfig.Edition >= 107 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "405"))
+          if (imm.ContainsKey("405"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "405"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["405"]);
           }
           else
           {
@@ -1689,11 +1689,11 @@ namespace NewDiagTool
           }
 
           printerConfig.BTSoftware = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.BTSoftwareFlag = (byte) 1;
+          printerConfig.BTSoftwareFlag = 1;
 
-          if (imm.ContainsKey((object) "406"))
+          if (imm.ContainsKey("406"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "406"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["406"]);
           }
           else
           {
@@ -1703,12 +1703,12 @@ namespace NewDiagTool
           }
 
           printerConfig.BTMacAddr = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.BTMacAddrFlag = (byte) 1;
+          printerConfig.BTMacAddrFlag = 1;
         }
         else
         {
-          printerConfig.BTSoftwareFlag = (byte) 0;
-          printerConfig.BTMacAddrFlag = (byte) 0;
+          printerConfig.BTSoftwareFlag = 0;
+          printerConfig.BTMacAddrFlag = 0;
         }
         break;
       }
@@ -1730,9 +1730,9 @@ namespace NewDiagTool
         // Otherwise all of them are cleared.
         if (printerConfig.Edition >= 105 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "501"))
+          if (imm.ContainsKey("501"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "501"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["501"]);
           }
           else
           {
@@ -1743,9 +1743,9 @@ namespace NewDiagTool
 
           printerConfig.IsWiFi = Parser.atoi(bytes) == 0 ? (byte) 0 : (byte) 1;
 
-          if (imm.ContainsKey((object) "503"))
+          if (imm.ContainsKey("503"))
           {
-            bytes = Convert.FromBase64String((string) imm[(object) "503"]);
+            bytes = Convert.FromBase64String((string) imm["503"]);
           }
           else
           {
@@ -1755,11 +1755,11 @@ namespace NewDiagTool
           }
 
           printerConfig.WiFiSSID = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiSSIDFlag = (byte) 1;
+          printerConfig.WiFiSSIDFlag = 1;
 
-          if (imm.ContainsKey((object) "507"))
+          if (imm.ContainsKey("507"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "507"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["507"]);
           }
           else
           {
@@ -1769,11 +1769,11 @@ namespace NewDiagTool
           }
 
           printerConfig.WiFiIP = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiIPFlag = (byte) 1;
+          printerConfig.WiFiIPFlag = 1;
 
-          if (imm.ContainsKey((object) "508"))
+          if (imm.ContainsKey("508"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "508"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["508"]);
           }
           else
           {
@@ -1783,11 +1783,11 @@ namespace NewDiagTool
           }
 
           printerConfig.WiFiMask = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiMaskFlag = (byte) 1;
+          printerConfig.WiFiMaskFlag = 1;
 
-          if (imm.ContainsKey((object) "509"))
+          if (imm.ContainsKey("509"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "509"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["509"]);
           }
           else
           {
@@ -1797,22 +1797,22 @@ namespace NewDiagTool
           }
 
           printerConfig.WiFiGateway = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-          printerConfig.WiFiGatewayFlag = (byte) 1;
+          printerConfig.WiFiGatewayFlag = 1;
         }
         else
         {
-          printerConfig.IsWiFi = (byte) 0;
-          printerConfig.WiFiSSIDFlag = (byte) 0;
-          printerConfig.WiFiIPFlag = (byte) 0;
-          printerConfig.WiFiMaskFlag = (byte) 0;
-          printerConfig.WiFiGatewayFlag = (byte) 0;
+          printerConfig.IsWiFi = 0;
+          printerConfig.WiFiSSIDFlag = 0;
+          printerConfig.WiFiIPFlag = 0;
+          printerConfig.WiFiMaskFlag = 0;
+          printerConfig.WiFiGatewayFlag = 0;
         }
 
         if (printerConfig.Edition >= 106 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "513"))
+          if (imm.ContainsKey("513"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "513"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["513"]);
           }
           else
           {
@@ -1823,12 +1823,12 @@ namespace NewDiagTool
 
           // The query is always sent, but the value is stored only when the Wi-Fi IP was read. The
           // mask and gateway below follow the same rule.
-          if ((int) printerConfig.WiFiIPFlag == 1)
+          if (printerConfig.WiFiIPFlag == 1)
             printerConfig.WiFiCIP = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-          if (imm.ContainsKey((object) "514"))
+          if (imm.ContainsKey("514"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "514"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["514"]);
           }
           else
           {
@@ -1837,12 +1837,12 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          if ((int) printerConfig.WiFiIPFlag == 1)
+          if (printerConfig.WiFiIPFlag == 1)
             printerConfig.WiFiCMask = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-          if (imm.ContainsKey((object) "515"))
+          if (imm.ContainsKey("515"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "515"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["515"]);
           }
           else
           {
@@ -1851,7 +1851,7 @@ namespace NewDiagTool
               return this.FinishReadPrintConfig(InterFace, hCom, ref pC, printerConfig, status);
           }
 
-          if ((int) printerConfig.WiFiIPFlag == 1)
+          if (printerConfig.WiFiIPFlag == 1)
             printerConfig.WiFiCGateway = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
         }
 
@@ -1859,22 +1859,22 @@ namespace NewDiagTool
         // command port has a diagnostic fallback.
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "520"))
+          if (imm.ContainsKey("520"))
           {
-            printerConfig.WiFiFreqSel = Convert.ToInt32((string) imm[(object) "520"]);
-            printerConfig.WiFiFreqSelFlag = (byte) 1;
+            printerConfig.WiFiFreqSel = Convert.ToInt32((string) imm["520"]);
+            printerConfig.WiFiFreqSelFlag = 1;
           }
 
-          if (imm.ContainsKey((object) "521"))
+          if (imm.ContainsKey("521"))
           {
-            printerConfig.WiFiReJoin = Convert.ToInt32((string) imm[(object) "521"]);
-            printerConfig.WiFiReJoinFlag = (byte) 1;
+            printerConfig.WiFiReJoin = Convert.ToInt32((string) imm["521"]);
+            printerConfig.WiFiReJoinFlag = 1;
           }
 
-          if (imm.ContainsKey((object) "522"))
+          if (imm.ContainsKey("522"))
           {
-            printerConfig.WiFiCmdPort = Convert.ToInt32((string) imm[(object) "522"]);
-            printerConfig.WiFiCmdPortFlag = (byte) 1;
+            printerConfig.WiFiCmdPort = Convert.ToInt32((string) imm["522"]);
+            printerConfig.WiFiCmdPortFlag = 1;
           }
           else
           {
@@ -1895,10 +1895,10 @@ namespace NewDiagTool
               if (cmdPort >= 0)
               {
                 printerConfig.WiFiCmdPort = cmdPort;
-                printerConfig.WiFiCmdPortFlag = (byte) 1;
+                printerConfig.WiFiCmdPortFlag = 1;
               }
               else
-                printerConfig.WiFiCmdPortFlag = (byte) 0;
+                printerConfig.WiFiCmdPortFlag = 0;
             }
           }
         }
@@ -1907,40 +1907,40 @@ namespace NewDiagTool
         int optionalStatus = 0;
         if (printerConfig.Edition >= 108 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "519"))
+          if (imm.ContainsKey("519"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "519"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["519"]);
           }
           else
             optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIRAWPORT\r\n", ref bytes);
           if (optionalStatus == 0)
           {
             printerConfig.WiFiRawPort = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiRawPortFlag = (byte) 1;
+            printerConfig.WiFiRawPortFlag = 1;
           }
 
-          if (imm.ContainsKey((object) "517"))
+          if (imm.ContainsKey("517"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "517"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["517"]);
           }
           else
             optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIROAMTRIG\r\n", ref bytes);
           if (optionalStatus == 0)
           {
             printerConfig.WiFiTrig = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiTrigFlag = (byte) 1;
+            printerConfig.WiFiTrigFlag = 1;
           }
 
-          if (imm.ContainsKey((object) "518"))
+          if (imm.ContainsKey("518"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "518"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["518"]);
           }
           else
             optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIROAMDELTA\r\n", ref bytes);
           if (optionalStatus == 0)
           {
             printerConfig.WiFiDelta = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiDeltaFlag = (byte) 1;
+            printerConfig.WiFiDeltaFlag = 1;
           }
         }
 
@@ -1948,9 +1948,9 @@ namespace NewDiagTool
         // the Bluetooth version, Bluetooth MAC and printer-name flags are cleared.
         if (printerConfig.Edition >= 107 || Globol._support_target || Globol._support_id_service)
         {
-          if (imm.ContainsKey((object) "50A"))
+          if (imm.ContainsKey("50A"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "50A"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["50A"]);
           }
           else
           {
@@ -1960,21 +1960,21 @@ namespace NewDiagTool
           }
 
           printerConfig.WiFiEncryption = Parser.atoi(bytes);
-          printerConfig.WiFiEncryptionFlag = (byte) 1;
+          printerConfig.WiFiEncryptionFlag = 1;
 
           // The encryption code picks which secret fields are read. 0 reads none and clears the
           // key flag. 1 to 4 read a key and a key index. 5 reads a key. 6 reads the EAP type, user
           // name, password and certificate file names.
-          if ((int) printerConfig.WiFiEncryption == 0)
+          if (printerConfig.WiFiEncryption == 0)
           {
-            printerConfig.WiFiKeyFlag = (byte) 0;
+            printerConfig.WiFiKeyFlag = 0;
           }
-          else if ((int) printerConfig.WiFiEncryption >= 1 && (int) printerConfig.WiFiEncryption <= 4)
+          else if (printerConfig.WiFiEncryption >= 1 && printerConfig.WiFiEncryption <= 4)
           {
-            if (imm.ContainsKey((object) "505"))
+            if (imm.ContainsKey("505"))
             {
               // Secret values arrive as Base64 in the compact reply.
-              bytes = Convert.FromBase64String((string) imm[(object) "505"]);
+              bytes = Convert.FromBase64String((string) imm["505"]);
             }
             else
             {
@@ -1985,9 +1985,9 @@ namespace NewDiagTool
 
             printerConfig.WiFiKey = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-            if (imm.ContainsKey((object) "506"))
+            if (imm.ContainsKey("506"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "506"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["506"]);
             }
             else
             {
@@ -1998,14 +1998,14 @@ namespace NewDiagTool
 
             // WiFiEncryption is overwritten with the key-index reply.
             printerConfig.WiFiEncryption = Parser.atoi(bytes);
-            printerConfig.WiFiKeyFlag = (byte) 1;
-            printerConfig.WiFiEncryptionFlag = (byte) 1;
+            printerConfig.WiFiKeyFlag = 1;
+            printerConfig.WiFiEncryptionFlag = 1;
           }
-          else if ((int) printerConfig.WiFiEncryption == 5)
+          else if (printerConfig.WiFiEncryption == 5)
           {
-            if (imm.ContainsKey((object) "504"))
+            if (imm.ContainsKey("504"))
             {
-              bytes = Convert.FromBase64String((string) imm[(object) "504"]);
+              bytes = Convert.FromBase64String((string) imm["504"]);
             }
             else
             {
@@ -2015,13 +2015,13 @@ namespace NewDiagTool
             }
 
             printerConfig.WiFiKey = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiKeyFlag = (byte) 1;
+            printerConfig.WiFiKeyFlag = 1;
           }
-          else if ((int) printerConfig.WiFiEncryption == 6)
+          else if (printerConfig.WiFiEncryption == 6)
           {
-            if (imm.ContainsKey((object) "50B"))
+            if (imm.ContainsKey("50B"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "50B"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["50B"]);
             }
             else
             {
@@ -2031,11 +2031,11 @@ namespace NewDiagTool
             }
 
             printerConfig.WiFiEapType = Parser.atoi(bytes);
-            printerConfig.WiFiEapTypeFlag = (byte) 1;
+            printerConfig.WiFiEapTypeFlag = 1;
 
-            if (imm.ContainsKey((object) "50C"))
+            if (imm.ContainsKey("50C"))
             {
-              bytes = Convert.FromBase64String((string) imm[(object) "50C"]);
+              bytes = Convert.FromBase64String((string) imm["50C"]);
             }
             else
             {
@@ -2045,11 +2045,11 @@ namespace NewDiagTool
             }
 
             printerConfig.WiFiUsername = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiUsernameFlag = (byte) 1;
+            printerConfig.WiFiUsernameFlag = 1;
 
-            if (imm.ContainsKey((object) "50D"))
+            if (imm.ContainsKey("50D"))
             {
-              bytes = Convert.FromBase64String((string) imm[(object) "50D"]);
+              bytes = Convert.FromBase64String((string) imm["50D"]);
             }
             else
             {
@@ -2059,11 +2059,11 @@ namespace NewDiagTool
             }
 
             printerConfig.WiFiPasswd = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiPasswdFlag = (byte) 1;
+            printerConfig.WiFiPasswdFlag = 1;
 
-            if (imm.ContainsKey((object) "50F"))
+            if (imm.ContainsKey("50F"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "50F"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["50F"]);
             }
             else
             {
@@ -2074,9 +2074,9 @@ namespace NewDiagTool
 
             printerConfig.WiFiCaCerFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-            if (imm.ContainsKey((object) "510"))
+            if (imm.ContainsKey("510"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "510"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["510"]);
             }
             else
             {
@@ -2087,9 +2087,9 @@ namespace NewDiagTool
 
             printerConfig.WiFiClientCerFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-            if (imm.ContainsKey((object) "511"))
+            if (imm.ContainsKey("511"))
             {
-              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "511"]);
+              bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["511"]);
             }
             else
             {
@@ -2101,9 +2101,9 @@ namespace NewDiagTool
             printerConfig.WiFiPrivKeyFile = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
           }
 
-          if (imm.ContainsKey((object) "512"))
+          if (imm.ContainsKey("512"))
           {
-            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm[(object) "512"]);
+            bytes = System.Text.Encoding.GetEncoding("BIG5").GetBytes((string) imm["512"]);
           }
           else
           {
@@ -2114,23 +2114,23 @@ namespace NewDiagTool
 
           printerConfig.WiFiMacAddr = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
 
-          if (imm.ContainsKey((object) "516"))
+          if (imm.ContainsKey("516"))
           {
-            bytes = Convert.FromBase64String((string) imm[(object) "516"]);
+            bytes = Convert.FromBase64String((string) imm["516"]);
           }
           else
             optionalStatus = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref bytes);
           if (optionalStatus == 0)
           {
             printerConfig.WiFiPrinterName = System.Text.Encoding.GetEncoding("BIG5").GetString(bytes);
-            printerConfig.WiFiPrinterNameFlag = (byte) 1;
+            printerConfig.WiFiPrinterNameFlag = 1;
           }
         }
         else
         {
-          printerConfig.BTSoftwareFlag = (byte) 0;
-          printerConfig.BTMacAddrFlag = (byte) 0;
-          printerConfig.WiFiPrinterNameFlag = (byte) 0;
+          printerConfig.BTSoftwareFlag = 0;
+          printerConfig.BTMacAddrFlag = 0;
+          printerConfig.WiFiPrinterNameFlag = 0;
         }
         break;
       }
@@ -2148,7 +2148,7 @@ namespace NewDiagTool
       // Runs before the write-back. On the compact path, port is still -1.
       this.ClosePort(InterFace, port);
       // The record is written back on every exit, so fields read before a failure are kept.
-      pC = (object) printerConfig;
+      pC = printerConfig;
       if (!Globol._support_target && !Globol._support_id_service)
         return result;
       if (InterFace != 3)
