@@ -58,11 +58,11 @@ public partial class Parser
 		// -------------------------------------
 		// 取出"長度字串"
 		System.Array.Resize<byte>(ref Number, TBOffset);
-		string points = System.Text.Encoding.GetEncoding("BIG5").GetString (Number);
+		string lengthText = System.Text.Encoding.GetEncoding("BIG5").GetString (Number);
 
 		try {
 		  // An empty digit string (e.g. "{|") makes int.Parse throw, so the reply is rejected.
-		  TBLen =  int.Parse (points);	// 將長度字串轉成整數
+		  TBLen =  int.Parse (lengthText);	// 將長度字串轉成整數
 		}
 		catch {
 		  return false;
@@ -150,11 +150,10 @@ public partial class Parser
 	GetPrinterConfig (
 		IntPtr Handle, 	// 印表機的控制代碼
 		int InterFace,	// USB, Parallel, LPT1
-		byte [] _cmd, // 讀取資訊的指令
+		byte [] CmdData, // 讀取資訊的指令
 		ref byte[] Buffer // 讀回的資訊
 		)
 	{
-		byte [] CmdData = _cmd;
 		// 傳送指令
 		if (SendCmd (Handle, InterFace, CmdData, false, "") == false)
 			return 2;
@@ -265,7 +264,7 @@ public partial class Parser
 		int Status;
 		IntPtr Handle = (System.IntPtr) (-1);
 		byte[] Buffer = new byte[0];
-		int PrinterVersion = 0;
+		int PrinterEdition = 0;
 
 		SortedList decoded = new SortedList();
 		// The framed diagnostic commands are used unless interface 3 is combined with either the
@@ -284,9 +283,9 @@ public partial class Parser
 			// 讀取印表機版本
 			Status = GetPrinterConfig ( Handle, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref Buffer ); 
 			if (Status == 0) 
-				PrinterVersion = atoi(Buffer);
+				PrinterEdition = atoi(Buffer);
 			else
-				PrinterVersion = 0;
+				PrinterEdition = 0;
 		}
 		else
 		{
@@ -306,7 +305,7 @@ public partial class Parser
 
 		// Battery fields are read only from firmware edition 109 on, or when the compact reply
 		// supplied values.
-		if ( PrinterVersion >= 109
+		if ( PrinterEdition >= 109
 			|| decoded.Count > 0
 		     )
 		{
@@ -414,7 +413,7 @@ public partial class Parser
 		int Status;
 		int DPI;
 
-		Parser._PrinterConfig pc = (Parser._PrinterConfig) pC;
+		Parser._PrinterConfig printerConfig = (Parser._PrinterConfig) pC;
 
 		if ( ( iHandle = OpenPort(InterFace, false) ) == (System.IntPtr) (-1) )
 			return 1;
@@ -450,8 +449,8 @@ public partial class Parser
 		DPI = ( ( DPI + 5 ) / 10 ) * 10 ;
 		PrinterMM_Dot = (float) DPI / 100.0F ;
 
-		pc.PrinterDPI  = PrinterDPI;
-		pc.PrinterMMDot = PrinterMM_Dot;
+		printerConfig.PrinterDPI  = PrinterDPI;
+		printerConfig.PrinterMMDot = PrinterMM_Dot;
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT SENSORMODE\r\n", ref bBuffer ); 
 		if ( Status != 0 )
@@ -459,21 +458,21 @@ public partial class Parser
 
 		DPI = atoi(bBuffer);
 		// Sensor modes above 2 are reported as 2.
-		pc.SensorMode = DPI > 2 ? 2 : DPI;
+		printerConfig.SensorMode = DPI > 2 ? 2 : DPI;
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT PAPERWIDTH\r\n", ref bBuffer ); 
 		if ( Status != 0 )
 			{ ClosePort ( InterFace, iHandle ); return Status; }
-		pc.PaperWidth = atof(bBuffer);		
+		printerConfig.PaperWidth = atof(bBuffer);		
 
 		Status = GetPrinterConfig ( iHandle, InterFace, "DIAGNOSTIC REPORT PAPERHEIGHT\r\n", ref bBuffer ); 
 		if ( Status != 0 )
 			{ ClosePort ( InterFace, iHandle ); return Status; }
-		pc.PaperHeight = atof(bBuffer);		
+		printerConfig.PaperHeight = atof(bBuffer);		
 
 		ClosePort ( InterFace, iHandle );
 
-		pC = pc;
+		pC = printerConfig;
 		return Status;
 	}
 
@@ -494,26 +493,26 @@ public partial class Parser
 	        // Skips the three-character header and the trailing ETX. The body is
 	        // "key:value;key:value", where a value is one or more comma-separated bracketed
 	        // "length|text" items.
-	        string cond = ans.Substring(3,ans.Length - 4);
-	        foreach(string _s in cond.Split(';')) {
-		  string[] __s =  _s.Split(':');
+	        string body = ans.Substring(3,ans.Length - 4);
+	        foreach(string pair in body.Split(';')) {
+		  string[] keyAndValue =  pair.Split(':');
 		  // Malformed pairs are skipped, and when a key repeats only its first occurrence is kept.
-		  if (__s.Length == 2 && 
-		        !decoded.ContainsKey(__s[0])) {
-		  string res = string.Empty;
-		  string[] kvp_s = __s[1].Split(',');
-		  for(int p = 0;p < kvp_s.Length;++p) {
-		    if (kvp_s[p].Length < 2)
+		  if (keyAndValue.Length == 2 && 
+		        !decoded.ContainsKey(keyAndValue[0])) {
+		  string value = string.Empty;
+		  string[] items = keyAndValue[1].Split(',');
+		  for(int p = 0;p < items.Length;++p) {
+		    if (items[p].Length < 2)
 		      continue;
-		    string[] kvp_ss = 
-		      kvp_s[p].Substring(1,kvp_s[p].Length-2).Split('|');
-		    if (kvp_ss.Length == 2 && IsNumeric(kvp_ss[0]) && 
-		          Convert.ToInt32(kvp_ss[0]) == kvp_ss[1].Length) {
+		    string[] lengthAndText = 
+		      items[p].Substring(1,items[p].Length-2).Split('|');
+		    if (lengthAndText.Length == 2 && IsNumeric(lengthAndText[0]) && 
+		          Convert.ToInt32(lengthAndText[0]) == lengthAndText[1].Length) {
 		      // When a value has more than one item, each kept item is followed by CR.
-		      res += kvp_ss[1] + ((kvp_s.Length > 1) ? "\r" : "");
+		      value += lengthAndText[1] + ((items.Length > 1) ? "\r" : "");
 		    }
 		  }
-		  decoded.Add(__s[0], res);
+		  decoded.Add(keyAndValue[0], value);
 		 }
 		}
 		return decoded;
