@@ -66,16 +66,16 @@ namespace NewDiagTool
 				return (int)Globol.GLB_ERROR_CODE.Fail_SendUsbCommand;
 			}
 			Globol.n_progress = 75;
-			byte[] pData2 = new byte[16];
+			byte[] extStatus = new byte[16];
 			// Only 8 bytes are asked for, into a 16-byte buffer; byte 4 carries the ribbon bits,
 			// and bit 0x08 takes precedence over bit 0x04.
-			if (ReadMultiByte(iHandle, InterFace, ref pData2, 8) == true)
+			if (ReadMultiByte(iHandle, InterFace, ref extStatus, 8) == true)
 			{
-				int RibbonType = pData2[4] & 0x08;
-				int RibbonStatus2 = pData2[4] & 0x04;
-				if (RibbonType == 0x08)
+				int ribbonJamBit = extStatus[4] & 0x08;
+				int ribbonEmptyBit = extStatus[4] & 0x04;
+				if (ribbonJamBit == 0x08)
 					pC.RibbonJam = 1;
-				else if (RibbonStatus2 == 0x04)
+				else if (ribbonEmptyBit == 0x04)
 					pC.RibbonEmpty = 1;
 			}
 			Globol.n_progress = 100;
@@ -106,7 +106,7 @@ namespace NewDiagTool
 			}
 			usbComm.SetUsbWaitTime(USB_WAIT_TIME);
 			usbComm.ClearUsbBuffer();
-			int HisModel = 0;
+			int printerEdition = 0;
 			_PrinterConfig pC = new _PrinterConfig();
 			byte[] StatusReady = new byte[3] { 0x1B, 0x21, 0x3F };
 			if (SendCmd(iHandle, InterFace, StatusReady) != true)
@@ -147,14 +147,14 @@ namespace NewDiagTool
 				CloseHandle(iHandle);
 				return PoolData;
 			}
-			byte[] pData2 = new byte[16];
-			if (ReadMultiByte(iHandle, InterFace, ref pData2, 8) == true)
+			byte[] extStatus = new byte[16];
+			if (ReadMultiByte(iHandle, InterFace, ref extStatus, 8) == true)
 			{
-				int RibbonType = pData2[4] & 0x08;
-				int RibbonStatus2 = pData2[4] & 0x04;
-				if (RibbonType == 0x08)
+				int ribbonJamBit = extStatus[4] & 0x08;
+				int ribbonEmptyBit = extStatus[4] & 0x04;
+				if (ribbonJamBit == 0x08)
 					pC.RibbonJam = 1;
-				else if (RibbonStatus2 == 0x04)
+				else if (ribbonEmptyBit == 0x04)
 					pC.RibbonEmpty = 1;
 			}
 			// Order sets priority: head open beats overheat, then ribbon, then paper, then pause.
@@ -175,37 +175,37 @@ namespace NewDiagTool
 				PoolData[4] = "StatusPauseStr";
 			else
 				PoolData[4] = "StatusReadyStr";
-			byte[] pData3 = new byte[0] { };
+			byte[] reply = new byte[0] { };
 			// The first config query must succeed; if it fails the method stops before any report
 			// fields are read.
-			iRet = GetPrinterConfig(iHandle, InterFace, InterFaceCmd[0], ref pData3);
+			iRet = GetPrinterConfig(iHandle, InterFace, InterFaceCmd[0], ref reply);
 			if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 			{
 				CloseHandle(iHandle);
 				return PoolData;
 			}
-			// HisModel gates the wireless queries below. It is 0 when the reply is missing, and
-			// atoi gives -1 on bad digits, so both cases skip every gated query.
-			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref pData3);
+			// printerEdition gates the wireless queries below. It is 0 when the reply is missing,
+			// and atoi gives -1 on bad digits, so both cases skip every gated query.
+			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT EDITION\r\n", ref reply);
 			if (iRet == (int)Globol.GLB_ERROR_CODE.NoError)
-				HisModel = atoi(pData3);
+				printerEdition = atoi(reply);
 			else
-				HisModel = 0;
-			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT NETNAME\r\n", ref pData3);
+				printerEdition = 0;
+			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT NETNAME\r\n", ref reply);
 			if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 			{
 				CloseHandle(iHandle);
 				return PoolData;
 			}
-			PoolData[0] = Encoding.GetEncoding("BIG5").GetString(pData3);
-			// An empty wired name falls back to the wireless name only when HisModel is 107 or
+			PoolData[0] = Encoding.GetEncoding("BIG5").GetString(reply);
+			// An empty wired name falls back to the wireless name only when printerEdition is 107 or
 			// more; the fallback result is not checked.
-			if ((PoolData[0].Length == 0) && HisModel >= 107)
+			if ((PoolData[0].Length == 0) && printerEdition >= 107)
 			{
-				iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref pData3);
-				PoolData[0] = Encoding.GetEncoding("BIG5").GetString(pData3);
+				iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFIPRINTNAME\r\n", ref reply);
+				PoolData[0] = Encoding.GetEncoding("BIG5").GetString(reply);
 			}
-			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT MACADDR\r\n", ref pData3);
+			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT MACADDR\r\n", ref reply);
 			if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 			{
 				CloseHandle(iHandle);
@@ -213,57 +213,57 @@ namespace NewDiagTool
 			}
 			// The MAC is normalised from dashes to colons, so for example 00-1B-2C becomes
 			// 00:1B:2C.
-			PoolData[1] = Encoding.GetEncoding("BIG5").GetString(pData3).Replace('-', ':');
-			if ((PoolData[1].Length == 0) && HisModel >= 107)
+			PoolData[1] = Encoding.GetEncoding("BIG5").GetString(reply).Replace('-', ':');
+			if ((PoolData[1].Length == 0) && printerEdition >= 107)
 			{
-				iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFIMAC\r\n", ref pData3);
-				PoolData[1] = Encoding.GetEncoding("BIG5").GetString(pData3).Replace('-', ':');
+				iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFIMAC\r\n", ref reply);
+				PoolData[1] = Encoding.GetEncoding("BIG5").GetString(reply).Replace('-', ':');
 			}
-			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT CONFIGIP\r\n", ref pData3);
+			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT CONFIGIP\r\n", ref reply);
 			if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 			{
 				CloseHandle(iHandle);
 				return PoolData;
 			}
-			string ip = Encoding.GetEncoding("BIG5").GetString(pData3);
+			string ip = Encoding.GetEncoding("BIG5").GetString(reply);
 			if (ip.Equals("0.0.0.0") || ip.Length == 0)
 			{
-				iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT LASTUSEDIP\r\n", ref pData3);
+				iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT LASTUSEDIP\r\n", ref reply);
 				if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 				{
 					CloseHandle(iHandle);
 					return PoolData;
 				}
-				ip = Encoding.GetEncoding("BIG5").GetString(pData3);
+				ip = Encoding.GetEncoding("BIG5").GetString(reply);
 				if (ip.Equals("0.0.0.0") || ip.Length == 0)
 				{
-					if (HisModel >= 105)
+					if (printerEdition >= 105)
 					{
-						iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFIIP\r\n", ref pData3);
+						iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFIIP\r\n", ref reply);
 						if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 						{
 							CloseHandle(iHandle);
 							return PoolData;
 						}
-						ip = Encoding.GetEncoding("BIG5").GetString(pData3);
+						ip = Encoding.GetEncoding("BIG5").GetString(reply);
 						if (ip.Equals("0.0.0.0") || ip.Length == 0)
 						{
-							if (HisModel >= 106)
+							if (printerEdition >= 106)
 							{
-								iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFICIP\r\n", ref pData3);
+								iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT WIFICIP\r\n", ref reply);
 								if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 								{
 									CloseHandle(iHandle);
 									return PoolData;
 								}
-								ip = Encoding.GetEncoding("BIG5").GetString(pData3);
+								ip = Encoding.GetEncoding("BIG5").GetString(reply);
 							}
 						}
 					}
 				}
 			}
 			PoolData[2] = ip;
-			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT VERSION\r\n", ref pData3);
+			iRet = GetPrinterConfig(iHandle, InterFace, "DIAGNOSTIC REPORT VERSION\r\n", ref reply);
 			if (iRet != (int)Globol.GLB_ERROR_CODE.NoError)
 			{
 				CloseHandle(iHandle);
@@ -271,7 +271,7 @@ namespace NewDiagTool
 			}
 			// The reply is split on "Version: ". The first part goes to slot 3 and the second to
 			// slot 5, each trimmed.
-			string[] PrinterVersion = Encoding.GetEncoding("BIG5").GetString(pData3).Split(new string[] { "Version: " }, System.StringSplitOptions.RemoveEmptyEntries);
+			string[] PrinterVersion = Encoding.GetEncoding("BIG5").GetString(reply).Split(new string[] { "Version: " }, System.StringSplitOptions.RemoveEmptyEntries);
 			if (PrinterVersion.Length > 0)
 				PoolData[3] = PrinterVersion[0].Trim();
 			if (PrinterVersion.Length > 1)
@@ -281,17 +281,17 @@ namespace NewDiagTool
 			CloseHandle(iHandle);
 			if (Globol._support_target | Globol._support_id_service)
 			{
-				SortedList pData4 = new SortedList();
+				SortedList battery = new SortedList();
 				set_interface(InterFace, USBPath);
-				iRet = ReadPrinterSmartBattery(InterFace, ref pData4);
-				if (pData4.ContainsKey("SMBREMCAPCITY"))
-					PoolData[6] = (string)pData4["SMBREMCAPCITY"];
-				if (pData4.ContainsKey("SMBLIFE"))
-					PoolData[7] = (string)pData4["SMBLIFE"];
-				if (pData4.ContainsKey("SMBDISCYCLE"))
-					PoolData[8] = (string)pData4["SMBDISCYCLE"];
-				if (pData4.ContainsKey("SMBSERIAL"))
-					PoolData[9] = (string)pData4["SMBSERIAL"];
+				iRet = ReadPrinterSmartBattery(InterFace, ref battery);
+				if (battery.ContainsKey("SMBREMCAPCITY"))
+					PoolData[6] = (string)battery["SMBREMCAPCITY"];
+				if (battery.ContainsKey("SMBLIFE"))
+					PoolData[7] = (string)battery["SMBLIFE"];
+				if (battery.ContainsKey("SMBDISCYCLE"))
+					PoolData[8] = (string)battery["SMBDISCYCLE"];
+				if (battery.ContainsKey("SMBSERIAL"))
+					PoolData[9] = (string)battery["SMBSERIAL"];
 			}
 			return PoolData;
 		}
