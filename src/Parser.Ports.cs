@@ -98,7 +98,7 @@ namespace NewDiagTool
 			int iRet, InterFace = 0;
 			try
 			{
-				iHandle = CreateFile(USBPath, 0xC0000000, 3, IntPtr.Zero, 3, 0x40000080, IntPtr.Zero);
+				iHandle = CreateFile(USBPath, GENERIC_READ | GENERIC_WRITE, 3, IntPtr.Zero, OPEN_EXISTING, FILE_FLAG_OVERLAPPED | 0x80, IntPtr.Zero);
 			}
 			catch
 			{
@@ -309,7 +309,7 @@ namespace NewDiagTool
 				DevicePath = usbPath;
 				try
 				{
-					iHandle = CreateFile(DevicePath, 0xC0000000, 3, IntPtr.Zero, 3, 0x40000080, IntPtr.Zero);
+					iHandle = CreateFile(DevicePath, GENERIC_READ | GENERIC_WRITE, 3, IntPtr.Zero, OPEN_EXISTING, FILE_FLAG_OVERLAPPED | 0x80, IntPtr.Zero);
 				}
 				catch
 				{
@@ -347,7 +347,7 @@ namespace NewDiagTool
 				{
 					// The LPT port is opened with share mode 0 and no overlapped flag, unlike USB,
 					// which uses shared access and the overlapped flag.
-					iHandle = CreateFile(pLPTName, 0xC0000000, 0, IntPtr.Zero, 3, 0, IntPtr.Zero);
+					iHandle = CreateFile(pLPTName, GENERIC_READ | GENERIC_WRITE, 0, IntPtr.Zero, OPEN_EXISTING, 0, IntPtr.Zero);
 				}
 				catch
 				{
