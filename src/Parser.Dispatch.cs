@@ -267,17 +267,17 @@ namespace NewDiagTool
         /// </summary>
         private int OpenQueryPort(int InterFace, ref IntPtr hCom)
         {
-            byte[] array = new byte[0];
+            byte[] bytes = new byte[0];
             if ((hCom = this.OpenPort(InterFace, false)) == (IntPtr)(-1))
             {
                 return 1;
             }
-            int num = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref array);
-            if (num != 0)
+            int status = this.GetPrinterConfig(hCom, InterFace, Parser.InterFaceCmd[InterFace], ref bytes);
+            if (status != 0)
             {
                 this.ClosePort(InterFace, hCom);
             }
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -288,23 +288,23 @@ namespace NewDiagTool
         {
             Parser._LoadFile loadFile = (Parser._LoadFile)o;
             IntPtr hCom = (IntPtr)(-1);
-            byte[] array = new byte[0];
-            int num = this.OpenQueryPort(InterFace, ref hCom);
-            if (num != 0)
+            byte[] bytes = new byte[0];
+            int status = this.OpenQueryPort(InterFace, ref hCom);
+            if (status != 0)
             {
-                return num;
+                return status;
             }
-            num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FILE \"" + loadFile.FileName + "\"\r\n", ref array);
-            if (num == 0)
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT FILE \"" + loadFile.FileName + "\"\r\n", ref bytes);
+            if (status == 0)
             {
-                if (array.Length > loadFile.FileMaxLen)
+                if (bytes.Length > loadFile.FileMaxLen)
                 {
-                    Array.Resize<byte>(ref array, loadFile.FileMaxLen);
+                    Array.Resize<byte>(ref bytes, loadFile.FileMaxLen);
                 }
-                loadFile.FileData = array;
+                loadFile.FileData = bytes;
             }
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -315,20 +315,20 @@ namespace NewDiagTool
         {
             char[] buffer = (char[])o;
             IntPtr hCom = (IntPtr)(-1);
-            byte[] array = new byte[0];
-            int num = this.OpenQueryPort(InterFace, ref hCom);
-            if (num != 0)
+            byte[] bytes = new byte[0];
+            int status = this.OpenQueryPort(InterFace, ref hCom);
+            if (status != 0)
             {
-                return num;
+                return status;
             }
-            num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PASSWORD\r\n", ref array);
-            if (num == 0)
+            status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT PASSWORD\r\n", ref bytes);
+            if (status == 0)
             {
-                string password = Encoding.GetEncoding("BIG5").GetString(array);
+                string password = Encoding.GetEncoding("BIG5").GetString(bytes);
                 password.CopyTo(0, buffer, 0, Math.Min(password.Length, buffer.Length));
             }
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -353,59 +353,59 @@ namespace NewDiagTool
         {
             Parser._PrinterConfig printerConfig = (Parser._PrinterConfig)o;
             IntPtr hCom = (IntPtr)(-1);
-            byte[] array = new byte[0];
-            int num = this.OpenQueryPort(InterFace, ref hCom);
-            if (num != 0)
+            byte[] bytes = new byte[0];
+            int status = this.OpenQueryPort(InterFace, ref hCom);
+            if (status != 0)
             {
-                return num;
+                return status;
             }
             do
             {
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DHCP\r\n", ref array)) != 0)
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT DHCP\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.DHCP = Parser.atoi(array) == 1;
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONFIGIP\r\n", ref array)) != 0)
+                printerConfig.DHCP = Parser.atoi(bytes) == 1;
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONFIGIP\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.IPData = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT LASTUSEDIP\r\n", ref array)) != 0)
+                printerConfig.IPData = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT LASTUSEDIP\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.LastUsedIP = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONFIGMASK\r\n", ref array)) != 0)
+                printerConfig.LastUsedIP = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONFIGMASK\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.MaskData = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONFIGGATEWAY\r\n", ref array)) != 0)
+                printerConfig.MaskData = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT CONFIGGATEWAY\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.GateWayData = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT NETNAME\r\n", ref array)) != 0)
+                printerConfig.GateWayData = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT NETNAME\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.PrinterName = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MACADDR\r\n", ref array)) != 0)
+                printerConfig.PrinterName = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT MACADDR\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.MACAddr = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RAWPORT\r\n", ref array)) != 0)
+                printerConfig.MACAddr = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT RAWPORT\r\n", ref bytes)) != 0)
                 {
                     break;
                 }
-                printerConfig.RawPort = Encoding.GetEncoding("BIG5").GetString(array);
+                printerConfig.RawPort = Encoding.GetEncoding("BIG5").GetString(bytes);
             }
             while (false);
             this.ClosePort(InterFace, hCom);
             o = printerConfig;
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -415,10 +415,10 @@ namespace NewDiagTool
         private int ScanPrinterList(int InterFace, string command, ArrayList first, ArrayList second, ref bool connect)
         {
             IntPtr hCom = (IntPtr)(-1);
-            int num = this.OpenQueryPort(InterFace, ref hCom);
-            if (num != 0)
+            int status = this.OpenQueryPort(InterFace, ref hCom);
+            if (status != 0)
             {
-                return num;
+                return status;
             }
             if (!this.SendCmd(hCom, InterFace, Encoding.GetEncoding("BIG5").GetBytes(command), false, ""))
             {
@@ -427,24 +427,24 @@ namespace NewDiagTool
             }
             while (true)
             {
-                byte[] array = new byte[0];
-                if (!this.ReadCmdToken(hCom, InterFace, ref array))
+                byte[] bytes = new byte[0];
+                if (!this.ReadCmdToken(hCom, InterFace, ref bytes))
                 {
-                    num = 3;
+                    status = 3;
                     break;
                 }
                 connect = true;
-                if (array.Length == 0)
+                if (bytes.Length == 0)
                 {
                     break;
                 }
-                string item = Encoding.GetEncoding("BIG5").GetString(array);
+                string item = Encoding.GetEncoding("BIG5").GetString(bytes);
                 int comma = item.IndexOf(',');
                 first.Add((comma < 0) ? item : item.Substring(0, comma));
                 second.Add((comma < 0) ? string.Empty : item.Substring(comma + 1));
             }
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -456,13 +456,13 @@ namespace NewDiagTool
             Parser._ScanBTInfo scanBTInfo = (Parser._ScanBTInfo)o;
             ArrayList mac = new ArrayList();
             ArrayList name = new ArrayList();
-            int num = this.ScanPrinterList(InterFace, "BT SCAN\r\n", mac, name, ref scanBTInfo.ModuleConnect);
+            int status = this.ScanPrinterList(InterFace, "BT SCAN\r\n", mac, name, ref scanBTInfo.ModuleConnect);
             scanBTInfo.MAC = (string[])mac.ToArray(typeof(string));
             scanBTInfo.Name = (string[])name.ToArray(typeof(string));
             scanBTInfo.Total = mac.Count;
             o = scanBTInfo;
             Globol.n_progress = 100;
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace NewDiagTool
             Parser._ScanAPInfo scanAPInfo = (Parser._ScanAPInfo)o;
             ArrayList encryption = new ArrayList();
             ArrayList ssid = new ArrayList();
-            int num = this.ScanPrinterList(InterFace, "WLAN SCAN\r\n", encryption, ssid, ref scanAPInfo.ModuleConnect);
+            int status = this.ScanPrinterList(InterFace, "WLAN SCAN\r\n", encryption, ssid, ref scanAPInfo.ModuleConnect);
             scanAPInfo.SSID = (string[])ssid.ToArray(typeof(string));
             scanAPInfo.Encryption = new int[encryption.Count];
             for (int i = 0; i < encryption.Count; i++)
@@ -484,7 +484,7 @@ namespace NewDiagTool
             scanAPInfo.Total = ssid.Count;
             o = scanAPInfo;
             Globol.n_progress = 100;
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -493,22 +493,22 @@ namespace NewDiagTool
         public int CheckWhichDongle(int InterFace, ref bool bt, ref bool wifi)
         {
             IntPtr hCom = (IntPtr)(-1);
-            byte[] array = new byte[0];
-            int num = this.OpenQueryPort(InterFace, ref hCom);
-            if (num != 0)
+            byte[] bytes = new byte[0];
+            int status = this.OpenQueryPort(InterFace, ref hCom);
+            if (status != 0)
             {
-                return num;
+                return status;
             }
-            if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ISBT\r\n", ref array)) == 0)
+            if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ISBT\r\n", ref bytes)) == 0)
             {
-                bt = Parser.atoi(array) != 0;
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ISWIFI\r\n", ref array)) == 0)
+                bt = Parser.atoi(bytes) != 0;
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT ISWIFI\r\n", ref bytes)) == 0)
                 {
-                    wifi = Parser.atoi(array) != 0;
+                    wifi = Parser.atoi(bytes) != 0;
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
 
         /// <summary>
@@ -517,22 +517,22 @@ namespace NewDiagTool
         public int GetExtModuleInfo(int InterFace, ref Parser._PrinterConfig cfg)
         {
             IntPtr hCom = (IntPtr)(-1);
-            byte[] array = new byte[0];
-            int num = this.OpenQueryPort(InterFace, ref hCom);
-            if (num != 0)
+            byte[] bytes = new byte[0];
+            int status = this.OpenQueryPort(InterFace, ref hCom);
+            if (status != 0)
             {
-                return num;
+                return status;
             }
-            if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTNAME\r\n", ref array)) == 0)
+            if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTNAME\r\n", ref bytes)) == 0)
             {
-                cfg.ExBTName = Encoding.GetEncoding("BIG5").GetString(array);
-                if ((num = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTPINCODE\r\n", ref array)) == 0)
+                cfg.ExBTName = Encoding.GetEncoding("BIG5").GetString(bytes);
+                if ((status = this.GetPrinterConfig(hCom, InterFace, "DIAGNOSTIC REPORT BTPINCODE\r\n", ref bytes)) == 0)
                 {
-                    cfg.ExBTPinCode = Encoding.GetEncoding("BIG5").GetString(array);
+                    cfg.ExBTPinCode = Encoding.GetEncoding("BIG5").GetString(bytes);
                 }
             }
             this.ClosePort(InterFace, hCom);
-            return num;
+            return status;
         }
     }
 }
