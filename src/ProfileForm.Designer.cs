@@ -4,7 +4,7 @@ namespace NewDiagTool
     {
         /// <summary>
         /// The controls are declared in ProfileForm.cs and Dispose is in
-        /// Form1-1.ProfileForm.Designer.cs. Every control that the code looks up by name sits
+        /// ProfileForm.SaveAndWifi.cs. Every control that the code looks up by name sits
         /// directly on its tab page, and each Name equals its field name.
         /// </summary>
         private void InitializeComponent()
