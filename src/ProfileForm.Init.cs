@@ -524,17 +524,12 @@ namespace NewDiagTool
         /// </summary>
         private void to_read(int type = 0, bool clear_field_color = false)
         {
-            TextBox wpw = this.EditWiFiKey;
-            TextBox username = this.EditUsername;
-            TextBox password = this.EditPassword;
-
             // The mask character is '*'. It is applied to the key, user name and password boxes
             // before new values arrive.
-            int mask = (int)'*';
-            char c = (char)mask;
+            char c = '*';
 
-            password.PasswordChar = c;
-            wpw.PasswordChar = username.PasswordChar = c;
+            EditPassword.PasswordChar = c;
+            EditWiFiKey.PasswordChar = EditUsername.PasswordChar = c;
 
             bool start_done = true;
             List<ManualResetEvent> manualEvents = new List<ManualResetEvent>();
@@ -642,7 +637,7 @@ namespace NewDiagTool
             int type = (int)o;
             // The caption is saved before it is overwritten with percentages so it can be restored
             // at 100%.
-            string button_name = (type == 1) ? (string)ScanBT.Text : (string)ButtonScanAPInt.Text;
+            string button_name = (type == 1) ? ScanBT.Text : ButtonScanAPInt.Text;
 
             int last_progress = -1;
 

@@ -55,7 +55,7 @@ namespace NewDiagTool
                 scanbtinfo.Total = 1;
                 scanbtinfo.ModuleConnect = false;
 
-                Object info = (Object)scanbtinfo;
+                Object info = scanbtinfo;
                 ret = cp.CmdParser(Form1._eCommnadNum.BT_SCAN_DEVICE, inter, ref info);
                 if (ret == (int)Parser._return._OK)
                 {
@@ -71,7 +71,7 @@ namespace NewDiagTool
                 scanapinfo.Total = 0;
                 scanapinfo.ModuleConnect = false;
 
-                Object info = (Object)scanapinfo;
+                Object info = scanapinfo;
                 ret = cp.CmdParser(Form1._eCommnadNum.WLAN_SCAN_AP, inter, ref info);
                 if (ret == (int)Parser._return._OK)
                 {
@@ -81,7 +81,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_info))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 0;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 // The status read reuses the same boxed info, so it fills status fields onto the
@@ -162,7 +162,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_basic))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 1;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -307,7 +307,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_c))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 9;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -329,7 +329,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_advanced))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 7;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -419,7 +419,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_z))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 5;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -490,7 +490,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_s))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 8;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -557,7 +557,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_d))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 6;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -611,7 +611,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_rs232))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 2;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -647,7 +647,7 @@ namespace NewDiagTool
                 // the read fails.
                 process_control_enabled("EditMACAddr", false);
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 ret = cp.CmdParser(Form1._eCommnadNum.IP_READ, inter, ref info);
                 PrintConfig = (Parser._PrinterConfig)info;
                 if (printer_config_data.ContainsKey(MAC))
@@ -686,7 +686,7 @@ namespace NewDiagTool
             else if (tab_sel.Equals(str_tab_bluetooth))
             {
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 4;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
@@ -732,7 +732,7 @@ namespace NewDiagTool
                     ismultiple = true;
                 }
                 Parser._PrinterConfig PrintConfig = new Parser._PrinterConfig();
-                Object info = (Object)PrintConfig;
+                Object info = PrintConfig;
                 int arg = 3;
                 ret = cp.CmdParser(Form1._eCommnadNum.READ_PRINTER_CONFIG, inter, ref info, arg);
                 PrintConfig = (Parser._PrinterConfig)info;
