@@ -868,7 +868,7 @@ namespace NewDiagTool
             {
                 // Interface 0 means USB with a device path. Interface 3 means network with an IP
                 // address in _NetS.
-                _interface = 0;
+                _interface = (int)Parser.m_interface._USB;
                 _data = _cd.row_data[1];
                 _CmdTest.set_interface(_interface, _data);
             }
@@ -876,7 +876,7 @@ namespace NewDiagTool
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
-                _interface = 3;
+                _interface = (int)Parser.m_interface._ETHERNET;
                 _CmdTest.set_interface(_interface, _NetI);
             }
 
@@ -900,7 +900,7 @@ namespace NewDiagTool
             Parser _CmdTest = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
-                _interface = 0;
+                _interface = (int)Parser.m_interface._USB;
                 _data = _cd.row_data[1];
                 _CmdTest.set_interface(_interface, _data);
             }
@@ -908,7 +908,7 @@ namespace NewDiagTool
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
-                _interface = 3;
+                _interface = (int)Parser.m_interface._ETHERNET;
                 _CmdTest.set_interface(_interface, _NetI);
             }
 
@@ -1000,14 +1000,14 @@ namespace NewDiagTool
             Parser _CmdTest = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
-                _interface = 0;
+                _interface = (int)Parser.m_interface._USB;
                 _CmdTest.set_interface(_interface, _cd.row_data[1]);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
-                _interface = 3;
+                _interface = (int)Parser.m_interface._ETHERNET;
                 _CmdTest.set_interface(_interface, _NetI);
             }
 

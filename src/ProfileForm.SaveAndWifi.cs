@@ -35,13 +35,13 @@
                 if (card_info.ContainsKey("usb"))
                 {
                     usb_dest_add = (string)(card_info["usb"]);
-                    if_type = 0;
+                    if_type = (int)Parser.m_interface._USB;
                     pr.set_interface(if_type, usb_dest_add);
                 }
                 else
                 {
                     ns.IP = (string)(card_info["ip"]);
-                    if_type = 3;
+                    if_type = (int)Parser.m_interface._ETHERNET;
                     pr.set_interface(if_type, ns);
                 }
 
