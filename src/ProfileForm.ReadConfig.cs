@@ -746,11 +746,11 @@ namespace NewDiagTool
                     printer_config_data.Add(MAC, PrintConfig);
                 }
 
-                // Despite its name, this flag is true when advanced Wi-Fi is supported, that is
+                // This flag is true when advanced Wi-Fi is supported, that is
                 // edition 108 or later, or either global support switch. The button stays disabled
                 // without the permission or when the module flag is set.
-                bool not_support_target_wifi = (Globol._support_target || Globol._support_id_service || PrintConfig.Edition >= 108);
-                process_control_enabled("ButtonWifiAdvanced", (!_have_wifi_advanced_permission) || Globol._support_kcodes_module ? false : not_support_target_wifi);
+                bool support_advanced_wifi = (Globol._support_target || Globol._support_id_service || PrintConfig.Edition >= 108);
+                process_control_enabled("ButtonWifiAdvanced", (!_have_wifi_advanced_permission) || Globol._support_kcodes_module ? false : support_advanced_wifi);
 
                 if (PrintConfig.Edition < 108 && !Globol._support_target && !Globol._support_id_service)
                 {
