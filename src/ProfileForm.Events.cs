@@ -184,18 +184,18 @@ namespace NewDiagTool
         /// Unlike process_control_enabled, this looks only on the current tab page. A control
         /// placed directly on the form is never affected.
         /// </summary>
-        private void process_control_visible(string name, bool enabled)
+        private void process_control_visible(string name, bool visible)
         {
             if (this.InvokeRequired)
             {
                 myUICallBack_2_1 d = new myUICallBack_2_1(process_control_visible);
-                this.BeginInvoke(d, name, enabled);
+                this.BeginInvoke(d, name, visible);
             }
             else
             {
                 if (this.Controls["tabControl1"].Controls[tab_sel].Controls.ContainsKey(name))
                 {
-                    this.Controls["tabControl1"].Controls[tab_sel].Controls[name].Visible = enabled;
+                    this.Controls["tabControl1"].Controls[tab_sel].Controls[name].Visible = visible;
                 }
             }
         }
@@ -253,7 +253,7 @@ namespace NewDiagTool
                 // This is true when a single printer is selected, so every value overwrites the
                 // field outright. With the "all" entry selected it is false, and the merge logic
                 // below applies.
-                bool _getdata_from_dispatcher = !ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all);
+                bool _single_printer = !ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all);
 
                 switch (key)
                 {
@@ -283,7 +283,7 @@ namespace NewDiagTool
                             if (Parser.IsNumeric(temp[1]) == false) break;
                             float data2 = Convert.ToSingle(temp[1]);
                             string data = (data2 / get_unit(_mac)).ToString("0.00");
-                            if (_getdata_from_dispatcher || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
+                            if (_single_printer || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
                             {
                                 this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text = data;
                             }
@@ -371,7 +371,7 @@ namespace NewDiagTool
                     case "EditCutterOffsetS":
                     case "EditDispenserOffsetS":
                         {
-                            if (_getdata_from_dispatcher || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
+                            if (_single_printer || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
                             {
                                 this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text = value;
                             }
@@ -418,7 +418,7 @@ namespace NewDiagTool
                         // Combo values are 0-based from the printer, but item 0 of each combo is
                         // kept for the blank or diff marker. That is why the selected index is the
                         // value + 1. Convert.ToInt32 throws if the value is not an integer.
-                        if (_getdata_from_dispatcher
+                        if (_single_printer
                             || ((ComboBox)this.Controls["tabControl1"].Controls[tab_sel].Controls[key]).SelectedItem.ToString().Equals(String.Empty))
                         {
                             ((ComboBox)this.Controls["tabControl1"].Controls[tab_sel].Controls[key]).SelectedIndex = Convert.ToInt32(value) + 1;
