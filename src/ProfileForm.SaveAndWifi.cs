@@ -21,32 +21,32 @@
              /// </summary>
              private void t_SavePrinterConfig(object o)
              {
-                System.Collections.SortedList card_info = o as System.Collections.SortedList;
+                System.Collections.SortedList send_args = o as System.Collections.SortedList;
                 Parser pr = new Parser();
                 Parser._NetS ns = new Parser._NetS();
                 string usb_dest_add = string.Empty;
                 int if_type;
 
-                if (!card_info.ContainsKey("mac"))
+                if (!send_args.ContainsKey("mac"))
                 {
                     return;
                 }
 
-                if (card_info.ContainsKey("usb"))
+                if (send_args.ContainsKey("usb"))
                 {
-                    usb_dest_add = (string)(card_info["usb"]);
+                    usb_dest_add = (string)(send_args["usb"]);
                     if_type = (int)Parser.m_interface._USB;
                     pr.set_interface(if_type, usb_dest_add);
                 }
                 else
                 {
-                    ns.IP = (string)(card_info["ip"]);
+                    ns.IP = (string)(send_args["ip"]);
                     if_type = (int)Parser.m_interface._ETHERNET;
                     pr.set_interface(if_type, ns);
                 }
 
-                string tab = (string)(card_info["tab"]);
-                object cfg = card_info["config"];
+                string tab = (string)(send_args["tab"]);
+                object cfg = send_args["config"];
                 int tab_op = 0;
                 Form1._eCommnadNum cmd_num = Form1._eCommnadNum.SET_PRINTER_CONFIG;
 
@@ -88,14 +88,14 @@
                 }
                 else if (tab.Equals(str_tab_ethernet))
                 {
-                    if (card_info.ContainsKey("raw"))
+                    if (send_args.ContainsKey("raw"))
                     {
                         cmd_num = Form1._eCommnadNum.RAW_SETUP;
-                        cfg = card_info["raw"];
+                        cfg = send_args["raw"];
                     }
                     else
                     {
-                        if (((string)(card_info["ethernet_type"])).Equals("ButtonSetIP"))
+                        if (((string)(send_args["ethernet_type"])).Equals("ButtonSetIP"))
                         {
                             cmd_num = Form1._eCommnadNum.IP_SETUP;
                         }
@@ -108,7 +108,7 @@
 
                 pr.CmdParser(cmd_num, if_type, ref cfg, tab_op);
 
-                System.Threading.ManualResetEvent evnt = (System.Threading.ManualResetEvent)card_info["event"];
+                System.Threading.ManualResetEvent evnt = (System.Threading.ManualResetEvent)send_args["event"];
                 evnt.Set();
              }
          

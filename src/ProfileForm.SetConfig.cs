@@ -33,18 +33,18 @@ namespace NewDiagTool
 
             bool is_ethernet = false;
             bool is_raw = false;
-            Button d = sender as Button;
+            Button button = sender as Button;
             // The pressed button and the read button are disabled so the user cannot start a
             // second set or a read while the sending threads run.
-            d.Enabled = false;
+            button.Enabled = false;
             ButtonRead.Enabled = false;
             // The pressed button's Name picks the send mode. The names are compared as literals,
             // so renaming these controls in the designer silently changes which mode is used.
-            if (d.Name.Equals("ButtonSetRaw"))
+            if (button.Name.Equals("ButtonSetRaw"))
             {
                 is_raw = true;
             }
-            else if (d.Name.Equals("ButtonSetIP") || d.Name.Equals("ButtonSetPrinterName"))
+            else if (button.Name.Equals("ButtonSetIP") || button.Name.Equals("ButtonSetPrinterName"))
             {
                 is_ethernet = true;
             }
@@ -88,7 +88,7 @@ namespace NewDiagTool
                     // above and is stored back at the end. _PrinterConfig is a value type if the
                     // store back is needed, so the edits below work on a copy until then.
                     printer_config = (Parser._PrinterConfig)printer_config_data[printer_keys[i]];
-                    SortedList outStringSl = new SortedList();
+                    SortedList send_args = new SortedList();
                     Form1.Discovery_Data _to_set_discovery_data = (Form1.Discovery_Data)discover_data[printer_keys[i]];
                     String _tmp = String.Empty;
 
@@ -1251,43 +1251,43 @@ namespace NewDiagTool
                     // compare against what was just sent.
                     printer_config_data[printer_keys[i]] = printer_config;
 
-                    outStringSl = new SortedList();
+                    send_args = new SortedList();
 
                     // mre is a form field that is overwritten for each printer. The list and
-                    // outStringSl keep each printer's own event.
+                    // send_args keep each printer's own event.
                     mre = new ManualResetEvent(false);
                     manualEvents.Add(mre);
-                    outStringSl.Add("event", mre);
+                    send_args.Add("event", mre);
 
-                    outStringSl.Add("mac", _to_set_discovery_data.row_data[1]);
-                    outStringSl.Add("ip", _to_set_discovery_data.row_data[2]);
+                    send_args.Add("mac", _to_set_discovery_data.row_data[1]);
+                    send_args.Add("ip", _to_set_discovery_data.row_data[2]);
                     // For a USB printer, row_data[1] also serves as the "usb" target key.
                     if (_to_set_discovery_data._interface.Equals(Globol.interface_usb))
                     {
-                        outStringSl.Add("usb", _to_set_discovery_data.row_data[1]);
+                        send_args.Add("usb", _to_set_discovery_data.row_data[1]);
                     }
                     if (is_raw)
                     {
                         // In raw mode no "config" entry is passed, so the thread sends only
                         // raw_string.
-                        outStringSl.Add("raw", raw_string);
+                        send_args.Add("raw", raw_string);
                     }
                     else
                     {
-                        outStringSl.Add("config", printer_config);
+                        send_args.Add("config", printer_config);
                         if (is_ethernet)
                         {
                             // The button name tells the thread whether to send the IP or the
                             // printer name.
-                            outStringSl.Add("ethernet_type", d.Name);
+                            send_args.Add("ethernet_type", button.Name);
                         }
                     }
 
-                    outStringSl.Add("tab", tab_sel);
-                    // Each printer gets its own thread and receives outStringSl, which holds the
+                    send_args.Add("tab", tab_sel);
+                    // Each printer gets its own thread and receives send_args, which holds the
                     // same config instance that was stored back above.
                     Thread _t_proc = new Thread(new ParameterizedThreadStart(t_SavePrinterConfig));
-                    _t_proc.Start(outStringSl);
+                    _t_proc.Start(send_args);
                 }
             }
 
