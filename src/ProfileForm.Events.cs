@@ -576,23 +576,23 @@ namespace NewDiagTool
                 // end when they are added back.
                 if ((this.tabControl1.TabPages.Count == (9 + (Globol._support_cpcl ? 1 : 0) + (Globol._sato_support_only ? 1 : 0))))
                 {
-                    tp1 = this.tabControl1.TabPages[str_tab_ethernet];
-                    tp2 = this.tabControl1.TabPages[str_tab_bluetooth];
-                    tp3 = this.tabControl1.TabPages[str_tab_info];
-                    this.tabControl1.TabPages.Remove(tp1);
-                    this.tabControl1.TabPages.Remove(tp2);
-                    this.tabControl1.TabPages.Remove(tp3);
+                    tp_ethernet = this.tabControl1.TabPages[str_tab_ethernet];
+                    tp_bluetooth = this.tabControl1.TabPages[str_tab_bluetooth];
+                    tp_info = this.tabControl1.TabPages[str_tab_info];
+                    this.tabControl1.TabPages.Remove(tp_ethernet);
+                    this.tabControl1.TabPages.Remove(tp_bluetooth);
+                    this.tabControl1.TabPages.Remove(tp_info);
                 }
             }
             else
             {
-                if (tp1 != null && tp2 != null)
+                if (tp_ethernet != null && tp_bluetooth != null)
                 {
                     if (this.tabControl1.TabPages.Count == (6 + (Globol._support_cpcl ? 1 : 0) + (Globol._sato_support_only ? 1 : 0)))
                     {
-                        this.tabControl1.TabPages.Add(tp1);
-                        this.tabControl1.TabPages.Add(tp2);
-                        this.tabControl1.TabPages.Add(tp3);
+                        this.tabControl1.TabPages.Add(tp_ethernet);
+                        this.tabControl1.TabPages.Add(tp_bluetooth);
+                        this.tabControl1.TabPages.Add(tp_info);
                     }
                 }
             }

@@ -425,14 +425,14 @@ namespace NewDiagTool
             // Counts printers that are both selected and online. The "all" entry is inserted at
             // index 0 once, at the moment a second such printer is found and the list holds
             // exactly one item.
-            int limit_checker = 0;
+            int online_count = 0;
             for (int i = 0; i < discover_data.Count; i++)
             {
                 Form1.Discovery_Data d = (Form1.Discovery_Data)discover_data.GetByIndex(i);
                 if (d.selected && d.online)
                 {
-                    limit_checker++;
-                    if (limit_checker > 1 && ComboPrinter.Items.Count == 1)
+                    online_count++;
+                    if (online_count > 1 && ComboPrinter.Items.Count == 1)
                     {
                         ComboPrinter.Items.Insert(0, Globol.str_all);
                     }

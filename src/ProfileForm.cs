@@ -61,9 +61,9 @@ namespace NewDiagTool
         private SortedList discover_data;
         private SortedList language_data;
         private SortedList Desc_data;
-        private TabPage tp1;
-        private TabPage tp2;
-        private TabPage tp3;
+        private TabPage tp_ethernet;
+        private TabPage tp_bluetooth;
+        private TabPage tp_info;
         /// <summary>
         /// Color is a struct, so before assignment this field holds Color.Empty rather than null.
         /// </summary>
