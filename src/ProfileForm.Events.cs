@@ -863,27 +863,27 @@ namespace NewDiagTool
             Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             object _data;
             int _interface;
-            Parser _CmdTest = new Parser();
+            Parser _parser = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
                 // Interface 0 means USB with a device path. Interface 3 means network with an IP
                 // address in _NetS.
                 _interface = (int)Parser.m_interface._USB;
                 _data = _cd.row_data[1];
-                _CmdTest.set_interface(_interface, _data);
+                _parser.set_interface(_interface, _data);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
                 _interface = (int)Parser.m_interface._ETHERNET;
-                _CmdTest.set_interface(_interface, _NetI);
+                _parser.set_interface(_interface, _NetI);
             }
 
             object _value = EditBTMAC_d.Text;
             // Sends the chosen remote MAC as the Bluetooth master target. The call is synchronous
             // on the UI thread, and a non-zero code is shown through the language table.
-            int _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_BT_MASTER, _interface, ref _value, null);
+            int _error = _parser.CmdParser(Form1._eCommnadNum.SET_BT_MASTER, _interface, ref _value, null);
             if (_error != 0)
             {
                 MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
@@ -897,19 +897,19 @@ namespace NewDiagTool
             Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             object _data;
             int _interface;
-            Parser _CmdTest = new Parser();
+            Parser _parser = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
                 _interface = (int)Parser.m_interface._USB;
                 _data = _cd.row_data[1];
-                _CmdTest.set_interface(_interface, _data);
+                _parser.set_interface(_interface, _data);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
                 _interface = (int)Parser.m_interface._ETHERNET;
-                _CmdTest.set_interface(_interface, _NetI);
+                _parser.set_interface(_interface, _NetI);
             }
 
             object _value = null;
@@ -929,7 +929,7 @@ namespace NewDiagTool
                 // is back to normal even if the reset fails.
                 btnEnableExtSetup.Text = language_data["ButtonEnableExtSetupStr"].ToString();
 
-                _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
+                _error = _parser.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                 if (_error != 0)
                 {
                     MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
@@ -947,7 +947,7 @@ namespace NewDiagTool
 
                 tabControl1.Enabled = false;
 
-                _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_USB_TO_COM_BYPASS_MODE, _interface, ref _value, null);
+                _error = _parser.CmdParser(Form1._eCommnadNum.SET_USB_TO_COM_BYPASS_MODE, _interface, ref _value, null);
                 if (_error != 0)
                 {
                     MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
@@ -955,20 +955,20 @@ namespace NewDiagTool
 
                 {
                     bool _bt = false, _wifi = false;
-                    _error = _CmdTest.CheckWhichDongle(_interface, ref _bt, ref _wifi);
+                    _error = _parser.CheckWhichDongle(_interface, ref _bt, ref _wifi);
                     if (_error != 0)
                     {
                         MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
                         btnEnableExtSetup.Text = language_data["ButtonEnableExtSetupStr"].ToString();
                         _value = null;
-                        _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
+                        _error = _parser.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                     }
                     else
                     {
                         Parser._PrinterConfig _tmpl;
                         _tmpl = new Parser._PrinterConfig();
                         _tmpl.IsExBT = (byte)(_bt ? 1 : 0);
-                        _CmdTest.GetExtModuleInfo(_interface, ref _tmpl);
+                        _parser.GetExtModuleInfo(_interface, ref _tmpl);
                         // The name and PIN fields are editable only when a Bluetooth dongle was
                         // detected. Exit mode is entered either way.
                         if (_tmpl.IsExBT == 1)
@@ -997,18 +997,18 @@ namespace NewDiagTool
             if (ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all)) return;
             Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             int _interface;
-            Parser _CmdTest = new Parser();
+            Parser _parser = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
                 _interface = (int)Parser.m_interface._USB;
-                _CmdTest.set_interface(_interface, _cd.row_data[1]);
+                _parser.set_interface(_interface, _cd.row_data[1]);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
                 _interface = (int)Parser.m_interface._ETHERNET;
-                _CmdTest.set_interface(_interface, _NetI);
+                _parser.set_interface(_interface, _NetI);
             }
 
             // The external module takes its name and PIN through the printer in bypass mode, as
@@ -1021,7 +1021,7 @@ namespace NewDiagTool
             object _data = _config;
 
             btnSetToModule.Enabled = false;
-            int _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_CONFIG, _interface, ref _data, 3);
+            int _error = _parser.CmdParser(Form1._eCommnadNum.SET_PRINTER_CONFIG, _interface, ref _data, 3);
             if (_error != 0)
             {
                 MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
