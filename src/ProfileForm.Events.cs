@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 namespace NewDiagTool
 {
-    /// <summary>
-    /// Partial class for profile form - UI handling methods
-    /// </summary>
     public partial class ProfileForm : Form
     {
         #region UI Callback Methods

@@ -25,64 +25,29 @@ namespace NewDiagTool
         private const string str_tab_wifi = "tab_wifi";
         private const string str_tab_info = "tab_info";
 
-        /// <summary>
-        /// This is a single-character string constant, not a char, so it can be compared or
-        /// concatenated with other strings directly.
-        /// </summary>
         private const string offline_char = "x";
 
-        /// <summary>
-        /// These four flags are plain bool fields with no initializer. They start as false until
-        /// code in the form sets them.
-        /// </summary>
         private bool b_tab_cant_switch;
         private bool b_stop;
         private bool b_not_need_to_read;
         private bool bEnableExtBluetooth;
 
-        /// <summary>
-        /// This holds a tab name as text. It is null until it is first assigned, so reads before
-        /// then must allow for null.
-        /// </summary>
         private string tab_sel;
 
-        /// <summary>
-        /// A ManualResetEvent stays signaled after Set until Reset is called, so every waiter
-        /// passes through, not just one. This field is null until an instance is assigned.
-        /// </summary>
         private ManualResetEvent mre;
         private Language lang;
 
-        /// <summary>
-        /// These are non-generic SortedLists: keys are kept in sorted order, Add throws
-        /// ArgumentException on a duplicate key, and values come back as object and must be cast.
-        /// All three are null until assigned.
-        /// </summary>
         private SortedList discover_data;
         private SortedList language_data;
         private SortedList Desc_data;
         private TabPage tp_ethernet;
         private TabPage tp_bluetooth;
         private TabPage tp_info;
-        /// <summary>
-        /// Color is a struct, so before assignment this field holds Color.Empty rather than null.
-        /// </summary>
         private Color system_font_color;
 
-        /// <summary>
-        /// This starts as false like the other unassigned bool fields.
-        /// </summary>
         private bool _human_type_data;
 
-        /// <summary>
-        /// This starts as false, so until something sets it, any check on it treats the permission
-        /// as not granted.
-        /// </summary>
         private bool _have_wifi_advanced_permission;
-        /// <summary>
-        /// This is the Windows Forms designer container. Components created with it are disposed
-        /// along with it, so it should not be replaced or nulled while the form is alive.
-        /// </summary>
         private IContainer components;
         private TabPage tab_bluetooth;
         private TextBox edtExBTPinCode;
@@ -326,11 +291,6 @@ namespace NewDiagTool
         private TextBox edtWiFiSrvCerPath;
         private ComboBox ComboBoxEAPType;
         private Label LabelEAPType;
-        /// <summary>
-        /// Most controls on the Wi-Fi page follow the Edit, ComboBox and Label naming used on the
-        /// other pages. A few names, such as edtWiFi and lbl, follow a different style and should
-        /// be kept as they are wherever they are referenced.
-        /// </summary>
         private TextBox Edit1Printname;
         private TextBox edtWiFiMac;
         private Label label13;
