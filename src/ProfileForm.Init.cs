@@ -425,14 +425,14 @@ namespace NewDiagTool
             // Counts printers that are both selected and online. The "all" entry is inserted at
             // index 0 once, at the moment a second such printer is found and the list holds
             // exactly one item.
-            int limit_checker = 0;
+            int online_count = 0;
             for (int i = 0; i < discover_data.Count; i++)
             {
                 Form1.Discovery_Data d = (Form1.Discovery_Data)discover_data.GetByIndex(i);
                 if (d.selected && d.online)
                 {
-                    limit_checker++;
-                    if (limit_checker > 1 && ComboPrinter.Items.Count == 1)
+                    online_count++;
+                    if (online_count > 1 && ComboPrinter.Items.Count == 1)
                     {
                         ComboPrinter.Items.Insert(0, Globol.str_all);
                     }
@@ -524,17 +524,12 @@ namespace NewDiagTool
         /// </summary>
         private void to_read(int type = 0, bool clear_field_color = false)
         {
-            TextBox wpw = this.EditWiFiKey;
-            TextBox username = this.EditUsername;
-            TextBox password = this.EditPassword;
-
             // The mask character is '*'. It is applied to the key, user name and password boxes
             // before new values arrive.
-            int mask = (int)'*';
-            char c = (char)mask;
+            char c = '*';
 
-            password.PasswordChar = c;
-            wpw.PasswordChar = username.PasswordChar = c;
+            EditPassword.PasswordChar = c;
+            EditWiFiKey.PasswordChar = EditUsername.PasswordChar = c;
 
             bool start_done = true;
             List<ManualResetEvent> manualEvents = new List<ManualResetEvent>();
@@ -642,7 +637,7 @@ namespace NewDiagTool
             int type = (int)o;
             // The caption is saved before it is overwritten with percentages so it can be restored
             // at 100%.
-            string button_name = (type == 1) ? (string)ScanBT.Text : (string)ButtonScanAPInt.Text;
+            string button_name = (type == 1) ? ScanBT.Text : ButtonScanAPInt.Text;
 
             int last_progress = -1;
 

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 namespace NewDiagTool
 {
-    /// <summary>
-    /// Partial class for profile form - UI handling methods
-    /// </summary>
     public partial class ProfileForm : Form
     {
         #region UI Callback Methods
@@ -184,18 +181,18 @@ namespace NewDiagTool
         /// Unlike process_control_enabled, this looks only on the current tab page. A control
         /// placed directly on the form is never affected.
         /// </summary>
-        private void process_control_visible(string name, bool enabled)
+        private void process_control_visible(string name, bool visible)
         {
             if (this.InvokeRequired)
             {
                 myUICallBack_2_1 d = new myUICallBack_2_1(process_control_visible);
-                this.BeginInvoke(d, name, enabled);
+                this.BeginInvoke(d, name, visible);
             }
             else
             {
                 if (this.Controls["tabControl1"].Controls[tab_sel].Controls.ContainsKey(name))
                 {
-                    this.Controls["tabControl1"].Controls[tab_sel].Controls[name].Visible = enabled;
+                    this.Controls["tabControl1"].Controls[tab_sel].Controls[name].Visible = visible;
                 }
             }
         }
@@ -253,7 +250,7 @@ namespace NewDiagTool
                 // This is true when a single printer is selected, so every value overwrites the
                 // field outright. With the "all" entry selected it is false, and the merge logic
                 // below applies.
-                bool _getdata_from_dispatcher = !ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all);
+                bool _single_printer = !ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all);
 
                 switch (key)
                 {
@@ -283,7 +280,7 @@ namespace NewDiagTool
                             if (Parser.IsNumeric(temp[1]) == false) break;
                             float data2 = Convert.ToSingle(temp[1]);
                             string data = (data2 / get_unit(_mac)).ToString("0.00");
-                            if (_getdata_from_dispatcher || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
+                            if (_single_printer || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
                             {
                                 this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text = data;
                             }
@@ -371,7 +368,7 @@ namespace NewDiagTool
                     case "EditCutterOffsetS":
                     case "EditDispenserOffsetS":
                         {
-                            if (_getdata_from_dispatcher || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
+                            if (_single_printer || this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text.Length == 0)
                             {
                                 this.Controls["tabControl1"].Controls[tab_sel].Controls[key].Text = value;
                             }
@@ -418,7 +415,7 @@ namespace NewDiagTool
                         // Combo values are 0-based from the printer, but item 0 of each combo is
                         // kept for the blank or diff marker. That is why the selected index is the
                         // value + 1. Convert.ToInt32 throws if the value is not an integer.
-                        if (_getdata_from_dispatcher
+                        if (_single_printer
                             || ((ComboBox)this.Controls["tabControl1"].Controls[tab_sel].Controls[key]).SelectedItem.ToString().Equals(String.Empty))
                         {
                             ((ComboBox)this.Controls["tabControl1"].Controls[tab_sel].Controls[key]).SelectedIndex = Convert.ToInt32(value) + 1;
@@ -576,23 +573,23 @@ namespace NewDiagTool
                 // end when they are added back.
                 if ((this.tabControl1.TabPages.Count == (9 + (Globol._support_cpcl ? 1 : 0) + (Globol._sato_support_only ? 1 : 0))))
                 {
-                    tp1 = this.tabControl1.TabPages[str_tab_ethernet];
-                    tp2 = this.tabControl1.TabPages[str_tab_bluetooth];
-                    tp3 = this.tabControl1.TabPages[str_tab_info];
-                    this.tabControl1.TabPages.Remove(tp1);
-                    this.tabControl1.TabPages.Remove(tp2);
-                    this.tabControl1.TabPages.Remove(tp3);
+                    tp_ethernet = this.tabControl1.TabPages[str_tab_ethernet];
+                    tp_bluetooth = this.tabControl1.TabPages[str_tab_bluetooth];
+                    tp_info = this.tabControl1.TabPages[str_tab_info];
+                    this.tabControl1.TabPages.Remove(tp_ethernet);
+                    this.tabControl1.TabPages.Remove(tp_bluetooth);
+                    this.tabControl1.TabPages.Remove(tp_info);
                 }
             }
             else
             {
-                if (tp1 != null && tp2 != null)
+                if (tp_ethernet != null && tp_bluetooth != null)
                 {
                     if (this.tabControl1.TabPages.Count == (6 + (Globol._support_cpcl ? 1 : 0) + (Globol._sato_support_only ? 1 : 0)))
                     {
-                        this.tabControl1.TabPages.Add(tp1);
-                        this.tabControl1.TabPages.Add(tp2);
-                        this.tabControl1.TabPages.Add(tp3);
+                        this.tabControl1.TabPages.Add(tp_ethernet);
+                        this.tabControl1.TabPages.Add(tp_bluetooth);
+                        this.tabControl1.TabPages.Add(tp_info);
                     }
                 }
             }
@@ -863,27 +860,27 @@ namespace NewDiagTool
             Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             object _data;
             int _interface;
-            Parser _CmdTest = new Parser();
+            Parser _parser = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
                 // Interface 0 means USB with a device path. Interface 3 means network with an IP
                 // address in _NetS.
-                _interface = 0;
+                _interface = (int)Parser.m_interface._USB;
                 _data = _cd.row_data[1];
-                _CmdTest.set_interface(_interface, _data);
+                _parser.set_interface(_interface, _data);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
-                _interface = 3;
-                _CmdTest.set_interface(_interface, _NetI);
+                _interface = (int)Parser.m_interface._ETHERNET;
+                _parser.set_interface(_interface, _NetI);
             }
 
             object _value = EditBTMAC_d.Text;
             // Sends the chosen remote MAC as the Bluetooth master target. The call is synchronous
             // on the UI thread, and a non-zero code is shown through the language table.
-            int _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_BT_MASTER, _interface, ref _value, null);
+            int _error = _parser.CmdParser(Form1._eCommnadNum.SET_BT_MASTER, _interface, ref _value, null);
             if (_error != 0)
             {
                 MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
@@ -897,19 +894,19 @@ namespace NewDiagTool
             Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             object _data;
             int _interface;
-            Parser _CmdTest = new Parser();
+            Parser _parser = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
-                _interface = 0;
+                _interface = (int)Parser.m_interface._USB;
                 _data = _cd.row_data[1];
-                _CmdTest.set_interface(_interface, _data);
+                _parser.set_interface(_interface, _data);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
-                _interface = 3;
-                _CmdTest.set_interface(_interface, _NetI);
+                _interface = (int)Parser.m_interface._ETHERNET;
+                _parser.set_interface(_interface, _NetI);
             }
 
             object _value = null;
@@ -929,7 +926,7 @@ namespace NewDiagTool
                 // is back to normal even if the reset fails.
                 btnEnableExtSetup.Text = language_data["ButtonEnableExtSetupStr"].ToString();
 
-                _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
+                _error = _parser.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                 if (_error != 0)
                 {
                     MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
@@ -947,7 +944,7 @@ namespace NewDiagTool
 
                 tabControl1.Enabled = false;
 
-                _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_USB_TO_COM_BYPASS_MODE, _interface, ref _value, null);
+                _error = _parser.CmdParser(Form1._eCommnadNum.SET_USB_TO_COM_BYPASS_MODE, _interface, ref _value, null);
                 if (_error != 0)
                 {
                     MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
@@ -955,20 +952,20 @@ namespace NewDiagTool
 
                 {
                     bool _bt = false, _wifi = false;
-                    _error = _CmdTest.CheckWhichDongle(_interface, ref _bt, ref _wifi);
+                    _error = _parser.CheckWhichDongle(_interface, ref _bt, ref _wifi);
                     if (_error != 0)
                     {
                         MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
                         btnEnableExtSetup.Text = language_data["ButtonEnableExtSetupStr"].ToString();
                         _value = null;
-                        _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
+                        _error = _parser.CmdParser(Form1._eCommnadNum.SET_PRINTER_RESET, _interface, ref _value, _value);
                     }
                     else
                     {
                         Parser._PrinterConfig _tmpl;
                         _tmpl = new Parser._PrinterConfig();
                         _tmpl.IsExBT = (byte)(_bt ? 1 : 0);
-                        _CmdTest.GetExtModuleInfo(_interface, ref _tmpl);
+                        _parser.GetExtModuleInfo(_interface, ref _tmpl);
                         // The name and PIN fields are editable only when a Bluetooth dongle was
                         // detected. Exit mode is entered either way.
                         if (_tmpl.IsExBT == 1)
@@ -997,18 +994,18 @@ namespace NewDiagTool
             if (ComboPrinter.SelectedItem.ToString().Equals(Globol.str_all)) return;
             Form1.Discovery_Data _cd = (Form1.Discovery_Data)(discover_data[all_printers.GetKey(ComboPrinter.SelectedIndex - (ComboPrinter.Items[0].ToString().Equals(Globol.str_all) ? 1 : 0))]);
             int _interface;
-            Parser _CmdTest = new Parser();
+            Parser _parser = new Parser();
             if (_cd._interface.Equals(Globol.interface_usb))
             {
-                _interface = 0;
-                _CmdTest.set_interface(_interface, _cd.row_data[1]);
+                _interface = (int)Parser.m_interface._USB;
+                _parser.set_interface(_interface, _cd.row_data[1]);
             }
             else
             {
                 Parser._NetS _NetI = default(Parser._NetS);
                 _NetI.IP = _cd.row_data[2];
-                _interface = 3;
-                _CmdTest.set_interface(_interface, _NetI);
+                _interface = (int)Parser.m_interface._ETHERNET;
+                _parser.set_interface(_interface, _NetI);
             }
 
             // The external module takes its name and PIN through the printer in bypass mode, as
@@ -1021,7 +1018,7 @@ namespace NewDiagTool
             object _data = _config;
 
             btnSetToModule.Enabled = false;
-            int _error = _CmdTest.CmdParser(Form1._eCommnadNum.SET_PRINTER_CONFIG, _interface, ref _data, 3);
+            int _error = _parser.CmdParser(Form1._eCommnadNum.SET_PRINTER_CONFIG, _interface, ref _data, 3);
             if (_error != 0)
             {
                 MessageBox.Show(language_data["ErrorMessage" + _error.ToString()].ToString());
