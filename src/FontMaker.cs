@@ -114,7 +114,7 @@ namespace NewDiagTool
         /// bit first. Each row is padded to a whole byte. Returns the packed size in bytes, and
         /// sets RealWidth and RealHeight on the struct.
         /// </summary>
-        private Int32 GenerateFontData(ref _CharAttr pCharData, Int32 kkk = 0)
+        private Int32 GenerateFontData(ref _CharAttr pCharData, Int32 charIndex = 0)
         {
             Int32 xPos = -1;
             Int32 yPos = -1;
@@ -131,18 +131,18 @@ namespace NewDiagTool
                 TempData[i] = pCharData.pData[i];
             }
 
-            // kkk is the caller's loop position, not the character byte. With code page 864
+            // charIndex is the caller's loop position, not the character byte. With code page 864
             // support on, these three positions draw a fixed UTF-16 code unit instead of decoding
             // the byte. In non-table mode the position is the byte minus StartChar.
-            if (Globol._codepage_864_support && pCharData.codePage == 864 && kkk == 135)
+            if (Globol._codepage_864_support && pCharData.codePage == 864 && charIndex == 135)
             {
                 pString = Encoding.Unicode.GetString(new Byte[] { 0xFC, 0xFE });
             }
-            else if (Globol._codepage_864_support && pCharData.codePage == 864 && kkk == 222)
+            else if (Globol._codepage_864_support && pCharData.codePage == 864 && charIndex == 222)
             {
                 pString = Encoding.Unicode.GetString(new Byte[] { 0x94, 0xFE });
             }
-            else if (Globol._codepage_864_support && pCharData.codePage == 864 && kkk == 160)
+            else if (Globol._codepage_864_support && pCharData.codePage == 864 && charIndex == 160)
             {
                 pString = Encoding.Unicode.GetString(new Byte[] { 0xA5, 0xFE });
             }
@@ -654,7 +654,7 @@ namespace NewDiagTool
                 CharData.pData[1] = pFontAttr.EncodeTable[i * 2 + 1];
                 CharData.pBuffer = new Byte[65536];
 
-                // kkk is 0 here, so the code page 864 substitutions never apply to double-byte
+                // charIndex is 0 here, so the code page 864 substitutions never apply to double-byte
                 // glyphs.
                 CharSize = GenerateFontData(ref CharData, 0);
 
