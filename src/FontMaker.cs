@@ -411,7 +411,7 @@ namespace NewDiagTool
             Byte[] Head = new Byte[0x20];
             _CharAttr CharData;
             CharData = new _CharAttr();
-            Int32 FontOffset = 0;
+            Int32 CharSize = 0;
             Int32 i, j;
 
             if (pFontAttr.FontPitch == Parser._FontPitch.FONT_VARIABLE_PITCH)
@@ -450,9 +450,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -472,9 +472,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         // 93 is 0xFE - 0xA1, so the last lead byte reports 99.
@@ -489,9 +489,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -507,9 +507,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         Globol.n_progress = ((i - 0x81) * 99) / 125;
@@ -523,9 +523,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -540,9 +540,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         Globol.n_progress = ((i - 0xA1) * 99) / 93;
@@ -562,9 +562,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -584,9 +584,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         Globol.n_progress = ((i - 0x81) * 99) / 123;
