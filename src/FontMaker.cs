@@ -124,7 +124,7 @@ namespace NewDiagTool
             Int32 row;
             Int32 col;
             Int32 index = 0;
-            Int32 backIndex=0;
+            Int32 pixelBits=0;
             Byte[] TempData = new Byte[pCharData.pData.Length];
             for (int i = 0; i < pCharData.pData.Length; ++i)
             {
@@ -213,34 +213,34 @@ namespace NewDiagTool
 
             for (row = 0; row < RealHeight; ++row)
             {
-                backIndex = 0;
+                pixelBits = 0;
                 for (col = 0; col < RealWidth; ++col)
                 {
                     // Each pixel shifts in one bit. Any colour other than pure white counts as
                     // set, so anti-aliased grey edges become ink.
-                    backIndex <<= 1;
+                    pixelBits <<= 1;
 
                     Color pcColor = charImage.GetPixel(col, row);    //取得指定座標點的顏色
                     Int32 iPixelArrayValue = pcColor.ToArgb();
                     if (!iPixelArrayValue.Equals(Color.White.ToArgb()))
                     {
                         //點擊為1
-                        backIndex |= 0x01;
+                        pixelBits |= 0x01;
                     }
 
                     if ((col % 8) == 7)
                     {
-                        pCharData.pBuffer[index] = Convert.ToByte(backIndex);
+                        pCharData.pBuffer[index] = Convert.ToByte(pixelBits);
                         ++index;
-                        backIndex = 0;
+                        pixelBits = 0;
                     }
                 }
                 // Pads the last partial byte of a row. For a width of 10, col ends at 10, so the
                 // two leftover bits shift left by 6 into the high bits.
                 if ((col % 8) != 0) //Remain pixel
                 {
-                    backIndex <<= 8 - (col % 8);
-                    pCharData.pBuffer[index] = Convert.ToByte(backIndex);
+                    pixelBits <<= 8 - (col % 8);
+                    pCharData.pBuffer[index] = Convert.ToByte(pixelBits);
                     ++index;
                 }
             }
