@@ -125,11 +125,6 @@ namespace NewDiagTool
             Int32 col;
             Int32 index = 0;
             Int32 pixelBits=0;
-            Byte[] TempData = new Byte[pCharData.pData.Length];
-            for (int i = 0; i < pCharData.pData.Length; ++i)
-            {
-                TempData[i] = pCharData.pData[i];
-            }
 
             // charIndex is the caller's loop position, not the character byte. With code page 864
             // support on, these three positions draw a fixed UTF-16 code unit instead of decoding
@@ -148,7 +143,7 @@ namespace NewDiagTool
             }
             else
             {
-                pString = Encoding.GetEncoding(pCharData.codePage).GetString(TempData);
+                pString = Encoding.GetEncoding(pCharData.codePage).GetString(pCharData.pData);
             }
 
             SizeF imgSize = Parser.get_word_size(pString, pCharData.font);
