@@ -22,10 +22,10 @@ namespace NewDiagTool
             code_page = Parser.charset_to_codepage(font.GdiCharSet);
             // The table is drawn on the window's own thread at every paint of the picture box,
             // so a repaint keeps it and a closed window is not drawn on.
-            ImagePreview.Paint += new PaintEventHandler(t_paint);
+            ImagePreview.Paint += new PaintEventHandler(ImagePreview_Paint);
         }
 
-        void t_paint(object sender, PaintEventArgs e)
+        void ImagePreview_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
             Pen p = new Pen(Color.Black, 1);
