@@ -92,7 +92,6 @@ namespace NewDiagTool
 			//label or weite button
 			GroupBoxFontSelect.Text = language_data["LabelFontSelectStr"].ToString();//font select groupbox
 			LabelFontEncode.Text = language_data["LabelFontEncodeStr"].ToString();
-			LabelFontEncode.Text = language_data["LabelFontEncodeStr"].ToString();
 			LabelFontPitch.Text = language_data["LabelFontPitchStr"].ToString();
 			LabelPrinterDevice.Text = language_data["LabelPrinterDeviceStr"].ToString();
 			LabelWindowsFontName.Text = language_data["LabelWindowsFontNameStr"].ToString();
