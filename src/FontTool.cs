@@ -86,7 +86,7 @@ namespace NewDiagTool
 				if (d.selected && d.online)
 				{
 					b_download_button_show=ButtonDowloadFont.Enabled=true;
-					break; ;
+					break;
 				}
 			}
 			//label or weite button
@@ -198,7 +198,7 @@ namespace NewDiagTool
 			EditWinFontName.Text=fontDialog.Font.Name;
 			// Font.Size is fractional, e.g. 8.25, so it is rounded to 8 for display and for the
 			// sample below.
-			EditWinFontSize.Text=Convert.ToString(Math.Round((double)fontDialog.Font.Size));//font.size default is 8.25
+			EditWinFontSize.Text=Convert.ToString(Math.Round(fontDialog.Font.Size));//font.size default is 8.25
 			//calaulate the size of string
 			Size sz=new Size(0,0);
 			switch(ComboBoxFontEncode.SelectedIndex)
@@ -233,7 +233,7 @@ namespace NewDiagTool
 			formGraphics=ImageSmaple.CreateGraphics();
 			string s="ABCD";
 			SolidBrush drawBrush = new SolidBrush(Color.Black);
-			Font drawFont=new Font(fontDialog.Font.Name,(float)Math.Round((double)fontDialog.Font.Size),fontDialog.Font.Style);
+			Font drawFont=new Font(fontDialog.Font.Name,(float)Math.Round(fontDialog.Font.Size),fontDialog.Font.Style);
 			formGraphics.DrawString(s, drawFont, drawBrush, 0, 0);
 			formGraphics.TextRenderingHint=System.Drawing.Text.TextRenderingHint.AntiAlias;
 			formGraphics.PageUnit=GraphicsUnit.Point;
@@ -435,7 +435,7 @@ namespace NewDiagTool
 					}
 					// Download phase: the average of per-device progress, e.g. two printers at 40
 					// and 100 show 70%. It ends when that average reaches 100.
-					UpdateButtonText(((n_percent/Globol._progess.Count)).ToString()+"%...(2/2)",name);
+					UpdateButtonText((n_percent/Globol._progess.Count).ToString()+"%...(2/2)",name);
 				}
 				else
 				{
@@ -457,7 +457,7 @@ namespace NewDiagTool
 					}
 					else//download file
 					{
-						UpdateButtonText(language_data["ButtonDowloadFontStr"].ToString(),name);;
+						UpdateButtonText(language_data["ButtonDowloadFontStr"].ToString(),name);
 					}
 					process_object_enabled_disabled(true);
 					b_cannot_close=false;
