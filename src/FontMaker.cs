@@ -114,7 +114,7 @@ namespace NewDiagTool
         /// bit first. Each row is padded to a whole byte. Returns the packed size in bytes, and
         /// sets RealWidth and RealHeight on the struct.
         /// </summary>
-        private Int32 GenerateFontData(ref _CharAttr pCharData, Int32 kkk = 0)
+        private Int32 GenerateFontData(ref _CharAttr pCharData, Int32 charIndex = 0)
         {
             Int32 xPos = -1;
             Int32 yPos = -1;
@@ -124,31 +124,26 @@ namespace NewDiagTool
             Int32 row;
             Int32 col;
             Int32 index = 0;
-            Int32 backIndex=0;
-            Byte[] TempData = new Byte[pCharData.pData.Length];
-            for (int i = 0; i < pCharData.pData.Length; ++i)
-            {
-                TempData[i] = pCharData.pData[i];
-            }
+            Int32 pixelBits=0;
 
-            // kkk is the caller's loop position, not the character byte. With code page 864
+            // charIndex is the caller's loop position, not the character byte. With code page 864
             // support on, these three positions draw a fixed UTF-16 code unit instead of decoding
             // the byte. In non-table mode the position is the byte minus StartChar.
-            if (Globol._codepage_864_support && pCharData.codePage == 864 && kkk == 135)
+            if (Globol._codepage_864_support && pCharData.codePage == 864 && charIndex == 135)
             {
                 pString = Encoding.Unicode.GetString(new Byte[] { 0xFC, 0xFE });
             }
-            else if (Globol._codepage_864_support && pCharData.codePage == 864 && kkk == 222)
+            else if (Globol._codepage_864_support && pCharData.codePage == 864 && charIndex == 222)
             {
                 pString = Encoding.Unicode.GetString(new Byte[] { 0x94, 0xFE });
             }
-            else if (Globol._codepage_864_support && pCharData.codePage == 864 && kkk == 160)
+            else if (Globol._codepage_864_support && pCharData.codePage == 864 && charIndex == 160)
             {
                 pString = Encoding.Unicode.GetString(new Byte[] { 0xA5, 0xFE });
             }
             else
             {
-                pString = Encoding.GetEncoding(pCharData.codePage).GetString(TempData);
+                pString = Encoding.GetEncoding(pCharData.codePage).GetString(pCharData.pData);
             }
 
             SizeF imgSize = Parser.get_word_size(pString, pCharData.font);
@@ -213,34 +208,34 @@ namespace NewDiagTool
 
             for (row = 0; row < RealHeight; ++row)
             {
-                backIndex = 0;
+                pixelBits = 0;
                 for (col = 0; col < RealWidth; ++col)
                 {
                     // Each pixel shifts in one bit. Any colour other than pure white counts as
                     // set, so anti-aliased grey edges become ink.
-                    backIndex <<= 1;
+                    pixelBits <<= 1;
 
                     Color pcColor = charImage.GetPixel(col, row);    //取得指定座標點的顏色
                     Int32 iPixelArrayValue = pcColor.ToArgb();
                     if (!iPixelArrayValue.Equals(Color.White.ToArgb()))
                     {
                         //點擊為1
-                        backIndex |= 0x01;
+                        pixelBits |= 0x01;
                     }
 
                     if ((col % 8) == 7)
                     {
-                        pCharData.pBuffer[index] = Convert.ToByte(backIndex);
+                        pCharData.pBuffer[index] = Convert.ToByte(pixelBits);
                         ++index;
-                        backIndex = 0;
+                        pixelBits = 0;
                     }
                 }
                 // Pads the last partial byte of a row. For a width of 10, col ends at 10, so the
                 // two leftover bits shift left by 6 into the high bits.
                 if ((col % 8) != 0) //Remain pixel
                 {
-                    backIndex <<= 8 - (col % 8);
-                    pCharData.pBuffer[index] = Convert.ToByte(backIndex);
+                    pixelBits <<= 8 - (col % 8);
+                    pCharData.pBuffer[index] = Convert.ToByte(pixelBits);
                     ++index;
                 }
             }
@@ -411,7 +406,7 @@ namespace NewDiagTool
             Byte[] Head = new Byte[0x20];
             _CharAttr CharData;
             CharData = new _CharAttr();
-            Int32 FontOffset = 0;
+            Int32 CharSize = 0;
             Int32 i, j;
 
             if (pFontAttr.FontPitch == Parser._FontPitch.FONT_VARIABLE_PITCH)
@@ -450,9 +445,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -472,9 +467,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         // 93 is 0xFE - 0xA1, so the last lead byte reports 99.
@@ -489,9 +484,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -507,9 +502,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         Globol.n_progress = ((i - 0x81) * 99) / 125;
@@ -523,9 +518,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -540,9 +535,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         Globol.n_progress = ((i - 0xA1) * 99) / 93;
@@ -562,9 +557,9 @@ namespace NewDiagTool
                         CharData.pData[0] = Convert.ToByte(i);
                         CharData.pBuffer = new Byte[65536];
 
-                        FontOffset = GenerateFontData(ref CharData, 0);
+                        CharSize = GenerateFontData(ref CharData, 0);
 
-                        Array.Resize(ref CharData.pBuffer, FontOffset);
+                        Array.Resize(ref CharData.pBuffer, CharSize);
                         fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                     }
 
@@ -584,9 +579,9 @@ namespace NewDiagTool
                             CharData.pData[1] = Convert.ToByte(j);
                             CharData.pBuffer = new Byte[65536];
 
-                            FontOffset = GenerateFontData(ref CharData, 0);
+                            CharSize = GenerateFontData(ref CharData, 0);
 
-                            Array.Resize(ref CharData.pBuffer, FontOffset);
+                            Array.Resize(ref CharData.pBuffer, CharSize);
                             fs.Write(CharData.pBuffer, 0, CharData.pBuffer.Length);
                         }
                         Globol.n_progress = ((i - 0x81) * 99) / 123;
@@ -654,7 +649,7 @@ namespace NewDiagTool
                 CharData.pData[1] = pFontAttr.EncodeTable[i * 2 + 1];
                 CharData.pBuffer = new Byte[65536];
 
-                // kkk is 0 here, so the code page 864 substitutions never apply to double-byte
+                // charIndex is 0 here, so the code page 864 substitutions never apply to double-byte
                 // glyphs.
                 CharSize = GenerateFontData(ref CharData, 0);
 
