@@ -42,7 +42,7 @@ namespace NewDiagTool
         private OpenFileDialog openFileDialog = new OpenFileDialog();
         private SaveFileDialog saveFileDialog = new SaveFileDialog();
 
-        private bool bbb = false;
+        private bool repeat_on = false;
         private bool b_stop = false;
 
         private SortedList discover_data; //search in discovery known device
@@ -228,8 +228,7 @@ namespace NewDiagTool
                 return;
             }
 
-            object snd = _data;
-            string vv = System.IO.Path.GetExtension(TextUploadFile.Text);
+            string extension = System.IO.Path.GetExtension(TextUploadFile.Text);
             // The last send left its progress entries at 100; this one starts with none.
             Globol._progess.Clear();
             bool sent = false;
@@ -242,7 +241,7 @@ namespace NewDiagTool
                     SortedList sl = new SortedList();
                     // ToUpper makes the match case-insensitive, so "fw.new" and "FW.ALL" both
                     // qualify.
-                    if (vv.ToUpper().Equals(".NEW") || vv.ToUpper().Equals(".ALL"))
+                    if (extension.ToUpper().Equals(".NEW") || extension.ToUpper().Equals(".ALL"))
                     {
                         if (!update_firmware_list.ContainsKey(ddata.row_data[1])) update_firmware_list.Add(ddata.row_data[1], 1);
                     }
@@ -252,7 +251,7 @@ namespace NewDiagTool
                         sl.Add("ip", ddata.row_data[2]);
                     sl.Add("mac", ddata.row_data[1]);
                     sl.Add("filename", new string[] { });
-                    sl.Add("dat", snd);
+                    sl.Add("dat", _data);
                     sl.Add("inst", Form1._eCommnadNum.SEND_DATA);
                     Thread thrd = new Thread(new ParameterizedThreadStart(Parser.t_sendCommand));
                     thrd.Start(sl);
@@ -450,20 +449,20 @@ namespace NewDiagTool
         /// <summary>
         /// Toggles repeat mode, which t_repeat_send checks every 10 seconds.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void Button_Repeat_Click(object sender, EventArgs e)
         {
-            bbb = !bbb;
+            repeat_on = !repeat_on;
         }
 
         /// <summary>
-        /// While bbb is set, re-runs the send-file click on the UI thread every 10 seconds until
+        /// While repeat_on is set, re-runs the send-file click on the UI thread every 10 seconds until
         /// closing sets b_stop.
         /// </summary>
         private void t_repeat_send()
         {
             while (!b_stop)
             {
-                if (bbb)
+                if (repeat_on)
                 {
                     UpdateButtonClick();
                 }
@@ -620,7 +619,7 @@ namespace NewDiagTool
             this.Button_Repeat.Text = "Repeat";
             this.Button_Repeat.UseVisualStyleBackColor = true;
             this.Button_Repeat.Visible = false;
-            this.Button_Repeat.Click += new System.EventHandler(this.button1_Click);
+            this.Button_Repeat.Click += new System.EventHandler(this.Button_Repeat_Click);
             // 
             // CommTool
             // 
