@@ -56,13 +56,13 @@ namespace NewDiagTool
             List<ManualResetEvent> EventHandles = new List<ManualResetEvent>(); 
             // Stays null for every button except calibration, and is added to the parameters only
             // for calibration.
-            Parser._SensorCalib iMD = null;
+            Parser._SensorCalib sensor_calib = null;
             if (name.Equals("ButtonCalib")) {
                 using (SensorCalibrate calib = new SensorCalibrate(language_data))
                 {
                     if (calib.ShowDialog() == DialogResult.Cancel)
                         return;
-                    iMD = calib.SensorCalib;
+                    sensor_calib = calib.SensorCalib;
                 }
             }
             
@@ -95,7 +95,7 @@ namespace NewDiagTool
                     if (name.Equals("ButtonTestPatern")) {
                         cmd = Form1._eCommnadNum.PRINT_TEST_FORM;
                     } else if (name.Equals("ButtonCalib")) {
-                        p.Add("dat", (object)iMD);
+                        p.Add("dat", sensor_calib);
                         cmd = Form1._eCommnadNum.SET_PRINTER_CALIBRATE;
                     } else if (name.Equals("ButtonRestPrinter")) {
                         cmd = Form1._eCommnadNum.SET_PRINTER_RESET;
@@ -262,10 +262,9 @@ namespace NewDiagTool
                 if (sfd.ShowDialog() == DialogResult.Cancel)
                     return;
 
-                byte[] save_data = lf.FileData;
                 try
                 {
-                    System.IO.File.WriteAllBytes(sfd.FileName, save_data);
+                    System.IO.File.WriteAllBytes(sfd.FileName, lf.FileData);
                 }
                 catch (Exception ex)
                 {
@@ -307,8 +306,8 @@ namespace NewDiagTool
             }
 
             // Receive buffer of 1024 chars; the password comes back padded with NUL characters.
-            char[] iObjData = new char[1024];
-            object inout_data = iObjData;
+            char[] password_buffer = new char[1024];
+            object inout_data = password_buffer;
             //------------------------------------------
             //Get Back Password
             //------------------------------------------
@@ -317,27 +316,27 @@ namespace NewDiagTool
                 MessageBox.Show(language_data["ErrorMessage" + nRet.ToString()].ToString());
                 return;
             }
-            iObjData = (char[])inout_data;
+            password_buffer = (char[])inout_data;
             // Every NUL is removed, so {'a','b','\0','\0'} becomes "ab".
-            string password = new string(iObjData).Replace("\0", string.Empty);
+            string password = new string(password_buffer).Replace("\0", string.Empty);
             //------------------------------------------
             //Password Setup Form
             //------------------------------------------
-            string guvPass = password;
-            using (PasswordSetup _PasswordSetup = new PasswordSetup(language_data, ref guvPass))
+            string new_password = password;
+            using (PasswordSetup _PasswordSetup = new PasswordSetup(language_data, ref new_password))
             {
                 if(_PasswordSetup.ShowDialog() == DialogResult.Cancel)
                     return;
-                guvPass = _PasswordSetup.password;
+                new_password = _PasswordSetup.password;
                 // An unchanged password ends here without writing to the printer.
-                if (guvPass.Equals(password))
+                if (new_password.Equals(password))
                     return;
             }
             
             //------------------------------------------
             //Set Back to Printer
             //------------------------------------------
-            inout_data = guvPass;
+            inout_data = new_password;
             // The set command takes the new password as a string, not the char buffer used for
             // reading.
             nRet = p.CmdParser(Form1._eCommnadNum.SET_PRINTER_PASSWORD, _interface, ref inout_data, null);
