@@ -203,11 +203,11 @@ namespace NewDiagTool
                                 return;
                         // The version prompt appears only when the name splits into exactly three
                         // '_' parts. For example, "A_B_C.NEW" asks about version "C".
-                        String[] verystr = System.IO.Path.GetFileNameWithoutExtension(openFileDialog.FileName).Split('_');
-                        if (verystr.Length == 3)
+                        String[] name_parts = System.IO.Path.GetFileNameWithoutExtension(openFileDialog.FileName).Split('_');
+                        if (name_parts.Length == 3)
                         {
-                            String s_vsersion = verystr[2];
-                            if (MessageBox.Show("Are you sure that you want to upgrade firmware to version " + s_vsersion + "?", "Comfirm", MessageBoxButtons.YesNo) == DialogResult.No)
+                            String s_version = name_parts[2];
+                            if (MessageBox.Show("Are you sure that you want to upgrade firmware to version " + s_version + "?", "Comfirm", MessageBoxButtons.YesNo) == DialogResult.No)
                                 return;
                         }
 
@@ -217,7 +217,6 @@ namespace NewDiagTool
             }
             bool first_sel = true;
             List<ManualResetEvent> ls_event = new List<ManualResetEvent>();
-            Object o_sel = null;
             bool b_wait_reset = false;
             // When sending, this loops over every discovered printer. When saving to file, it runs
             // once with a fresh Discovery_Data that is not taken from discover_data.
@@ -300,13 +299,13 @@ namespace NewDiagTool
                     // Multiple selected files are concatenated in order into one payload.
                     String[] fs = ((String)EditFileName.Tag).Split('*');
                     s_list.Add("inst", Form1._eCommnadNum.SEND_DATA);
-                    byte[] ss_data = new byte[0];
+                    byte[] raw_data = new byte[0];
                     for (int i = 0; i < fs.Length; i++)
                     {
                         try
                         {
-                            byte[] sss_data = System.IO.File.ReadAllBytes(fs[i]);
-                            ss_data = Parser.byte_array_combine(ss_data, sss_data);
+                            byte[] file_data = System.IO.File.ReadAllBytes(fs[i]);
+                            raw_data = Parser.byte_array_combine(raw_data, file_data);
                         }
                         catch (Exception ee)
                         {
@@ -322,18 +321,17 @@ namespace NewDiagTool
                         // Prefix the payload with an INSTALL header carrying the payload length.
                         // For example, "LOGO.LCD" with 1024 bytes becomes INSTALL "LOGO.LCD",1024,
                         // followed by the raw bytes.
-                        byte[] head = Encoding.ASCII.GetBytes("INSTALL \"" + EditFileName.Text + "\"," + ss_data.Length.ToString() + ",");
-                        byte[] tmp_data = new byte[head.Length + ss_data.Length];
+                        byte[] head = Encoding.ASCII.GetBytes("INSTALL \"" + EditFileName.Text + "\"," + raw_data.Length.ToString() + ",");
+                        byte[] tmp_data = new byte[head.Length + raw_data.Length];
                         head.CopyTo(tmp_data, 0);
-                        ss_data.CopyTo(tmp_data, head.Length);
-                        ss_data = tmp_data;
+                        raw_data.CopyTo(tmp_data, head.Length);
+                        raw_data = tmp_data;
                         s_list.Add("restart", true);
                     }
                     else if (ComboBoxFileType.SelectedIndex != 8)
                         b_wait_reset = true;
 
-                    o_sel = ss_data;
-                    s_list.Add("dat", o_sel);
+                    s_list.Add("dat", raw_data);
                     // 更新韌體判斷是否同時選擇不同印表機
                     if (ComboBoxFileType.SelectedIndex == 6 && d.row_data != null && !update_firmware_list.ContainsKey(d.row_data[1]))
                         update_firmware_list.Add(d.row_data[1], 1);
@@ -346,7 +344,7 @@ namespace NewDiagTool
                         string strMsg = "Save complete.";
                         try
                         {
-                            System.IO.File.WriteAllBytes(dlg.FileName, ss_data);
+                            System.IO.File.WriteAllBytes(dlg.FileName, raw_data);
                         }
                         catch (Exception ee)
                         {
@@ -777,9 +775,8 @@ namespace NewDiagTool
             Parser p = new Parser();
             if (dt._interface == Globol.interface_usb) 
             {
-                String data = dt.row_data[1];
                 i = 0;
-                p.set_interface(i, data);
+                p.set_interface(i, dt.row_data[1]);
             }
             else
             {
