@@ -50,9 +50,9 @@ namespace NewDiagTool
             // from row_data[0] and model from row_data[3].
             for (int i = 0; i < discover_data.Count; i++)
             {
-                Form1.Discovery_Data tt = (Form1.Discovery_Data)discover_data.GetByIndex(i);
-                if (!all_data.ContainsKey(tt.row_data[1]))
-                    all_data.Add(tt.row_data[1], tt.row_data[0] + Globol.data_separ + tt.row_data[3] + Globol.data_separ + tt.row_data[1] + Globol.data_separ);
+                Form1.Discovery_Data dd = (Form1.Discovery_Data)discover_data.GetByIndex(i);
+                if (!all_data.ContainsKey(dd.row_data[1]))
+                    all_data.Add(dd.row_data[1], dd.row_data[0] + Globol.data_separ + dd.row_data[3] + Globol.data_separ + dd.row_data[1] + Globol.data_separ);
             }
 
             put_all_data();
@@ -109,9 +109,9 @@ namespace NewDiagTool
                     // description containing the separator hides its row.
                     if (line.Length != 4) continue;
 
-                    if (j == 0 && !discover_data.ContainsKey((string)line[2]))
+                    if (j == 0 && !discover_data.ContainsKey(line[2]))
                         continue;
-                    else if (j == 1 && discover_data.ContainsKey((string)line[2]))
+                    else if (j == 1 && discover_data.ContainsKey(line[2]))
                         continue;
 
                     control_x = start_x;
