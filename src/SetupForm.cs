@@ -78,11 +78,11 @@ namespace NewDiagTool {
             for (; idx < str_data.Length; idx++) {
                 if (str_data[idx] == '{') {
                     idx++;
-                    int end = str_data.IndexOf(Convert.ToChar((byte)'|'), idx);
+                    int end = str_data.IndexOf('|', idx);
                     if (end <= -1) continue;
                     string name = str_data.Substring(idx, end - idx);
                     idx = end + 1;
-                    end = str_data.IndexOf(Convert.ToChar((byte)'|'), idx);
+                    end = str_data.IndexOf('|', idx);
                     if (end <= -1) continue;
                     string str_length = str_data.Substring(idx, end - idx);
                     idx = end + 1;
