@@ -36,14 +36,14 @@ namespace NewDiagTool {
             tOverlapped.EventHandle = Parser.CreateEvent(IntPtr.Zero, true, false, null);
             tFlag = Parser.WriteFile(iHandle, pData, Length, ref tLength, ref tOverlapped);
             if (tFlag == false) {
-                if (Marshal.GetLastWin32Error() == 997) {
+                if (Marshal.GetLastWin32Error() == Parser.ERROR_IO_PENDING) {
                     uint rStatus;
-                    rStatus = (uint)Parser.WaitForSingleObject(tOverlapped.EventHandle, 65535);
+                    rStatus = Parser.WaitForSingleObject(tOverlapped.EventHandle, 65535);
                     switch (rStatus) {
-                        case 0:
+                        case Parser.EVENTSTATUS.WAIT_OBJECT_0:
                             Parser.SetLastError(0);
                             if (Parser.GetOverlappedResult(iHandle, ref tOverlapped, out tLength, false) == false) {
-                                if (Marshal.GetLastWin32Error() == 995) tLength = 0;
+                                if (Marshal.GetLastWin32Error() == Parser.ERROR_OPERATION_ABORTED) tLength = 0;
                             }
                             if (Length != tLength) tLength = 0;
                             break;
@@ -70,7 +70,7 @@ namespace NewDiagTool {
             return ptr;
         }
         private Boolean GetUsbByte(IntPtr iHandle, ref byte Data) {
-            if (UsbLength == 0) UsbReadDataToBuffer(iHandle, (bool)(true));
+            if (UsbLength == 0) UsbReadDataToBuffer(iHandle, true);
             if (UsbLength != 0) {
                 Data = UsbBuffer[UsbOutPtr];
                 UsbOutPtr++;
@@ -90,11 +90,11 @@ namespace NewDiagTool {
             GCHandle tPin = GCHandle.Alloc(tmpbuf, GCHandleType.Pinned);
             tOverlapped.EventHandle = Parser.CreateEvent(IntPtr.Zero, false, false, null);
             tFlag = Parser.ReadFile(iHandle, tmpbuf, USB_BLOCK, out tLength, ref tOverlapped);
-            if (tFlag == false && Marshal.GetLastWin32Error() != 997) tLength = 0;
+            if (tFlag == false && Marshal.GetLastWin32Error() != Parser.ERROR_IO_PENDING) tLength = 0;
             else if (tFlag == false) {
-                RetVal = (UInt32)Parser.WaitForSingleObject(tOverlapped.EventHandle, (UInt32)UsbWaitTime);
+                RetVal = Parser.WaitForSingleObject(tOverlapped.EventHandle, (UInt32)UsbWaitTime);
                 switch (RetVal) {
-                    case 0:
+                    case Parser.EVENTSTATUS.WAIT_OBJECT_0:
                         if (Parser.GetOverlappedResult(iHandle, ref tOverlapped, out tLength, true) == false)
                             tLength = 0;
                         break;
