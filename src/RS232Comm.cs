@@ -41,11 +41,11 @@ namespace NewDiagTool
         public bool OpenRS232Port(ref IntPtr RsHandle, Parser._RS232S psRS232Set)
         {
             // 開啟 Port
-            iHandle = Parser.CreateFile(psRS232Set.PortName, Parser.GENERIC_READ | Parser.GENERIC_WRITE, 3, (IntPtr)0, Parser.OPEN_EXISTING, Parser.FILE_FLAG_OVERLAPPED | 0x00000080, (IntPtr)0);
+            iHandle = Parser.CreateFile(psRS232Set.PortName, Parser.GENERIC_READ | Parser.GENERIC_WRITE, 3, IntPtr.Zero, Parser.OPEN_EXISTING, Parser.FILE_FLAG_OVERLAPPED | 0x00000080, IntPtr.Zero);
             // The handle is opened with FILE_FLAG_OVERLAPPED, so every ReadFile and WriteFile on
             // it must pass an OVERLAPPED with its own event. On failure RsHandle is left untouched
             // and false is returned.
-            if (iHandle == (IntPtr)Parser.INVALID_HANDLE_VALUE)
+            if (iHandle == Parser.INVALID_HANDLE_VALUE)
                 return false;
             // 初始化 Port Buffer 
             if (!Parser.SetupComm(iHandle, RS_INPUT_FILE_LEN, RS_INPUT_FILE_LEN))
@@ -279,19 +279,16 @@ namespace NewDiagTool
                 tmp_Length = 0;
             else if (retVal == false)
             {
-                eventStatus = (UInt32)Parser.WaitForSingleObject(o.EventHandle, (uint)RS232WaitTime);
+                eventStatus = Parser.WaitForSingleObject(o.EventHandle, (uint)RS232WaitTime);
                 switch (eventStatus)
                 {
                     case Parser.EVENTSTATUS.WAIT_OBJECT_0:
                         if (!Parser.GetOverlappedResult(iHandle, ref o, out tmp_Length, true))
                             tmp_Length = 0;
-                        else
-                            break;
                         break;
                     case Parser.EVENTSTATUS.WAIT_TIMEOUT:
                     default:
                         {
-                            Marshal.GetLastWin32Error();
                             CancelIo(iHandle);
                             if (!Parser.GetOverlappedResult(iHandle, ref o, out tmp_Length, true))
                                 tmp_Length = 0;
