@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace NewDiagTool
 {
     /// <summary>
-    /// Wraps the per-user key Software\&lt;_reg_forder&gt;\&lt;_reg_name&gt;. Every value is
+    /// Wraps the per-user key Software\&lt;_reg_folder&gt;\&lt;_reg_name&gt;. Every value is
     /// written as a REG_SZ string encoded by Parser.desEncryptBase64 and decoded on read. The class
     /// name hides Microsoft.Win32.Registry, so library calls are fully qualified.
     /// </summary>
@@ -17,7 +17,7 @@ namespace NewDiagTool
         /// This is static but assigned by every constructor, so all instances share the value set
         /// last.
         /// </summary>
-        public static string _reg_forder;
+        public static string _reg_folder;
         public static readonly string _reg_sizew = "SizeW";
         public static readonly string _reg_sizeh = "SizeH";
         public static readonly string _reg_locationx = "LocationX";
@@ -57,30 +57,30 @@ namespace NewDiagTool
         {
             if(Globol._generic_version == true)
             {
-                _reg_forder = "";
+                _reg_folder = "";
             }else
             {
-                _reg_forder = "SOLVOFEN";
+                _reg_folder = "SOLVOFEN";
             }
            
             // Opened writable so missing subkeys can be created beneath it.
             Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true);
 
-            string[] _line_array;
+            string[] subkey_names;
 
-            _line_array = Reg.GetSubKeyNames();//get all keys
+            subkey_names = Reg.GetSubKeyNames();//get all keys
             // The string comparison is ordinal and case-sensitive, while registry names are not.
             // CreateSubKey also opens a key that already exists.
-            if (Array.FindIndex(_line_array, s => s.Equals(_reg_forder)) == -1)
+            if (Array.FindIndex(subkey_names, s => s.Equals(_reg_folder)) == -1)
             {
-                Reg.CreateSubKey(_reg_forder).Close();
+                Reg.CreateSubKey(_reg_folder).Close();
             }
 
             Reg.Close();
-            Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + _reg_forder, true);
+            Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + _reg_folder, true);
 
-            _line_array = Reg.GetSubKeyNames();
-            if (Array.FindIndex(_line_array, s => s.Equals(_reg_name)) == -1)
+            subkey_names = Reg.GetSubKeyNames();
+            if (Array.FindIndex(subkey_names, s => s.Equals(_reg_name)) == -1)
             {
                 Reg.CreateSubKey(_reg_name).Close();
             }
@@ -88,7 +88,7 @@ namespace NewDiagTool
             Reg.Close();
             // From here on, Reg is the application key that every get, set, find and delete call
             // uses.
-            Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + _reg_forder + "\\" + _reg_name, true);
+            Reg = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\" + _reg_folder + "\\" + _reg_name, true);
         }
 
         /// <summary>
@@ -130,9 +130,9 @@ namespace NewDiagTool
         }
         public bool find_registry(string name)
         {
-            string[] _line_array = Reg.GetValueNames();
+            string[] value_names = Reg.GetValueNames();
             // Exact, case-sensitive match on the value name.
-            return Array.FindIndex(_line_array, s => s.Equals(name)) > -1;
+            return Array.FindIndex(value_names, s => s.Equals(name)) > -1;
         }
 
         public void set_registry(string name, byte[] value)
