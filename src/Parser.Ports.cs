@@ -28,7 +28,7 @@ namespace NewDiagTool
 			byte[] RibbonStatus = new byte[5] { 0x1B, 0x21, 0x53, 0x0D, 0x0A };
 			// The command port is asked for only on interface 3, and only when one of the two
 			// support flags is set; on other interfaces the flag is passed as false.
-			IntPtr iHandle = OpenPort(InterFace, Globol._support_target | Globol._support_id_service && (InterFace == 3));
+			IntPtr iHandle = OpenPort(InterFace, Globol._support_target | Globol._support_id_service && (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK));
 			// OpenPort reports every failure as -1, so this is the only failure test; the USB
 			// error code is returned whatever the interface.
 			if (iHandle == (IntPtr)(-1))

@@ -270,7 +270,7 @@ public partial class Parser
 		// The framed diagnostic commands are used unless interface 3 is combined with either the
 		// target or the ID-service option; only that combination uses the compact immediate
 		// command.
-		if (!Globol._support_target && !Globol._support_id_service || InterFace != 3)
+		if (!Globol._support_target && !Globol._support_id_service || InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
 		{
 			if ( ( Handle = OpenPort(InterFace, false) ) == (System.IntPtr) (-1) )
 				return 1;
@@ -361,9 +361,9 @@ public partial class Parser
 
 		SortedList decoded = new SortedList();
 		if (!Globol._support_target && !Globol._support_id_service || 
-		   InterFace != 3) {
+		   InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK) {
 		if ( ( Handle = OpenPort(InterFace, 
-				(Globol._support_target || Globol._support_id_service) && InterFace == 3
+				(Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK
 					) ) == (System.IntPtr) (-1) )
 			return 1;
 			

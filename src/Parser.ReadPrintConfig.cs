@@ -23,14 +23,14 @@ namespace NewDiagTool
       byte[] bytes = new byte[0];
       // The port is opened unless both hold: one of the two support flags is set and InterFace is
       // 3. In that case every value comes from the key-value request and no handle is needed.
-      if ((!Globol._support_target && !Globol._support_id_service || InterFace != 3) && ((hCom = this.OpenPort(InterFace, false)) == new IntPtr(-1)))
+      if ((!Globol._support_target && !Globol._support_id_service || InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK) && ((hCom = this.OpenPort(InterFace, false)) == new IntPtr(-1)))
         return 1;
       // status holds the result of the most recent query and becomes the return value at the end.
       int status = 0;
 
       // Same condition as the port open. The handshake and the edition query only run when the
       // diagnostic queries are in use.
-      if (!Globol._support_target && !Globol._support_id_service || InterFace != 3)
+      if (!Globol._support_target && !Globol._support_id_service || InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
       {
         // First exchange, using the per-interface command. A non-zero status ends the read before
         // any group is touched.
@@ -56,7 +56,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             // One request fetches the whole firmware group. Its status is overwritten by later
@@ -153,7 +153,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             // One compact request covers groups 003, 200, 105 and 107, so the DPI, media,
@@ -599,7 +599,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             // The sensor group uses the same 200 block as the media group. Only the sensor-related
@@ -989,7 +989,7 @@ namespace NewDiagTool
           SortedList imm = new SortedList();
           if (Globol._support_target || Globol._support_id_service)
           {
-            if (InterFace == 3)
+            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
               string result = string.Empty;
               status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R700"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
@@ -1303,7 +1303,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R800"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
@@ -1520,7 +1520,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R300"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
@@ -1611,7 +1611,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R400"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
@@ -1718,7 +1718,7 @@ namespace NewDiagTool
         SortedList imm = new SortedList();
         if (Globol._support_target || Globol._support_id_service)
         {
-          if (InterFace == 3)
+          if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
           {
             string result = string.Empty;
             status = this.send_imm_command(InterFace, Parser.byte_array_combine(Globol.imm_command_head, System.Text.Encoding.ASCII.GetBytes("R500"), Globol.imm_command_foot), ref result, System.Text.Encoding.ASCII.GetString(Globol.imm_command_foot));
@@ -2151,7 +2151,7 @@ namespace NewDiagTool
       pC = printerConfig;
       if (!Globol._support_target && !Globol._support_id_service)
         return result;
-      if (InterFace != 3)
+      if (InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
         return result;
       return 0;
     }

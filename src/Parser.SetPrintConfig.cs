@@ -37,7 +37,7 @@ namespace NewDiagTool
 
             // The last argument to OpenPort is true only when immediate commands are used, that
             // is, when a target or id-service build is talking to interface 3.
-            if ((hCom = OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
 
                 return 1;
@@ -61,7 +61,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("201:" + speed + ";"));
                             // The immediate path always jumps past the text command. Without this
@@ -89,7 +89,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("202:" + density + ";"));
                             goto JSetupP1_D;
@@ -130,7 +130,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             if (printerConfig.PaperWidthFlag == 1)
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("204:" + pw + unit + ";"));
@@ -169,7 +169,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             if (printerConfig.SensorModeFlag == 1)
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("206:" + printerConfig.SensorMode.ToString() + ";"));
@@ -205,7 +205,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("209:" + printerConfig.PrintOut.ToString() + ";"));
                             goto JSetupP4_D;
@@ -251,7 +251,7 @@ namespace NewDiagTool
                     String ypos = System.Convert.ToString(printerConfig.ReferenceY);
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             if (printerConfig.ReferenceXFlag == 1)
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("20B:" + xpos + ";"));
@@ -278,7 +278,7 @@ namespace NewDiagTool
                     String mirror = System.Convert.ToString(printerConfig.Mirror);
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             if (printerConfig.DirectionFlag == 1)
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("20D:" + direction + ";"));
@@ -304,7 +304,7 @@ namespace NewDiagTool
                     String offset = System.Convert.ToString(printerConfig.Offset);
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("20F:" + offset + ";"));
                             goto JSetupP7_D;
@@ -336,7 +336,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             // On the immediate path, X goes out under code 213 and Y under code
                             // 211.
@@ -389,7 +389,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("21C:" + ll + ";"));
                             // This is the last item on page 0, so on the immediate path it jumps
@@ -424,7 +424,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             if (printerConfig.BaudRateFlag == 1)
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("301:" + baudrate + "00;"));
@@ -458,7 +458,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             if (printerConfig.WiFiTrigFlag == 1)
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("517:" + printerConfig.WiFiTrig + ";"));
@@ -484,7 +484,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("520:" + printerConfig.WiFiFreqSel.ToString() + ";"));
                             goto JSetupP2_D_1;
@@ -505,7 +505,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("521:" + printerConfig.WiFiReJoin.ToString() + ";"));
                         }
@@ -516,7 +516,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("522:" + printerConfig.WiFiCmdPort.ToString() + ";"));
                             goto JSetupP2_D_2;
@@ -538,7 +538,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             // The SSID is encoded with code page 950 and then Base64 encoded. The
                             // Base64 output is plain ASCII and contains no ';', which is what
@@ -571,7 +571,7 @@ namespace NewDiagTool
                         string strKey = printerConfig.WiFiKey;
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("506:" + strEncryption + ";"));
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("505:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(strKey)) + ";"));
@@ -586,7 +586,7 @@ namespace NewDiagTool
                         string strKey = printerConfig.WiFiKey;
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("504:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(strKey)) + ";"));
                                 goto JSECDone;
@@ -606,7 +606,7 @@ namespace NewDiagTool
                         string strWiFiPasswd = printerConfig.WiFiPasswd;
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 // The immediate value is the high bits of WiFiEapType plus the method
                                 // it resolved to. For example, 0x20 becomes 32 + 1 = 33, and 0x23 stays
@@ -626,7 +626,7 @@ namespace NewDiagTool
                 JSECDone:
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("50A:" + printerConfig.WiFiEncryption.ToString() + ";"));
                             goto JSetupP2_D_4;
@@ -656,7 +656,7 @@ namespace NewDiagTool
                     {
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_cmdport_setting = byte_array_combine(imm_command_cmdport_setting, System.Text.Encoding.ASCII.GetBytes("00A;"));
                                 goto JSetupP2_D_5;
@@ -672,7 +672,7 @@ namespace NewDiagTool
                     {
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("513:" + printerConfig.WiFiIP + ";"));
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("514:" + printerConfig.WiFiMask + ";"));
@@ -693,7 +693,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("516:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(printerConfig.WiFiPrinterName)) + ";"));
                             goto JSetupP2_D_6;
@@ -726,7 +726,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("519:" + printerConfig.WiFiRawPort + ";"));
                             // This is the last item on page 2, so it jumps straight to the final
@@ -750,7 +750,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("402:" + printerConfig.BTPinCode + ";"));
                             goto JSetupP3_D_1;
@@ -771,7 +771,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("403:" + Convert.ToBase64String(System.Text.Encoding.GetEncoding(950).GetBytes(printerConfig.BTName)) + ";"));
                             // This is the last item on page 3. The Bluetooth name is Base64
@@ -1004,7 +1004,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("701:" + printerConfig.z_Darkness.ToString() + ";"));
                             goto JSetupP4_D_1;
@@ -1022,7 +1022,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("702:" + printerConfig.z_PrintSpeed.ToString() + ";"));
                             goto JSetupP4_D_2;
@@ -1039,7 +1039,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("703:" + printerConfig.z_TearOff.ToString() + ";"));
                             goto JSetupP4_D_3;
@@ -1063,7 +1063,7 @@ namespace NewDiagTool
 
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("704:" + MMvalue[printerConfig.z_PrintMode - 1] + ";"));
                                 goto JSetupP4_D_4;
@@ -1081,7 +1081,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("705:" + printerConfig.z_PrintWidth.ToString() + ";"));
                             goto JSetupP4_D_5;
@@ -1098,7 +1098,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             // The single prefix byte is Base64 encoded, so control bytes and ';'
                             // pass through the ASCII, semicolon-delimited buffer.
@@ -1117,7 +1117,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("707:" + Convert.ToBase64String(new byte[1] { printerConfig.z_FormatPrefix }) + ";"));
                             goto JSetupP4_D_7;
@@ -1134,7 +1134,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("708:" + Convert.ToBase64String(new byte[1] { printerConfig.z_DelimiterChar }) + ";"));
                             goto JSetupP4_D_8;
@@ -1156,7 +1156,7 @@ namespace NewDiagTool
 
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("709:" + cvalue[printerConfig.z_MediaPowerUp - 1] + ";"));
                                 goto JSetupP4_D_9;
@@ -1178,7 +1178,7 @@ namespace NewDiagTool
 
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("70A:" + cvalue[printerConfig.z_HeadClose - 1] + ";"));
                                 goto JSetupP4_D_10;
@@ -1198,7 +1198,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("70B:" + printerConfig.z_LabelTop.ToString() + ";"));
                             goto JSetupP4_D_11;
@@ -1215,7 +1215,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("70C:" + printerConfig.z_LeftPosition.ToString() + ";"));
                             // This is the last item on page 4, so it jumps straight to the final
@@ -1235,7 +1235,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("801:" + printerConfig.d_Heat.ToString() + ";"));
                             goto JSetupP5_D_1;
@@ -1272,7 +1272,7 @@ namespace NewDiagTool
 
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("802:" + speedLetter + ";"));
                             // This jumps to the JSetupP6_D label that is local to page 5, not the
@@ -1297,7 +1297,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             // The width is turned into hundredths of an inch and 0.5 is added so
                             // that the cast to an integer rounds it. For example, 406 dots at 203
@@ -1320,7 +1320,7 @@ namespace NewDiagTool
                     {
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("804:" + (printerConfig.d_PresentSensor == 2 ? "Y" : "N") + ";"));
                                 goto JSetupP6_D_2;
@@ -1339,7 +1339,7 @@ namespace NewDiagTool
                     {
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("805:" + (printerConfig.d_CutterEquipped == 2 ? "Y" : "N") + ";"));
                                 goto JSetupP6_D_3;
@@ -1360,7 +1360,7 @@ namespace NewDiagTool
                         char[] ch = { 'S', '1', '2' };
                         if (Globol._support_target || Globol._support_id_service)
                         {
-                            if (InterFace == 3)
+                            if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                             {
                                 imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("806:" + ch[printerConfig.d_ControlCodes - 1] + ";"));
                                 goto JSetupP6_D_4;
@@ -1377,7 +1377,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("807:" + ((printerConfig.d_ColumnOffset * 100 / printerConfig.PrinterDPI) + 0.5).ToString().Replace(",", ".") + ";"));
                             goto JSetupP6_D_5;
@@ -1393,7 +1393,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("808:" + ((printerConfig.d_RowOffset * 100 / printerConfig.PrinterDPI) + 0.5).ToString().Replace(",", ".") + ";"));
                             goto JSetupP6_D_6;
@@ -1426,7 +1426,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("21D:" + printerConfig.GapInten.ToString() + ";"));
                             // This jumps to the JSetupP7_D label that is local to page 6, which is
@@ -1445,7 +1445,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("21E:" + printerConfig.BlineInten.ToString() + ";"));
                             goto JSetupP7_1_D;
@@ -1465,7 +1465,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("21F:" + printerConfig.ConInten.ToString() + ";"));
                             goto JSetupP7_2_D;
@@ -1482,7 +1482,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("221:" + printerConfig.AutoThreshold.ToString() + ";"));
                             goto JSetupP8_D;
@@ -1510,7 +1510,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("21A:" + printerConfig.Head.ToString() + ";"));
                             goto JSetupP9_D;
@@ -1535,7 +1535,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("215:" + printerConfig.Ribbon.ToString() + ";"));
                             goto JSetupP10_D;
@@ -1552,7 +1552,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("216:" + printerConfig.RibbonSensor.ToString() + ";"));
                             goto JSetupP11_D;
@@ -1569,7 +1569,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("217:" + printerConfig.RibbonEncoder.ToString() + ";"));
                             goto JSetupP12_D;
@@ -1586,7 +1586,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("226:" + printerConfig.FindMe.ToString() + ";"));
                             goto JSetupP13_D;
@@ -1603,7 +1603,7 @@ namespace NewDiagTool
                 {
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             // The quality string maps to codes: "STANDARD" gives 0, "DRAFT" gives
                             // 1 and anything else gives 2. A null PrintQuality throws.
@@ -1640,7 +1640,7 @@ namespace NewDiagTool
                     // Keep-alive has only an immediate code and does nothing on other paths.
                     if (Globol._support_target || Globol._support_id_service)
                     {
-                        if (InterFace == 3)
+                        if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                         {
                             imm_command_setting = byte_array_combine(imm_command_setting, System.Text.Encoding.ASCII.GetBytes("227:" + printerConfig.KeepAlive.ToString() + ";"));
                         }
@@ -1671,7 +1671,7 @@ namespace NewDiagTool
         JSetupP0_E:
             if (Globol._support_target || Globol._support_id_service)
             {
-                if (InterFace == 3)
+                if (InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                 {
                     // A length of 3 or less means nothing was appended after the head and its
                     // letter, which assumes the head is two bytes long. If that is so, nothing is

@@ -192,13 +192,13 @@ namespace NewDiagTool
         {
             IntPtr hCom;
             int result = 0;
-            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
                 return 1;
             }
             // This condition must match the one passed to OpenPort above, because the port was
             // opened for the mode that is chosen here.
-            if ((Globol._support_target || Globol._support_id_service) && InterFace == 3)
+            if ((Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 byte[] comm = Parser.byte_array_combine(new byte[][]
                 {
@@ -241,11 +241,11 @@ namespace NewDiagTool
             Parser._RTCArray rtcarray = (Parser._RTCArray)o;
             IntPtr hCom;
             int result = 0;
-            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
                 return 1;
             }
-            if ((Globol._support_target || Globol._support_id_service) && InterFace == 3)
+            if ((Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 byte[] comm = Parser.byte_array_combine(new byte[][]
                 {
@@ -325,7 +325,7 @@ namespace NewDiagTool
             SortedList decoded = new SortedList();
             // On the ordinary path the config query runs first. Its result leaves decoded
             // empty, so every field falls through to DIAGNOSTIC REPORT on the same handle.
-            if ((!Globol._support_target && !Globol._support_id_service) || InterFace != 3)
+            if ((!Globol._support_target && !Globol._support_id_service) || InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 if ((hCom = this.OpenPort(InterFace, false)) == (IntPtr)(-1))
                 {
@@ -439,12 +439,12 @@ namespace NewDiagTool
         {
             string text = (string)o;
             IntPtr hCom;
-            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
                 return 1;
             }
             int result;
-            if ((Globol._support_target || Globol._support_id_service) && InterFace == 3)
+            if ((Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 byte[] comm = Parser.byte_array_combine(new byte[][]
                 {
@@ -490,12 +490,12 @@ namespace NewDiagTool
         {
             Parser._PrinterConfig printerConfig = (Parser._PrinterConfig)o;
             IntPtr hCom;
-            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
                 return 1;
             }
             int result;
-            if ((Globol._support_target || Globol._support_id_service) && InterFace == 3)
+            if ((Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 byte[] comm = Parser.byte_array_combine(new byte[][]
                 {
@@ -541,11 +541,11 @@ namespace NewDiagTool
             IntPtr hCom;
             string s;
             int result = 0;
-            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
                 return 1;
             }
-            if ((Globol._support_target || Globol._support_id_service) && InterFace == 3)
+            if ((Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 byte[] comm;
                 // DHCP uses the immediate execute command "015" and sends no addresses. Static
@@ -746,11 +746,11 @@ namespace NewDiagTool
             IntPtr hCom;
             int result = 0;
             int device = (int)o;
-            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+            if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
             {
                 return 1;
             }
-            if ((Globol._support_target || Globol._support_id_service) && InterFace == 3)
+            if ((Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
             {
                 byte[] comm = Parser.byte_array_combine(new byte[][]
                 {
@@ -800,11 +800,11 @@ namespace NewDiagTool
             SortedList decoded = new SortedList();
             do
             {
-                if ((!Globol._support_target && !Globol._support_id_service) || InterFace != 3)
+                if ((!Globol._support_target && !Globol._support_id_service) || InterFace != (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)
                 {
                     // This condition is always false inside this branch, so the port is always
                     // opened in the normal mode here.
-                    if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == 3)) == (IntPtr)(-1))
+                    if ((hCom = this.OpenPort(InterFace, (Globol._support_target || Globol._support_id_service) && InterFace == (int)Globol.DATA_TRANS_INTERFACE.TRANS_NETWORK)) == (IntPtr)(-1))
                     {
                         status = 1;
                         break;
