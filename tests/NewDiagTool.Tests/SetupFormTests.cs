@@ -14,16 +14,7 @@ public class SetupFormTests
     {
         Button b = null;
         Until(() => (b = Application.OpenForms.Cast<Form>().ToArray().Where(f => f.Modal).Select(f =>
-        {
-            try
-            {
-                return On(f, () => f.Visible ? f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible) : null);
-            }
-            catch (Exception e) when (e is InvalidOperationException || e is TimeoutException)
-            {
-                return null;
-            }
-        }).FirstOrDefault(c => c != null)) != null, button);
+            Ask(f, () => f.Visible ? f.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button && c.Visible) : null)).FirstOrDefault(c => c != null)) != null, button);
         Form dialog = b.FindForm();
         dialog.Invoke(new MethodInvoker(() =>
         {
@@ -34,18 +25,21 @@ public class SetupFormTests
         Until(() => Gone(dialog), button + " closed");
     }
 
-    /// <summary>A dialog is gone once its window is, whether or not Mono has disposed it yet, or once it gives no answer.</summary>
-    internal static bool Gone(Form f)
+    /// <summary>What the form answers on its own thread, or null once it is disposed or gives no answer.</summary>
+    static T Ask<T>(Form f, Func<T> question) where T : class
     {
         try
         {
-            return f.IsDisposed || !On(f, () => f.Visible);
+            return f.IsDisposed ? null : On(f, question);
         }
         catch (Exception e) when (e is InvalidOperationException || e is TimeoutException)
         {
-            return true;
+            return null;
         }
     }
+
+    /// <summary>A dialog is gone once its window is, whether or not Mono has disposed it yet, or once it gives no answer.</summary>
+    internal static bool Gone(Form f) => Ask(f, () => f.Visible ? f : null) == null;
 
     [Fact]
     public void ImportedSettingsStandAfterTheFormCloses()
